@@ -1,0 +1,50 @@
+using System;
+using System.Reflection;
+using QuaneniaSoftware.Windows.Themes;
+
+namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Themes {
+    /// <summary>
+    /// Implements the Office 2010 Black resource dictionary for themed controls.
+    /// </summary>
+    public sealed class PropertyGridOffice2010BlackDictionary : PropertyGridCommonDictionary {
+
+        // Fields
+        private static PropertyGridOffice2010BlackDictionary _instance;
+
+        /// <summary>
+        /// Gets the singleton instance of the resource dictionary.
+        /// </summary>
+        /// <returns>The singleton instance of the resource dictionary.</returns>
+
+        public static PropertyGridOffice2010BlackDictionary Instance {
+            get {
+                if (_instance == null) {
+                    _instance = new PropertyGridOffice2010BlackDictionary();
+                }
+                return _instance;
+            }
+        }
+
+        /// <summary>
+        /// Gets the URI providing the location of the resource dictionary.
+        /// </summary>
+        /// <returns>A <see cref="System.Uri"/> for the dictionary location.</returns>
+
+        public override Uri LocationUri {
+            get {
+                return GetLocationUri(Assembly.GetExecutingAssembly(), "Themes/Generic.xaml");
+            }
+        }
+
+        /// <summary>
+        /// Gets the theme name the control is designed to support.
+        /// </summary>
+        /// <returns>A string containing the theme name the control is designed to support.</returns>
+
+        public override string Theme {
+            get {
+                return CommonThemeName.Office2010Black.ToString();
+            }
+        }
+    }
+}

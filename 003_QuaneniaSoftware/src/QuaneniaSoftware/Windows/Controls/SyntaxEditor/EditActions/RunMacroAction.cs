@@ -1,0 +1,44 @@
+namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.EditActions {
+    using QuaneniaSoftware.Windows.Controls.SyntaxEditor.Implementation;
+    using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt;
+    using System;
+    using System.Windows;
+
+    /// <summary>
+    /// Represents an action performed by an <see cref="IEditorView"/> or other object in response to a <see cref="SyntaxEditor.EditActionInvoked"/> event.
+    /// </summary>
+    public class RunMacroAction : EditActionBase {
+    
+        /// <summary>
+        /// Returns a value indicating whether the edit action can be executed in the current state.
+        /// </summary>
+        /// <param name="view">The <see cref="IEditorView"/> instance invoking the action.</param>
+        /// <returns>
+        /// <c>true</c> if the action can be executed in the current state; otherwise, <c>false</c>.
+        /// </returns>
+        public override bool CanExecute(IEditorView view) {
+            if (view == null) throw new ArgumentNullException("view");
+            if ((view.SyntaxEditor.MacroRecording.State == MacroRecordingState.Stopped) && (view.SyntaxEditor.MacroRecording.LastMacroAction != null))
+                return true;
+            return false;
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether an <see cref="IEditActionCommand"/> can be recorded in a <see cref="MacroAction"/>.
+        /// </summary>
+        public override bool CanRecordInMacro {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// Executes the edit action.
+        /// </summary>
+        /// <param name="view">The <see cref="IEditorView"/> instance invoking the action.</param>
+        public override void Execute(IEditorView view) {
+            if (view == null) throw new ArgumentNullException("view");
+            MacroAction macroAction = view.SyntaxEditor.MacroRecording.LastMacroAction;
+            if (macroAction != null)
+                view.SyntaxEditor.ActiveView.ExecuteEditAction(macroAction);
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Text.RegularExpressions;
+using QuaneniaSoftware.Text;
+using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt;
+using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
+
+#region ShorthandCompletionItemMatcher
+
+/// <summary>Matches items based on a common shorthand typing(i.e. caplttrs).</summary>
+internal class ShorthandCompletionItemMatcher : RegexCompletionItemMatcherBase {
+  /// <summary>Gets the regular expression to use in updating the matched items.</summary>
+  /// <param name="text">The text.</param>
+  /// <returns>A <see cref="T:Regex"/>.</returns>
+  protected override Regex GetRegex(string text) {
+    if (text == null)
+      throw new ArgumentNullException("text");
+
+    var sb = new StringBuilder();
+    sb.Append(@"\b");
+    for (int i = 0; i < text.Length; i++) {
+      if (i > 0)
+        sb.Append(@"(\w*)");
+      sb.Append(Regex.Escape(text[i].ToString()));
+    }
+    return new Regex(sb.ToString(), RegexOptions.Singleline | RegexOptions.IgnoreCase);
+  }
+
+  /// <summary>Gets the unique key for this <see cref="ICompletionItemMatcher"/>.</summary>
+  public override string Key { get { return "Shorthand"; } }
+
+  /// <summary>Gets the highlighted text ranges in the display text using the regular expression.</summary>
+  /// <param name="session">The <see cref="ICompletionSession"/>.</param>
+  /// <param name="item">The <see cref="ICompletionItem"/>.</param>
+  /// <param name="text">The text.</param>
+  public override IEnumerable<TextRange> GetHighlightedTextRanges(ICompletionSession session, ICompletionItem item, string text) {
+    if (session == null)
+      return null;
+    if ((session.MatchOptions & CompletionMatchOptions.UseShorthand) != CompletionMatchOptions.UseShorthand)
+      return null;
+    return base.GetHighlightedTextRanges(session, item, text);
+  }
+
+  /// <summary>Performs the update using Regex item matching.</summary>
+  /// <param name="session">The <see cref="ICompletionSession"/>.</param>
+  /// <param name="items">The <see cref="CompletionItemCollection"/> containing all items.</param>
+  /// <param name="text">The text by which to match.</param>
+  /// <param name="uniqueFullMatchOnly">Whether only unique full matches should be selected.</param>
+  public override CompletionSelection Match(ICompletionSession session, System.Collections.IEnumerable items, string text, bool uniqueFullMatchOnly) {
+    if (session == null)
+      return null;
+    if ((session.MatchOptions & CompletionMatchOptions.UseShorthand) != CompletionMatchOptions.UseShorthand)
+      return null;
+    return base.Match(session, items, text, uniqueFullMatchOnly);
+  }
+}
+#endregion

@@ -1,0 +1,55 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using System.Windows.Threading;
+
+using LandeVio.Core;
+using LandeVio.Data;
+using LandeVio.Data.Model;
+using LandeVio.Data.Service;
+using LandeVio.UI.Core.Resources.Strings;
+using LandeVio.UI.Designer;
+using LandeVio.UI.Dialogs;
+using LandeVio.UI.Elements;
+using LandeVio.UI.Elements.MVP.Presenter;
+using LandeVio.UI.EventAggregation.Events;
+using LandeVio.UI.Modules.Core.Views;
+using LandeVio.UI.Modules.Core.ViewModels;
+
+using System.Drawing.Printing;
+
+using QI = LandeVio.Core.QuickInformation;
+
+namespace App.Printing
+{
+    using System.Diagnostics;
+    using Common.Logging;
+
+    internal sealed class LoggingPrintController : StandardPrintController
+    {
+        public LoggingPrintController()
+        {
+        }
+
+        #region Fields and Properties
+        private static readonly ILog logger = LogManager.GetCurrentClassLogger();
+        #endregion
+
+
+        /// <summary>
+        /// Only the base end-page work is timed, not the page's drawing in PrintPage.
+        /// </summary>
+        public override void OnEndPage(PrintDocument document, PrintPageEventArgs e)
+        {
+            Stopwatch sw = new Stopwatch();
+            sw.Start();
+
+            base.OnEndPage(document, e);
+
+            sw.Stop();
+
+            // The lambda form builds the message only when debug logging is enabled.
+            logger.Debug(l => l("Render Time Elapsed: {0}", sw.ElapsedMilliseconds));
+        }
+    }
+}

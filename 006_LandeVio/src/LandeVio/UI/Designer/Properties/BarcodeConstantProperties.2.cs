@@ -1,0 +1,28 @@
+/*
+ * Builds on the rectangle element's property set, adding only a constructor that registers the
+ * Text property name with the inherited IsDirtyFilter collection.
+ */
+using System.Windows;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using LandeVio.Data;
+using LandeVio.UI.Designer.Elements;
+using LandeVio.UI.Designer.Barcodes;
+using LandeVio.UI.Designer.Elements.Dialog;
+using LandeVio.UI.Interception;
+using LandeVio.UI.Designer.Properties.PanelItems;
+using LandeVio.Core.ExBarcode.Interface;
+using LandeVio.UI.Designer.Adorners;
+using System.Windows.Controls;
+
+namespace LandeVio.UI.Designer.Properties
+{
+    public partial class BarcodeConstantProperties : RectangleProperties {
+        public BarcodeConstantProperties()
+        {
+            // The literal must match the property's name exactly, so renaming Text means updating
+            // this string too.
+            base.IsDirtyFilter.Add("Text");
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace LandeVio.UI.Dialogs.Views {
+
+    /// <summary>
+    /// PrintProgressView
+    /// </summary>
+    public sealed partial class PrintProgressView : System.Windows.Controls.UserControl {
+
+        public PrintProgressView() {
+            this.InitializeComponent();
+        }
+    }
+}

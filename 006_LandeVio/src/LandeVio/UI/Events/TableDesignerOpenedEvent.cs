@@ -1,0 +1,11 @@
+using System.Windows;
+using Microsoft.Practices.Prism.Events;
+using LandeVio.UI.Modules.Core.ViewModels;
+
+namespace LandeVio.UI.Events
+{
+    /// <summary>
+    /// Carries the table view model whose designer was opened.
+    /// </summary>
+    public sealed class TableDesignerOpenedEvent : CompositePresentationEvent<ITableViewModel> { }
+}

@@ -1,0 +1,11 @@
+namespace LandeVio.UI
+{
+    /// <summary>
+    /// Arrangement of items in the wizard layout.
+    /// </summary>
+    public enum WizardLayout
+    {
+        Stacked,
+        SideBySide
+    }
+}

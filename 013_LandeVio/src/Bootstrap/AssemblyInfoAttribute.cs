@@ -1,0 +1,11 @@
+namespace Bootstrap
+{
+	using System;
+
+	public class AssemblyInfoAttribute : Attribute
+	{
+		public AssemblyInfoAttribute(string str)
+		{
+		}
+	}
+}
