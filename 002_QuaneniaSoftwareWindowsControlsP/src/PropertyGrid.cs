@@ -50,42 +50,42 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// <summary>
         /// Identifies the <see cref="ItemContextMenuOpening"/> routed event.
         /// </summary>
-        public static readonly RoutedEvent ItemContextMenuOpeningEvent = EventManager.RegisterRoutedEvent(SRName.PropertyWindowEventItemContextMenuOpening, RoutingStrategy.Bubble, typeof(EventHandler<ContextMenuItemRoutedEventArgs>), typeof(PropertyGrid));
+        public static readonly RoutedEvent ItemContextMenuOpeningEvent = EventManager.RegisterRoutedEvent("ItemContextMenuOpening", RoutingStrategy.Bubble, typeof(EventHandler<ContextMenuItemRoutedEventArgs>), typeof(PropertyGrid));
 
         /// <summary>
         /// Identifies the <see cref="PropertyChanged"/> routed event.
         /// </summary>
-        public static readonly RoutedEvent PropertyChangedEvent = EventManager.RegisterRoutedEvent(SRName.PropertyWindowEventPropertyChanged, RoutingStrategy.Bubble, typeof(EventHandler<PropertyDataAccessorChangedRoutedEventArgs>), typeof(PropertyGrid));
+        public static readonly RoutedEvent PropertyChangedEvent = EventManager.RegisterRoutedEvent("PropertyChanged", RoutingStrategy.Bubble, typeof(EventHandler<PropertyDataAccessorChangedRoutedEventArgs>), typeof(PropertyGrid));
 
         /// <summary>
         /// Identifies the <see cref="PropertyChanging"/> routed event.
         /// </summary>
-        public static readonly RoutedEvent PropertyChangingEvent = EventManager.RegisterRoutedEvent(SRName.PropertyWindowEventPropertyChanging, RoutingStrategy.Bubble, typeof(EventHandler<PropertyDataAccessorChangingRoutedEventArgs>), typeof(PropertyGrid));
+        public static readonly RoutedEvent PropertyChangingEvent = EventManager.RegisterRoutedEvent("PropertyChanging", RoutingStrategy.Bubble, typeof(EventHandler<PropertyDataAccessorChangingRoutedEventArgs>), typeof(PropertyGrid));
 
         /// <summary>
         /// Identifies the <see cref="PropertyChildAdded"/> routed event.
         /// </summary>
-        public static readonly RoutedEvent PropertyChildAddedEvent = EventManager.RegisterRoutedEvent(SRName.PropertyWindowEventPropertyChildAdded, RoutingStrategy.Bubble, typeof(EventHandler<PropertyDataAccessorChildAddedRoutedEventArgs>), typeof(PropertyGrid));
+        public static readonly RoutedEvent PropertyChildAddedEvent = EventManager.RegisterRoutedEvent("PropertyChildAdded", RoutingStrategy.Bubble, typeof(EventHandler<PropertyDataAccessorChildAddedRoutedEventArgs>), typeof(PropertyGrid));
 
         /// <summary>
         /// Identifies the <see cref="PropertyChildAdding"/> routed event.
         /// </summary>
-        public static readonly RoutedEvent PropertyChildAddingEvent = EventManager.RegisterRoutedEvent(SRName.PropertyWindowEventPropertyChildAdding, RoutingStrategy.Bubble, typeof(EventHandler<PropertyDataAccessorChildAddingRoutedEventArgs>), typeof(PropertyGrid));
+        public static readonly RoutedEvent PropertyChildAddingEvent = EventManager.RegisterRoutedEvent("PropertyChildAdding", RoutingStrategy.Bubble, typeof(EventHandler<PropertyDataAccessorChildAddingRoutedEventArgs>), typeof(PropertyGrid));
 
         /// <summary>
         /// Identifies the <see cref="PropertyChildRemoved"/> routed event.
         /// </summary>
-        public static readonly RoutedEvent PropertyChildRemovedEvent = EventManager.RegisterRoutedEvent(SRName.PropertyWindowEventPropertyChildRemoved, RoutingStrategy.Bubble, typeof(EventHandler<PropertyDataAccessorChildRemovedRoutedEventArgs>), typeof(PropertyGrid));
+        public static readonly RoutedEvent PropertyChildRemovedEvent = EventManager.RegisterRoutedEvent("PropertyChildRemoved", RoutingStrategy.Bubble, typeof(EventHandler<PropertyDataAccessorChildRemovedRoutedEventArgs>), typeof(PropertyGrid));
 
         /// <summary>
         /// Identifies the <see cref="PropertyChildRemoving"/> routed event.
         /// </summary>
-        public static readonly RoutedEvent PropertyChildRemovingEvent = EventManager.RegisterRoutedEvent(SRName.PropertyWindowEventPropertyChildRemoving, RoutingStrategy.Bubble, typeof(EventHandler<PropertyDataAccessorChildRemovingRoutedEventArgs>), typeof(PropertyGrid));
+        public static readonly RoutedEvent PropertyChildRemovingEvent = EventManager.RegisterRoutedEvent("PropertyChildRemoving", RoutingStrategy.Bubble, typeof(EventHandler<PropertyDataAccessorChildRemovingRoutedEventArgs>), typeof(PropertyGrid));
 
         /// <summary>
         /// Identifies the <see cref="SelectedObjectsChanged"/> routed event.
         /// </summary>
-        public static readonly RoutedEvent SelectedObjectsChangedEvent = EventManager.RegisterRoutedEvent(SRName.PropertyWindowEventSelectedObjectsChanged, RoutingStrategy.Bubble, typeof(EventHandler<IEnumerablePropertyChangedRoutedEventArgs>), typeof(PropertyGrid));
+        public static readonly RoutedEvent SelectedObjectsChangedEvent = EventManager.RegisterRoutedEvent("SelectedObjectsChanged", RoutingStrategy.Bubble, typeof(EventHandler<IEnumerablePropertyChangedRoutedEventArgs>), typeof(PropertyGrid));
 
 
         /// <summary>
@@ -506,11 +506,11 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
                 OnCoerceValueTemplateSelectorProperty)
             );
 
-        private static RoutedCommand addPropertyChildCommand = new RoutedCommand(SRName.UIPropertyGridContextMenuAddChild, typeof(PropertyGrid));
-        private static RoutedCommand removePropertyChildCommand = new RoutedCommand(SRName.UIPropertyGridContextMenuRemoveChild, typeof(PropertyGrid));
-        private static RoutedUICommand resetPropertyValueCommand = new RoutedUICommand(SR.GetString(SRName.UIPropertyGridContextMenuResetPropertyValueText), SRName.UIPropertyGridContextMenuResetPropertyValue, typeof(PropertyGrid));
-        private static RoutedCommand showPropertyDialogCommand = new RoutedCommand(SRName.UIPropertyGridContextMenuShowPropertyDialog, typeof(PropertyGrid));
-        private static RoutedUICommand toggleSummaryVisibilityCommand = new RoutedUICommand(SR.GetString(SRName.UIPropertyGridContextMenuToggleSummaryVisibilityText), SRName.UIPropertyGridContextMenuToggleSummaryVisibility, typeof(PropertyGrid));
+        private static RoutedCommand addPropertyChildCommand = new RoutedCommand("AddPropertyChild", typeof(PropertyGrid));
+        private static RoutedCommand removePropertyChildCommand = new RoutedCommand("RemovePropertyChild", typeof(PropertyGrid));
+        private static RoutedUICommand resetPropertyValueCommand = new RoutedUICommand(SR.GetString(SRName.UIPropertyGridContextMenuResetPropertyValueText), "ResetPropertyValue", typeof(PropertyGrid));
+        private static RoutedCommand showPropertyDialogCommand = new RoutedCommand("ShowPropertyDialog", typeof(PropertyGrid));
+        private static RoutedUICommand toggleSummaryVisibilityCommand = new RoutedUICommand(SR.GetString(SRName.UIPropertyGridContextMenuToggleSummaryVisibilityText), "ToggleSummaryVisibility", typeof(PropertyGrid));
         private static TypeConverter collectionConverter;
 
         /// <summary>
@@ -1001,7 +1001,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// </summary>
         internal void OnItemContextMenuOpening(PropertyGridDataAccessorItem itemElement, ContextMenuEventArgs e) {
             if (itemElement == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_ItemElement);
+                throw new ArgumentNullException("itemElement");
 
             ContextMenuItemRoutedEventArgs e2 = new ContextMenuItemRoutedEventArgs(itemElement.ContextMenu, ItemContextMenuOpeningEvent, itemElement);
             this.RaiseEvent(e2);
@@ -1279,7 +1279,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// </summary>
         protected virtual void CanExecuteAddPropertyChild(CanExecuteRoutedEventArgs e) {
             if (e == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_E);
+                throw new ArgumentNullException("e");
 
             if (this.IsReadOnly) {
                 e.CanExecute = false;
@@ -1300,7 +1300,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// </summary>
         protected virtual void CanExecuteRemovePropertyChild(CanExecuteRoutedEventArgs e) {
             if (e == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_E);
+                throw new ArgumentNullException("e");
 
             if (this.IsReadOnly) {
                 e.CanExecute = false;
@@ -1321,7 +1321,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// </summary>
         protected virtual void CanExecuteResetPropertyValue(CanExecuteRoutedEventArgs e) {
             if (e == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_E);
+                throw new ArgumentNullException("e");
 
             if (this.IsReadOnly) {
                 e.CanExecute = false;
@@ -1342,7 +1342,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// </summary>
         protected virtual void OnAddPropertyChild(ExecutedRoutedEventArgs e) {
             if (e == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_E);
+                throw new ArgumentNullException("e");
 
             IPropertyDataAccessor accessor = e.Parameter as IPropertyDataAccessor;
             if (((accessor != null) && accessor.CanAddChild) && !this.IsReadOnly) {
@@ -1375,7 +1375,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// <param name="e">Information about the event.</param>
         protected override void OnKeyDown(KeyEventArgs e) {
             if (e == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_E);
+                throw new ArgumentNullException("e");
 
             // Don't move away on Tab
             if (e.Key == Key.Tab)
@@ -1430,7 +1430,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// </summary>
         protected virtual void OnRemovePropertyChild(ExecutedRoutedEventArgs e) {
             if (e == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_E);
+                throw new ArgumentNullException("e");
 
             IPropertyDataAccessor accessor = e.Parameter as IPropertyDataAccessor;
             if (((accessor != null) && accessor.CanRemove) && !this.IsReadOnly) {
@@ -1446,7 +1446,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// </summary>
         protected virtual void OnResetPropertyValue(ExecutedRoutedEventArgs e) {
             if (e == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_E);
+                throw new ArgumentNullException("e");
 
             IPropertyDataAccessor accessor = e.Parameter as IPropertyDataAccessor;
             if (((accessor != null) && !accessor.IsReadOnly) && !this.IsReadOnly) {
@@ -1475,7 +1475,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// </summary>
         protected virtual void OnToggleSummaryVisibility(ExecutedRoutedEventArgs e) {
             if (e == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_E);
+                throw new ArgumentNullException("e");
             e.Handled = true;
             this.IsSummaryVisible = !this.IsSummaryVisible;
         }
@@ -1497,7 +1497,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
                 };
 
                 // Generate the item
-                itemElement.GenerateInternal(true);
+                itemElement.InvalidateAccessor(true);
             }
 
             base.PrepareContainerForItemOverride(element, item);
@@ -1535,7 +1535,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
             for (int index = 0; index < this.Items.Count; index++) {
                 PropertyGridDataAccessorItem item = this.ItemContainerGenerator.ContainerFromIndex(index) as PropertyGridDataAccessorItem;
                 if (item != null)
-                    item.Cleanup();
+                    item.ClearDataAccessors();
             }
 
             // Clear ItemsSource
@@ -1561,7 +1561,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
         public static bool GetAreCategoriesAutoExpanded(DependencyObject obj) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
 
             return (bool)obj.GetValue(PropertyGrid.AreCategoriesAutoExpandedProperty);
         }
@@ -1573,7 +1573,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
         public static bool GetAreEmptyAccessorsFiltered(DependencyObject obj) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
 
             return (bool)obj.GetValue(PropertyGrid.AreEmptyAccessorsFilteredProperty);
         }
@@ -1585,7 +1585,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
         public static bool GetAreInheritedPropertiesBrowsable(DependencyObject obj) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
 
             return (bool)obj.GetValue(PropertyGrid.AreInheritedPropertiesBrowsableProperty);
         }
@@ -1597,7 +1597,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
         public static IEnumerable<Attribute> GetBrowsableAttributes(DependencyObject obj) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
 
             return (IEnumerable<Attribute>)obj.GetValue(PropertyGrid.BrowsableAttributesProperty);
         }
@@ -1609,7 +1609,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
         public static PropertyGridCollectionDisplayMode GetCollectionDisplayMode(DependencyObject obj) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
 
             return (PropertyGridCollectionDisplayMode)obj.GetValue(PropertyGrid.CollectionDisplayModeProperty);
         }
@@ -1628,7 +1628,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
         public static QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives.IDataFactory GetDataFactory(DependencyObject obj) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
 
             return (QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives.IDataFactory)obj.GetValue(PropertyGrid.DataFactoryProperty);
         }
@@ -1640,7 +1640,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
         public static QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives.IDataFilter GetDataFilter(DependencyObject obj) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
 
             return (QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives.IDataFilter)obj.GetValue(PropertyGrid.DataFilterProperty);
         }
@@ -1652,7 +1652,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
         public static bool GetIsAsynchronous(DependencyObject obj) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
 
             return (bool)obj.GetValue(PropertyGrid.IsAsynchronousProperty);
         }
@@ -1664,7 +1664,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
         public static bool GetIsItemDefaultContextMenuEnabled(DependencyObject obj) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
 
             return (bool)obj.GetValue(PropertyGrid.IsItemDefaultContextMenuEnabledProperty);
         }
@@ -1676,7 +1676,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
         public static bool GetIsReadOnly(DependencyObject obj) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
 
             return (bool)obj.GetValue(PropertyGrid.IsReadOnlyProperty);
         }
@@ -1688,7 +1688,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
         public static PropertyGridPropertyExpandability GetPropertyExpandability(DependencyObject obj) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
 
             return (PropertyGridPropertyExpandability)obj.GetValue(PropertyGrid.PropertyExpandabilityProperty);
         }
@@ -1770,7 +1770,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         protected override void ClearContainerForItemOverride(DependencyObject element, object item) {
             PropertyGridDataAccessorItem itemElement = element as PropertyGridDataAccessorItem;
             if ((itemElement != null) && (element != item))
-                itemElement.Cleanup();
+                itemElement.ClearDataAccessors();
 
             base.ClearContainerForItemOverride(element, item);
         }
@@ -2005,7 +2005,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// <param name="value">A <see cref="Boolean"/> indicating whether supporting categories should be automatically expanded when they are generated.</param>
         public static void SetAreCategoriesAutoExpanded(DependencyObject obj, bool value) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
             obj.SetValue(PropertyGrid.AreCategoriesAutoExpandedProperty, value);
         }
 
@@ -2016,7 +2016,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// <param name="value">A <see cref="Boolean"/> indicating whether empty accessors should be filtered.</param>
         public static void SetAreEmptyAccessorsFiltered(DependencyObject obj, bool value) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
             obj.SetValue(PropertyGrid.AreEmptyAccessorsFilteredProperty, value);
         }
 
@@ -2027,7 +2027,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// <param name="value">A <see cref="Boolean"/> indicating whether the inherited properties should be browsable within scenarios.</param>
         public static void SetAreInheritedPropertiesBrowsable(DependencyObject obj, bool value) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
             obj.SetValue(PropertyGrid.AreInheritedPropertiesBrowsableProperty, value);
         }
 
@@ -2038,7 +2038,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// <param name="value">The new property value.</param>
         public static void SetBrowsableAttributes(DependencyObject obj, IEnumerable<Attribute> value) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
             obj.SetValue(PropertyGrid.BrowsableAttributesProperty, value);
         }
 
@@ -2049,7 +2049,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// <param name="value">A <see cref="PropertyGridCollectionDisplayMode"/> indicating how the collections are displayed in the PropertyGrid.</param>
         public static void SetCollectionDisplayMode(DependencyObject obj, PropertyGridCollectionDisplayMode value) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
             obj.SetValue(PropertyGrid.CollectionDisplayModeProperty, value);
         }
 
@@ -2082,7 +2082,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// <param name="value">A <see cref="Boolean"/> indicating whether the automatic creation of the data should occur asynchronously.</param>
         public static void SetIsAsynchronous(DependencyObject obj, bool value) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
             obj.SetValue(PropertyGrid.IsAsynchronousProperty, value);
         }
 
@@ -2093,7 +2093,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// <param name="value">A <see cref="Boolean"/> indicating whether the items should expose their context menus/.</param>
         public static void SetIsItemDefaultContextMenuEnabled(DependencyObject obj, bool value) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
             obj.SetValue(PropertyGrid.IsItemDefaultContextMenuEnabledProperty, value);
         }
 
@@ -2115,7 +2115,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
         /// <param name="value">A <see cref="PropertyGridPropertyExpandability"/> indicating whether the item should display in an expandable item.</param>
         public static void SetPropertyExpandability(DependencyObject obj, PropertyGridPropertyExpandability value) {
             if (obj == null)
-                throw new ArgumentNullException(SRName.ArgumentObjectNull_Obj);
+                throw new ArgumentNullException("obj");
             obj.SetValue(PropertyGrid.PropertyExpandabilityProperty, value);
         }
 

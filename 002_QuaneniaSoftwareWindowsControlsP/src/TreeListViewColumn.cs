@@ -308,6 +308,21 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
 			this.OnPropertyChanged(new PropertyChangedEventArgs(propertyName));
 		}
 
+		/// <summary>
+		/// Returns whether a change to the specified property affects the layout of the column.
+		/// </summary>
+		internal static bool IsLayoutPropertyName(string propertyName) {
+			return (propertyName == "Width") || (propertyName == "MinWidth") || (propertyName == "MaxWidth")
+				|| (propertyName == "HeaderContainerStyle") || (propertyName == "HeaderTemplate") || (propertyName == "HeaderTemplateSelector");
+		}
+
+		/// <summary>
+		/// Returns whether the specified property is a sort property of the column; these columns do not sort.
+		/// </summary>
+		internal bool IsSortIndexPropertyName(string propertyName) {
+			return false;
+		}
+
 		internal void Reset() {
 			this.index = -1;
 			this.ArrangeMinWidth = 0;

@@ -20,6 +20,13 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid
         }
 
         /// <summary>
+        /// Updates the sort options of the columns; these columns do not sort.
+        /// </summary>
+        internal void UpdateSortOptions()
+        {
+        }
+
+        /// <summary>
         /// Clears the available width cache.
         /// </summary>
         internal void ClearAvailableWidthCache()
@@ -239,7 +246,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid
         {
             foreach (var item in this)
             {
-                item.ClearMeasureAndArrangeWidths();
+                item.Reset();
                 item.PropertyChanged -= new PropertyChangedEventHandler(OnItemPropertyChanged);
             }
 
@@ -368,7 +375,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid
             var column = this[index];
             if (column != null)
             {
-                column.ClearMeasureAndArrangeWidths();
+                column.Reset();
                 column.PropertyChanged -= new PropertyChangedEventHandler(OnItemPropertyChanged);
             }
 
@@ -416,7 +423,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid
             var treeListViewColumn = this[index];
             if (treeListViewColumn != null)
             {
-                treeListViewColumn.ClearMeasureAndArrangeWidths();
+                treeListViewColumn.Reset();
                 treeListViewColumn.PropertyChanged -= new PropertyChangedEventHandler(OnItemPropertyChanged);
             }
             this.ClearAvailableWidthCache();

@@ -153,6 +153,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
 					containerAsTreeListViewItem.SetBinding(TreeListViewItem.SplitterStyleProperty, splitterStyleBinding);
 				}
 				containerAsTreeListViewItem.Depth = this.Depth + 1;
+				containerAsTreeListViewItem.IndentationWidth = containerAsTreeListViewItem.Depth * this.IndentationIncrement;
 			}
 
 			// Call the base method

@@ -15,7 +15,9 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives {
 		/// Initializes the <see cref="CategoryParser"/> class.
 		/// </summary>
 		static CategoryParser() {
-			regex = new Regex(@"((?<=\\"")[^\\"".+\\""])|(?<="".+)[^""\\""]()|(?<=[^\\"")\s])[^"".\s]|^[^"".\s]", RegexOptions.ExplicitCapture);
+			// A part is either quoted (dots inside it belong to the part) or runs up to the next dot.
+			// Parse reads the part from group 1, the only group captured under ExplicitCapture.
+			regex = new Regex(@"""(?<part>[^""]*)""|(?<part>[^"".]+)", RegexOptions.ExplicitCapture);
 		}
 
 		/// <summary>

@@ -89,10 +89,10 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives {
 		protected override Size ArrangeOverride(Size finalSize) {
 			TreeListViewColumnCollection columns = this.Columns;
 			if ((columns != null) && (columns.Count > 0)) {
-				columns.Arrange(finalSize.Width);
+				columns.InternalPerformArrangeLogic(finalSize.Width);
 				// Arrange each child within its column
 				foreach (UIElement child in this.Children) {
-					TreeListViewColumn column = columns[MathHelper.Range(TreeListViewRowPresenterBase.GetColumn(child), 0, columns.Count)];
+					TreeListViewColumn column = columns[MathHelper.Range(TreeListViewRowPresenterBase.GetColumn(child), 0, columns.Count - 1)];
 					child.Arrange(new Rect(column.ArrangeOffset, 0, column.ArrangeWidth, finalSize.Height));
 				}
 			}
@@ -157,14 +157,14 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives {
 				this.CanResize = !isInfiniteWidth;
 
 				// Fit as much content as possible
-				columns.ResizeTo(availableSize.Width);
+				columns.InternalPerformMeasureLogic(availableSize.Width);
 
 				// Iterate through all of the elements.
 				// We want to give the cell as much room as the column is resized to, in this 
 				// way, Multiline word wrap will work in a Grid.
 				foreach (UIElement child in this.Children) {
 					// Determine the column for the child
-					TreeListViewColumn column = columns[MathHelper.Range(TreeListViewRowPresenterBase.GetColumn(child), 0, columns.Count)];
+					TreeListViewColumn column = columns[MathHelper.Range(TreeListViewRowPresenterBase.GetColumn(child), 0, columns.Count - 1)];
 
 					// For consistency with the framework, let it fail if there's more children than column definitions
 					child.Measure(new Size(MathHelper.Range(column.MeasureAvailableWidth, column.MinWidth, column.MaxWidth), availableSize.Height));

@@ -103,7 +103,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives {
 				IPropertyDataAccessor accessor;
 				if (isValueImmutable)
 					accessor = CreateImmutablePropertyDataAccessor(parentAccessor, value, propertyDescriptor);
-				else if ((options.CollectionDisplayMode != PropertyGridCollectionDisplayMode.Default) && (CollectionHelper.IsCollectionType(propertyDescriptor.PropertyType))) {
+				else if ((options.CollectionDisplayMode != PropertyGridCollectionDisplayMode.Default) && (CollectionHelper.IsCollection(propertyDescriptor.PropertyType))) {
 					accessor = CreateCollectionPropertyDataAccessor(parentAccessor, value, propertyDescriptor);
 				}
 				else {

@@ -162,7 +162,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives {
 				IPropertyDataAccessor accessor;
 				if (isValueImmutable)
 					accessor = CreateImmutablePropertyDataAccessor(parentAccessor, value, propertyDescriptor);
-				else if ((options.CollectionDisplayMode != PropertyGridCollectionDisplayMode.Default) && (CollectionHelper.IsCollectionType(propertyInfo.PropertyType))) {
+				else if ((options.CollectionDisplayMode != PropertyGridCollectionDisplayMode.Default) && (CollectionHelper.IsCollection(propertyInfo.PropertyType))) {
 					accessor = CreateCollectionPropertyDataAccessor(parentAccessor, value, propertyDescriptor);
 				}
 				else {

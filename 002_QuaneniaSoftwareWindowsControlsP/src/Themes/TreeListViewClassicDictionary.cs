@@ -44,7 +44,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Themes
         /// <returns>A <see cref="Uri"/> for the dictionary location.</returns>
         public override Uri LocationUri
         {
-            get { return new Uri(string.Format(CultureInfo.InvariantCulture, "Assembly={0};component/Themes/generic.xaml", Assembly.GetExecutingAssembly()), UriKind.Relative); }
+            get { return GetLocationUri(Assembly.GetExecutingAssembly(), "Themes/Generic.xaml"); }
         }
 
         #endregion

@@ -39,7 +39,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Themes
 	    /// </summary>
 	    /// <value>A value that indicates the name of the theme for which the dictionary is intended.</value>
 	    public override string Theme {
-	      get { return QuaneniaSoftware.Windows.Themes.CommonThemeName.RoyaleNormal.ToString(); }
+	      get { return QuaneniaSoftware.Windows.Themes.CommonThemeName.RoyaleNormalColor.ToString(); }
 	    } 
 		private static TreeListViewRoyaleNormalColorDictionary _instance;
 

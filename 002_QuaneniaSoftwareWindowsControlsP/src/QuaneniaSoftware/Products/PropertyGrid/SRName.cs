@@ -60,5 +60,21 @@ namespace QuaneniaSoftware.Products.PropertyGrid {
 		/// Represents the default summary description text used when there is no DisplayName text available.
 		/// </summary>
 		UIPropertyGridSummaryNoDisplayNameText,
+
+		/// <summary>
+		/// Represents the short character that toggles a check box or expander while a row has the focus.
+		/// </summary>
+		PropertyGridToggleExpanderWithShortcut,
+
+		/// <summary>
+		/// Represents the property path that the default category sort description sorts by (not translated).
+		/// </summary>
+		UIPropertyGridCategoryNoTranslate,
+
+		/// <summary>
+		/// Represents the property path that the default name sort description sorts by (not translated).
+		/// </summary>
+		UIPropertyGridNameNoTranslate,
+
 	}
 }
