@@ -106,27 +106,27 @@ namespace LandeVio.Core
         /// <param name="item">The <typeparamref name="T"/> object to push onto the stack.</param>
         public void Push(T item)
         {
-            // Adjust the top of the stack.
-            if (this.top + 1 > this.items.GetUpperBound(0))
-            {
-                // Wraps top so the pre-increment below lands on index 1 rather than past the end
-                // of the array.
-                this.top = 0;
-            }
-
             // When the stack is full, bottom advances first so the oldest entry is dropped before
-            // the new item overwrites its slot.
+            // the new item overwrites its slot. Fullness is tested before top moves.
             if (this.IsFull)
             {
                 // There's no room, move the bottom of the stack.
                 this.bottom++;
 
-                // Check if we're in the top position.
-                if (this.bottom >= this.items.GetUpperBound(0))
+                // Check if we're past the last slot.
+                if (this.bottom > this.items.GetUpperBound(0))
                 {
                     // Bottom wraps to the start of the array in the same way top does.
                     this.bottom = 0;
                 }
+            }
+
+            // Adjust the top of the stack.
+            if (this.top + 1 > this.items.GetUpperBound(0))
+            {
+                // Wraps top so the pre-increment below lands on index 0 rather than past the end
+                // of the array.
+                this.top = -1;
             }
 
             // Place the item at the top of the stack.
@@ -151,12 +151,10 @@ namespace LandeVio.Core
             // contains.
             this.items[this.top--] = default(T);
 
-            // Reaching the low end wraps top back to the upper bound, and bottom moves down with
-            // it to keep the gap that Count measures.
-            if (this.top <= 0)
+            // Moving below index 0 wraps top back to the upper bound; bottom stays where it is.
+            if (this.top < 0)
             {
                 this.top = this.items.GetUpperBound(0);
-                this.bottom--;
             }
 
             return item;

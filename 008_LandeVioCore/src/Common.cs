@@ -22,7 +22,9 @@ namespace LandeVio.Core
         /// Cancel current operation.
         /// </summary>
         [DictionaryString(ResourceKey = "SaveCloseCancelCancel")]
-        Cancel
+        Cancel,
+        [DictionaryString(ResourceKey = "SaveCloseCancelDoNotSave")]
+        DoNotSave
     }
 
     /// <summary>
@@ -93,6 +95,8 @@ namespace LandeVio.Core
         /// Metric unit.
         /// </summary>
         [DictionaryString(ResourceKey = "UnitMm")]
-        Mm
+        Mm,
+        [DictionaryString(ResourceKey = "UnitCm")]
+        Cm
     };
 }

@@ -15,6 +15,8 @@ namespace LandeVio.Core {
         ///</summary>
         [LandeVio.Core.DictionaryStringAttribute(ResourceKey="EncodingOEM")]
         OEM = 1,
+        [LandeVio.Core.DictionaryStringAttribute(ResourceKey="EncodingASCII")]
+        ASCII = 2,
     }
     
     /// <summary>
@@ -51,5 +53,7 @@ namespace LandeVio.Core {
         ///</summary>
         [LandeVio.Core.DictionaryStringAttribute(ResourceKey="PrintLaterFileStatusMissing")]
         Missing = 1,
+        [LandeVio.Core.DictionaryStringAttribute(ResourceKey="PrintLaterFileStatusFailed")]
+        Failed = 2,
     }
 }

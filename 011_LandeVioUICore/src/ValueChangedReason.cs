@@ -4,5 +4,8 @@ namespace LandeVio.UI.Core
     {
         SelectionChanged = 0,
         ValueChanged = 1,
+        UserInput = 2,
+        TableDataRefreshed = 3,
+        DirtyState = 4,
     }
 }

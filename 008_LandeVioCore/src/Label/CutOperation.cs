@@ -18,7 +18,9 @@ namespace LandeVio.Core.Label
         /// Operation occurs before a label.
         /// </summary>
         [DictionaryString(ResourceKey = "CutOperationBefore")]
-        Before
+        Before,
+        [DictionaryString(ResourceKey = "CutOperationTear")]
+        Tear
     }
 
     /// <summary>
@@ -45,7 +47,21 @@ namespace LandeVio.Core.Label
         /// Print mode by value.
         /// </summary>
         [DictionaryString(ResourceKey = "CutterModeByValue")]
-        ByValue
+        ByValue,
+        [DictionaryString(ResourceKey = "CutterModeNoCut")]
+        NoCut,
+        [DictionaryString(ResourceKey = "CutterModeCutEvery")]
+        CutEvery,
+        [DictionaryString(ResourceKey = "CutterModeCutLastSheet")]
+        CutLastSheet,
+        [DictionaryString(ResourceKey = "CutterModeNone")]
+        None,
+        [DictionaryString(ResourceKey = "CutterModeTearOff90Labels")]
+        TearOff90Labels,
+        [DictionaryString(ResourceKey = "CutterModeCutEachLabel")]
+        CutEachLabel,
+        [DictionaryString(ResourceKey = "CutterModeCutEachPortion")]
+        CutEachPortion
     }
 
 
@@ -63,7 +79,13 @@ namespace LandeVio.Core.Label
         /// Reverse.
         /// </summary>
         [DictionaryString(ResourceKey = "LabelFeedReverse")]
-        Reverse
+        Reverse,
+        [DictionaryString(ResourceKey = "LabelFeedHorizontal")]
+        Horizontal,
+        [DictionaryString(ResourceKey = "LabelFeedVertical")]
+        Vertical,
+        [DictionaryString(ResourceKey = "LabelFeedUnfed")]
+        Unfed
     }
 
     /// <summary>
@@ -85,7 +107,15 @@ namespace LandeVio.Core.Label
         /// Media with black-mark sensor.
         /// </summary>
         [DictionaryString(ResourceKey = "BlackMark")]
-        BlackMark
+        BlackMark,
+        [DictionaryString(ResourceKey = "LabelMediaBLine")]
+        BLine,
+        [DictionaryString(ResourceKey = "LabelMediaNone")]
+        None,
+        [DictionaryString(ResourceKey = "LabelMediaLinered")]
+        Linered,
+        [DictionaryString(ResourceKey = "LabelMediaNonremovable")]
+        Nonremovable
     }
 
     /// <summary>
@@ -169,7 +199,31 @@ namespace LandeVio.Core.Label
         /// Selected by the printer.
         /// </summary>
         [DictionaryString(ResourceKey = "LabelPaperSizesPrinterSelected")]
-        PrinterSelected
+        PrinterSelected,
+        [DictionaryString(ResourceKey = "LabelPaperSizesUser")]
+        User,
+        [DictionaryString(ResourceKey = "LabelPaperSizesThermal")]
+        Thermal,
+        [DictionaryString(ResourceKey = "LabelPaperSizesCustom")]
+        Custom,
+        [DictionaryString(ResourceKey = "LabelPaperSizesA4Rotated")]
+        A4Rotated,
+        [DictionaryString(ResourceKey = "LabelPaperSizesA6")]
+        A6,
+        [DictionaryString(ResourceKey = "LabelPaperSizesA6Rotated")]
+        A6Rotated,
+        [DictionaryString(ResourceKey = "LabelPaperSizesB4")]
+        B4,
+        [DictionaryString(ResourceKey = "LabelPaperSizesLetterRotated")]
+        LetterRotated,
+        [DictionaryString(ResourceKey = "LabelPaperSizesLegalRotated")]
+        LegalRotated,
+        [DictionaryString(ResourceKey = "LabelPaperSizesFolio")]
+        Folio,
+        [DictionaryString(ResourceKey = "LabelPaperSizesOficio8_5x13")]
+        Oficio8_5x13,
+        [DictionaryString(ResourceKey = "LabelPaperSizesStandardFanfold")]
+        StandardFanfold
     }
 
     /// <summary>
@@ -187,7 +241,9 @@ namespace LandeVio.Core.Label
         /// Ellipse.
         /// </summary>
         [DictionaryString(ResourceKey = "LabelShapesEllipse")]
-        Ellipise
+        Ellipse,
+        [DictionaryString(ResourceKey = "LabelShapeRoundedRectangle")]
+        RoundedRectangle
     }
 
     /// <summary>
@@ -214,7 +270,13 @@ namespace LandeVio.Core.Label
         /// Duplex.
         /// </summary>
         [DictionaryString(ResourceKey = "LabelTypeDuplex")]
-        Duplex
+        Duplex,
+        [DictionaryString(ResourceKey = "LabelTypeDoubleSided")]
+        DoubleSided,
+        [DictionaryString(ResourceKey = "LabelTypePerSide")]
+        PerSide,
+        [DictionaryString(ResourceKey = "LabelTypeContinuous")]
+        Continuous
     }
 
     /// <summary>

@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Controls;
+
+namespace LandeVio.Controls
+{
+    /// <summary>
+    /// A read-only sheet of text cells used to preview imported data. Rows and columns grow as
+    /// cells are filled; columns are headed A, B, ... Z, AA, AB, ...
+    /// </summary>
+    public sealed class SpreadsheetControl : DataGrid
+    {
+        private readonly DataTable table = new DataTable();
+
+        public SpreadsheetControl()
+        {
+            IsReadOnly = true;
+            AutoGenerateColumns = true;
+            CanUserAddRows = false;
+            CanUserSortColumns = false;
+            ItemsSource = table.DefaultView;
+        }
+
+        /// <summary>Removes all rows and columns.</summary>
+        public void ClearSheet()
+        {
+            ItemsSource = null;
+            table.Rows.Clear();
+            table.Columns.Clear();
+            ItemsSource = table.DefaultView;
+        }
+
+        /// <summary>Writes the cells into the given row (zero based), starting at the given column.</summary>
+        public void FillRow(int row, IEnumerable<string> cells, int column)
+        {
+            List<string> values = cells == null ? new List<string>() : cells.ToList();
+            bool newColumns = table.Columns.Count < column + values.Count;
+            if (newColumns)
+            {
+                ItemsSource = null;
+                while (table.Columns.Count < column + values.Count)
+                {
+                    table.Columns.Add(ColumnName(table.Columns.Count), typeof(string));
+                }
+            }
+            while (table.Rows.Count <= row)
+            {
+                table.Rows.Add(table.NewRow());
+            }
+            for (int i = 0; i < values.Count; i++)
+            {
+                table.Rows[row][column + i] = values[i];
+            }
+            if (newColumns)
+            {
+                ItemsSource = table.DefaultView;
+            }
+        }
+
+        private static string ColumnName(int index)
+        {
+            string name = string.Empty;
+            index++;
+            while (index > 0)
+            {
+                int rest = (index - 1) % 26;
+                name = (char)('A' + rest) + name;
+                index = (index - 1) / 26;
+            }
+            return name;
+        }
+    }
+}
