@@ -227,6 +227,12 @@ namespace Neodynamic.WPF
 			return geometry;
 		}
 
+		/// <summary>True when Code encodes in the current Symbology.</summary>
+		public bool IsCodeValid
+		{
+			get { return Encode().Matrix != null; }
+		}
+
 		/// <summary>Encodes Code for the current Symbology; the result holds the matrix or a message.</summary>
 		private Symbol Encode()
 		{

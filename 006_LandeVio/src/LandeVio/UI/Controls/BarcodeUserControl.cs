@@ -949,7 +949,7 @@ namespace LandeVio.UI.Controls
                 case Alignment.BelowLeft:
                 case Alignment.BelowRight:
                 case Alignment.BelowJustify:
-                    Barcode.CodeAlignment = newValue;
+                    Barcode.CodeAlignment = (Neodynamic.WPF.Alignment)newValue;
                     LeftTextBlock.Visibility = System.Windows.Visibility.Collapsed;
                     RightTextBlock.Visibility = System.Windows.Visibility.Collapsed;
                     Barcode.DisplayCode = true;

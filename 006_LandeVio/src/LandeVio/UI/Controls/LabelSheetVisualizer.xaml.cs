@@ -15,6 +15,7 @@ using System.Windows.Shapes;
 using LandeVio.UI.Extensions;
 using LandeVio.Core.Helpers;
 using LandeVio.Data.Model;
+using Label = LandeVio.Data.Model.Label;
 using System.ComponentModel;
 
 namespace LandeVio.UI.Controls

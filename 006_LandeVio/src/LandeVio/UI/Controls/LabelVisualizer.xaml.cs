@@ -12,6 +12,7 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using LandeVio.UI.Extensions;
 using LandeVio.Data.Model;
+using Label = LandeVio.Data.Model.Label;
 using LandeVio.Core.Helpers;
 
 namespace LandeVio.UI.Controls

@@ -9,7 +9,6 @@ using Microsoft.Practices.Unity;
 using Neodynamic.WPF;
 using Stateless;
 using LandeVio.Core.Helpers;
-using LandeVio.Core.Services;
 using LandeVio.Import.LegacyObjects;
 using LandeVio.UI.Designer.Behaviors;
 using LandeVio.UI.Designer.Containers;
@@ -19,22 +18,7 @@ using LandeVio.UI.Designer.Shapes;
 using LandeVio.UI.Extensions;
 using LandeVio.UI.Modules.Core.Views;
 using LandeVio.UI.Thumbs;
-using ArrowBehavior = LandeVio.UI.Designer.Behaviors.ArrowBehavior;
-using BarcodeShape = LandeVio.UI.Designer.Shapes.BarcodeShape;
-using ConstantBarcodeProperties = LandeVio.UI.Designer.Properties.ConstantBarcodeProperties;
-using ConstantImageProperties = LandeVio.UI.Designer.Properties.ConstantImageProperties;
-using ConstantTextProperties = LandeVio.UI.Designer.Properties.ConstantTextProperties;
-using EllipseBehavior = LandeVio.UI.Designer.Behaviors.EllipseBehavior;
-using FormatOptions = LandeVio.UI.Designer.Behaviors.FormatOptions;
-using ImageProperties = LandeVio.UI.Designer.Properties.ImageProperties;
-using LineBehavior = LandeVio.UI.Designer.Behaviors.LineBehavior;
 using Rect = System.Windows.Rect;
-using RectBehavior = LandeVio.UI.Designer.Behaviors.RectBehavior;
-using RectProperties = LandeVio.UI.Designer.Properties.RectProperties;
-using RotationOptions = LandeVio.UI.Designer.Behaviors.RotationOptions;
-using ShapeBasicProperties = LandeVio.UI.Designer.Properties.ShapeBasicProperties;
-using StandardTriangleBehavior = LandeVio.UI.Designer.Behaviors.StandardTriangleBehavior;
-using StandardTriangleProperties = LandeVio.UI.Designer.Properties.StandardTriangleProperties;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Controls;
@@ -74,6 +58,8 @@ namespace LandeVio.UI.Designer
 
         public DesignerElement(DrawingModes mode, Point origin, IUnityContainer iocContainer, object modeState = null)
         {
+            // Legacy, ribbon and type-change modes name the registered mode they stand for.
+            mode = mode.ToRegisteredMode();
             _mode = mode;
             // A child container keeps the registrations below (origin, style, properties, this
             // element) scoped to this element, so elements never see each other's instances.
@@ -276,6 +262,7 @@ namespace LandeVio.UI.Designer
         /// Transforming, even though those count as selected inside the machine.
         /// </summary>
         public bool IsSelected { get { return _stateMachine.State == State.Selected; } }
+        public bool IsVisible { get { return _stateMachine.State != State.Deleted; } }
         public bool IsShowFieldCodes
         {
             get { return Shape.IsShowFieldCodes; }
@@ -635,7 +622,7 @@ namespace LandeVio.UI.Designer
         {
             // Snaps to the next multiple of 90. For example, at an angle of 100, clockwise floors
             // to 90 and targets 180, while counterclockwise ceils to 180 and targets 90.
-            int mod = (direction == RotationOptions.Clockwise ? 1 : -1);
+            int mod = (direction == RotationOptions.Right ? 1 : -1);
 
             // bump the angle up to get a position value from 0-360, it is desirable to always
             // rotate positive even if the current angle is negative.  
@@ -646,7 +633,7 @@ namespace LandeVio.UI.Designer
             // an offset omst like -15, 20, etc).  If we think you're already at 90o based on
             // that offset then bump it to the nearest 90o value 
 
-            var offset = (direction == RotationOptions.Clockwise ? Math.Floor(angle / 90) * 90 : Math.Ceiling(angle / 90) * 90);
+            var offset = (direction == RotationOptions.Right ? Math.Floor(angle / 90) * 90 : Math.Ceiling(angle / 90) * 90);
 
             // calc the target angle which is an increase or decrease of 90
             var targetAngle = offset + (90 * mod);

@@ -1,3 +1,5 @@
+using System;
+using System.Windows;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Unity;
 
@@ -6,7 +8,6 @@ using LandeVio.UI.Designer.Containers;
 using LandeVio.UI.Designer.Composites;
 using LandeVio.UI.Designer.Properties;
 using LandeVio.UI.Designer.Shapes;
-using LandeVio.Resources;
 using LandeVio.UI.Table;
 
 namespace LandeVio.UI.Designer
@@ -40,6 +41,8 @@ namespace LandeVio.UI.Designer
 
             // Register the input manager implementation.
             _container.RegisterType<IDesignerInputManager, DesignerInputManager>();
+
+            RegisterStyles();
 
             // Shapes are registered under the name of their drawing mode, so resolving by a mode's
             // string name picks its shape. None maps to the rubber band used for selection rather
@@ -118,5 +121,32 @@ namespace LandeVio.UI.Designer
             appSvc.RegisterDefaultPreMadeTemplateLabel();
         }
         #endregion
+
+        /// <summary>
+        /// Each element's host style is registered under its drawing mode's name (DesignerElement
+        /// resolves it so); the dictionary also joins the application's resources, where the
+        /// shapes and chrome controls look up their text box and default styles.
+        /// </summary>
+        private void RegisterStyles()
+        {
+            var styles = new ResourceDictionary
+            {
+                Source = new Uri("/LandeVio;component/src/LandeVio/UI/Designer/Themes/DesignerStyles.xaml", UriKind.Relative)
+            };
+
+            if (Application.Current != null)
+            {
+                Application.Current.Resources.MergedDictionaries.Add(styles);
+            }
+
+            foreach (DrawingModes mode in Enum.GetValues(typeof(DrawingModes)))
+            {
+                var style = styles[mode.ToString()] as Style;
+                if (style != null)
+                {
+                    _container.RegisterInstance(mode.ToString(), style);
+                }
+            }
+        }
     }
 }

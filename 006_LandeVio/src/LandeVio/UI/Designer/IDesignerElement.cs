@@ -44,6 +44,7 @@ namespace LandeVio.UI.Designer
         bool IsSelectable { get; set; }
 
         bool IsSelected { get; }
+        bool IsVisible { get; }
 
         bool IsDrawing { get; }
         

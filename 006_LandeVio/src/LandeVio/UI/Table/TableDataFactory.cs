@@ -7,7 +7,6 @@ using QuaneniaSoftware.Windows.Controls.Docking;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity;
 using LandeVio.Core.Extensions;
-using LandeVio.UI.Core.Prism.Events;
 using LandeVio.UI.Events;
 using LandeVio.UI.Modules.Core.ViewModels;
 using LandeVio.UI.Modules.Core.Views;
@@ -134,7 +133,7 @@ namespace LandeVio.UI.Table
         {
             // A value change reaches only the providers linked to the table it came from.
             var dataProviders = _viewToTableDataProviderMapping.Values.Where(dataProvider => dataProvider.LinkedTableViewModel == parameters.LinkedTableViewModel);
-            dataProviders.ForEach(dataProvider => dataProvider.UpdateColumnValue(parameters.Column, parameters.Value));
+            dataProviders.ToList().ForEach(dataProvider => dataProvider.UpdateColumnValue(parameters.Column, parameters.Value));
         }
 
         #endregion

@@ -35,6 +35,7 @@ namespace LandeVio.UI.Xmt
     public enum MarkerType
     {
         Standard,
-        UserDefined
+        UserDefined,
+        StandardProduct = Standard
     }
 }

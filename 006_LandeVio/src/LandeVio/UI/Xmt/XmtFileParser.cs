@@ -88,7 +88,7 @@ namespace LandeVio.UI.Xmt
                 .OnEntryFrom(_StandardMarkerRecord, x =>
                 {
                     // parse out machinename and BareTree option
-                    var matches = Regex.Matches(x, @"(.*)\s+\*(.*)\*(\s(full))*$");
+                    var matches = Regex.Matches(x, @"(?<sMachine>.*)\s+\*(?<options>.*)\*(\s(?<BareTree>full))*$");
 
                     string machine;
                     string options;

@@ -24,7 +24,7 @@ namespace LandeVio.UI.Designer.Composites
         }
 
         public BarcodeIncrementalShape(Point origin, IDesignerContext context)
-            : this(origin, context, "Code128Auto")
+            : this(origin, context, "Code128")
         {
         }
 

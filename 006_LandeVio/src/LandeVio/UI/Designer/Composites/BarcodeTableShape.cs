@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
+using Neodynamic.WPF;
 using LandeVio.UI.Core;
 using LandeVio.UI.Core.Resources;
 using LandeVio.UI.DataSource;
@@ -33,7 +34,7 @@ namespace LandeVio.UI.Designer.Composites
 
         public BarcodeTableShape(Point origin, IDesignerContext context, DesignerView parent,
             ITableDataFactory tableDataFactory)
-            : this(origin, context, parent, tableDataFactory, "Code128Auto")
+            : this(origin, context, parent, tableDataFactory, "Code128")
         {
         }
 

@@ -21,6 +21,11 @@ namespace LandeVio.UI.Designer.Composites
 	/// </summary>
 	public class ImageFileShape : SimpleRectangleBase
 	{
+		public new RectangleProperties Properties
+		{
+			get { return base.Properties as RectangleProperties; }
+		}
+
 		private LandeVioImage _image;
 	    private string _imageFile;
 	    private LineProperties _lineProperties;
@@ -70,13 +75,13 @@ namespace LandeVio.UI.Designer.Composites
 					Source = Shape
 				});
 			
-			border.SetBinding(HeightProperty, new Binding
+			border.SetBinding(FrameworkElement.HeightProperty, new Binding
 			{
 				Path = new PropertyPath("Height"), 
 				Source = Shape
 			});
 			
-			border.SetBinding(WidthProperty, new Binding
+			border.SetBinding(FrameworkElement.WidthProperty, new Binding
 			{
 				Path = new PropertyPath("Width"), 
 				Source = Shape

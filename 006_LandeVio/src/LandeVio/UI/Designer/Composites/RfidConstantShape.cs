@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Composite.Wpf.Designer;
 using LandeVio.UI.Designer.Shapes;
 using LandeVio.UI.Designer.Properties;
 
@@ -10,6 +9,11 @@ namespace LandeVio.UI.Designer.Composites {
     /// Represents a Rfid Constant shape.
     /// </summary>
     public class RfidConstantShape : SimpleRectangleBase {
+        public new RectangleProperties Properties
+        {
+            get { return base.Properties as RectangleProperties; }
+        }
+
         /// <summary>
         /// Text box for displaying rfid value.
         /// </summary>

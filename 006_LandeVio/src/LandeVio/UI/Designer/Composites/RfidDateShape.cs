@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using Composite.Wpf.Designer;
 using LandeVio.UI.DataSource;
 using LandeVio.UI.Designer.Properties;
 

@@ -16,6 +16,14 @@ namespace LandeVio.UI.Designer.Composites
     /// </summary>
     public class TextConstantShape : SimpleRectangleBase
     {
+        /// <summary>
+        /// The text element's properties (text properties of every text shape kind).
+        /// </summary>
+        public new TextCommonProperties Properties
+        {
+            get { return base.Properties as TextCommonProperties; }
+        }
+
         protected ScalingTextBox textBox;
         private bool _isSelected;
 

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Composite.Wpf.Designer;
 using LandeVio.Controls;
 using LandeVio.UI.Core.Resources;
 using LandeVio.UI.Designer.Shapes;
@@ -14,6 +13,11 @@ namespace LandeVio.UI.Designer.Composites
 	/// </summary>
 	public sealed class TextOnAPathConstantShape : SimpleRectangleBase
 	{
+		public new RectangleProperties Properties
+		{
+			get { return base.Properties as RectangleProperties; }
+		}
+
 		/// <summary>
 		/// TextOnAPath control.
 		/// </summary>

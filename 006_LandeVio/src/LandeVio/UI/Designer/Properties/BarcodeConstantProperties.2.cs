@@ -6,13 +6,7 @@ using System.Windows;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using LandeVio.Data;
-using LandeVio.UI.Designer.Elements;
-using LandeVio.UI.Designer.Barcodes;
-using LandeVio.UI.Designer.Elements.Dialog;
 using LandeVio.UI.Interception;
-using LandeVio.UI.Designer.Properties.PanelItems;
-using LandeVio.Core.ExBarcode.Interface;
-using LandeVio.UI.Designer.Adorners;
 using System.Windows.Controls;
 
 namespace LandeVio.UI.Designer.Properties

@@ -9,7 +9,7 @@
  */
 namespace LandeVio.UI.Designer.Properties
 {
-    using App.Printing;
+    using global::App.Printing;
     using Neodynamic.WPF;
     using System.Windows.Media;
     using LandeVio.UI.Controls;

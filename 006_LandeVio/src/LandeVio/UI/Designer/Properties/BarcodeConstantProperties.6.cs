@@ -13,7 +13,7 @@ using System.Windows;
 using System.Windows.Media;
 using Neodynamic.WPF;
 using LandeVio.Core.Helpers;
-using LandeVio.UI.Controls.Object.GrClasses;
+using LandeVio.UI.Controls.Object;
 using LandeVio.Import.LegacyObjects;
 
 using ColorExtensions = LandeVio.UI.Extensions.ColorExtensions;
@@ -328,29 +328,32 @@ namespace LandeVio.UI.Designer.Properties
             // Code128A, BarcodeEan13 and BarcodeUpcE give Code128, and Code128Ex gives
             // Code128AExtended. These checks are independent ifs, and a SymbologyType that matches
             // none of them leaves Symbology as it was.
-            if (objectDef.SymbologyType == (int)GrClasses.Symbology.BarcodeConstant)
+            // The legacy attribute is text: a symbology name or its number.
+            GrClasses.Symbology symbologyType;
+            System.Enum.TryParse(objectDef.SymbologyType, out symbologyType);
+            if (symbologyType == GrClasses.Symbology.BarcodeConstant)
             {
                 constantObjectDef.Symbology = SetBarcodeType(objectDef.TalSymbology);
             }
 
-            if (objectDef.SymbologyType == (int)GrClasses.Symbology.Code128)
+            if (symbologyType == GrClasses.Symbology.Code128)
             {
                 constantObjectDef.Symbology = Symbology.Code128A;
             }
 
-            if (objectDef.SymbologyType == (int)GrClasses.Symbology.BarcodeEan13)
+            if (symbologyType == GrClasses.Symbology.BarcodeEan13)
             {
                 constantObjectDef.Symbology = Symbology.Code128;
             }
-            if (objectDef.SymbologyType == (int)GrClasses.Symbology.Code128Ex)
+            if (symbologyType == GrClasses.Symbology.Code128Ex)
             {
                 constantObjectDef.Symbology = Symbology.Code128AExtended;
             }
-            if (objectDef.SymbologyType == (int)GrClasses.Symbology.BarcodeUpcE)
+            if (symbologyType == GrClasses.Symbology.BarcodeUpcE)
             {
                 constantObjectDef.Symbology = Symbology.Code128;
             }
-            if (objectDef.SymbologyType == (int)GrClasses.Symbology.Code128ExAuto)
+            if (symbologyType == GrClasses.Symbology.Code128ExAuto)
             {
                 constantObjectDef.Symbology = Symbology.Code128A;
             }

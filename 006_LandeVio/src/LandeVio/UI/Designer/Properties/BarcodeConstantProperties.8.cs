@@ -12,7 +12,6 @@ using System.Windows;
 using System.Windows.Media;
 using Neodynamic.WPF;
 using LandeVio.UI.Controls;
-using LandeVio.UI.Data;
 
 namespace LandeVio.UI.Designer.Properties
 {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.IO;
 using LandeVio.Import.LegacyObjects;
-using LandeVio.UI.BarcodeEditorHelpers;
 using LandeVio.UI.DataSource;
 using LandeVio.UI.Designer.Properties.Attributes;
 
@@ -20,10 +19,10 @@ namespace LandeVio.UI.Designer.Properties
         /// Each accessor pair routes the value through the current _dateDataSource, so rebinding in
         /// SetupShapeBindings redirects all four properties at once.
         /// </summary>
-        private static readonly UI.Interception.DesignerProperty<DateDataSource, string> UserDateFormatProperty = new UI.Interception.DesignerProperty<DateDataSource, string>(s => s.UserFormat, (u, s) => u.UserFormat = s);
-        private static readonly UI.Interception.DesignerProperty<DateDataSource, int> DayOffsetProperty = new UI.Interception.DesignerProperty<DateDataSource, int>(s => s.DayOffset, (u, s) => u.DayOffset = s);
-        private static readonly UI.Interception.DesignerProperty<DateDataSource, int> MonthOffsetProperty = new UI.Interception.DesignerProperty<DateDataSource, int>(s => s.MonthOffset, (u, s) => u.MonthOffset = s);
-        private static readonly UI.Interception.DesignerProperty<DateDataSource, int> YearOffsetProperty = new UI.Interception.DesignerProperty<DateDataSource, int>(s => s.YearOffset, (u, s) => u.YearOffset = s);
+        private static readonly UI.Interception.DesignerProperty<DateDataSource, string> UserDateFormatProperty = new UI.Interception.DesignerProperty<DateDataSource, string>("UserDateFormat", s => s.UserFormat, (u, s) => u.UserFormat = s);
+        private static readonly UI.Interception.DesignerProperty<DateDataSource, int> DayOffsetProperty = new UI.Interception.DesignerProperty<DateDataSource, int>("DayOffset", s => s.DayOffset, (u, s) => u.DayOffset = s);
+        private static readonly UI.Interception.DesignerProperty<DateDataSource, int> MonthOffsetProperty = new UI.Interception.DesignerProperty<DateDataSource, int>("MonthOffset", s => s.MonthOffset, (u, s) => u.MonthOffset = s);
+        private static readonly UI.Interception.DesignerProperty<DateDataSource, int> YearOffsetProperty = new UI.Interception.DesignerProperty<DateDataSource, int>("YearOffset", s => s.YearOffset, (u, s) => u.YearOffset = s);
 
         [LocalizedDescription("PropertiesDictionary.DescUserDateFormat")]
         [LocalizedDisplayName("PropertiesDictionary.NameUserDateFormat")]

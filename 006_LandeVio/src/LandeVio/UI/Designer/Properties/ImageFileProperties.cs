@@ -3,19 +3,13 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using App.Printing;
 using ShaderEffects;
-using LandeVio.Core.Avalon.Designer.Interfaces;
 using LandeVio.Data;
 using LandeVio.Import.LegacyObjects;
 using LandeVio.UI.Core.Extensions;
 using LandeVio.UI.Core.Win32Interop;
 using LandeVio.UI.Designer.Composites;
-using LandeVio.UI.Designer.Managers;
-using LandeVio.UI.Designer.Modules.DatabaseModule.Attributes;
 using LandeVio.UI.Designer.Properties.Attributes;
-using LandeVio.UI.DrawEngine;
 using LandeVio.UI.Interception;
-using LandeVio.UI.OCX;
-using IDataFile = LandeVio.Core.Interfaces.IDataFile;
 
 namespace LandeVio.UI.Designer.Properties
 {

@@ -1,17 +1,13 @@
 using System.IO;
 using App.Printing;
 using LandeVio.Core;
-using LandeVio.Core.Avalon.Designer.Interfaces;
 using LandeVio.Data;
 using LandeVio.Import.LegacyObjects;
 using LandeVio.UI.Core.Extensions;
 using LandeVio.UI.DataSource;
 using LandeVio.UI.Designer.Properties.Attributes;
-using LandeVio.UI.DrawEngine;
-using LandeVio.UI.Documents.Elements;
 using LandeVio.UI.Interception;
 using LandeVio.UI.Table;
-using IDataFile = LandeVio.Core.Interfaces.IDataFile;
 
 namespace LandeVio.UI.Designer.Properties
 {

@@ -4,7 +4,6 @@ using System.Windows.Shapes;
 using LandeVio.Core.Extensions;
 using LandeVio.UI.Extensions;
 using LandeVio.UI.Designer.Properties.Attributes;
-using LandeVio.UI.Designer.Properties.Editors;
 using LandeVio.UI.Interception;
 using LandeVio.Core.Helpers;
 using LandeVio.Import.LegacyObjects;

@@ -23,10 +23,16 @@ namespace LandeVio.UI.Designer.Properties
 		Boolean doNotPrint;
 		System.Windows.Point origin;
 		System.Windows.Size size;
+		/// <summary>
+		/// The designer view the shape is drawn on; set by SimpleShape.InitializeComponent.
+		/// </summary>
+		[Browsable(false)]
+		public LandeVio.UI.Modules.Core.Views.DesignerView View { get; set; }
 		public ShapeBasicProperties()
 		{
 			// Registers a name with IsDirtyFilter on every new instance.
 			IsDirtyFilter.Add(StringLookup.c62a28f4a7f45dad9b7008c49fbe20072(4141));
+			IsDirtyFilter.Add("View");
 		}
 		static ShapeBasicProperties()
 		{

@@ -1,17 +1,12 @@
 using System.IO;
 using App.Printing;
 using LandeVio.Core;
-using LandeVio.Core.Avalon.Designer.Interfaces;
 using LandeVio.Data;
 using LandeVio.Import.LegacyObjects;
 using LandeVio.UI.Core.Resources.Strings;
 using LandeVio.UI.Designer.Controls;
-using LandeVio.UI.Designer.Modules.DatabaseModule.Attributes;
 using LandeVio.UI.Designer.Properties.Attributes;
-using LandeVio.UI.DrawEngine;
 using LandeVio.UI.Interception;
-using LandeVio.UI.OCX.OCXProperties;
-using IDataFile = LandeVio.Core.Interfaces.IDataFile;
 
 namespace LandeVio.UI.Designer.Properties
 {

@@ -1,6 +1,5 @@
 using LandeVio.UI.Interception;
 using System.ComponentModel;
-using System.Drawing.Design;
 using LandeVio.UI.Designer.Properties.Attributes;
 using LandeVio3D;
 using System.IO;

@@ -6,6 +6,7 @@ using LandeVio.Core;
 using LandeVio.Core.Label;
 using LandeVio.UI.Designer.Behaviors;
 using LandeVio.Import.LegacyObjects;
+using Rect = System.Windows.Rect;
 
 namespace LandeVio.UI.Designer.Shapes
 {

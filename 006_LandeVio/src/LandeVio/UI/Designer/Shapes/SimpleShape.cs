@@ -23,6 +23,7 @@ namespace LandeVio.UI.Designer.Shapes
     using Controls;
     using Core;
     using Import.LegacyObjects;
+    using Rect = System.Windows.Rect;
     using Microsoft.Practices.Unity;
     using Modules.Core.ViewModels;
     using Modules.Core.Views;
@@ -199,12 +200,17 @@ namespace LandeVio.UI.Designer.Shapes
         /// <summary>
         /// Gets the shape properties
         /// </summary>
-        public object Properties
+        object ISimpleShape.Properties
+        {
+            get { return _properties; }
+        }
+
+        public ShapeBasicProperties Properties
         {
             get
             {
-                // Typed as object here; InitializeShapeProperties casts it back to
-                // ShapeBasicProperties and gets null before InitializeComponent.
+                // Null before InitializeComponent; the interface exposes the same object typed
+                // as object.
                 return _properties;
             }
         }

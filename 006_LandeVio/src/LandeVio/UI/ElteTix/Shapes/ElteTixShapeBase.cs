@@ -15,11 +15,8 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Shapes;
-using Composite.UI.Behaviors;
 using Microsoft.Practices.Unity;
-using LandeVio.UI.ElteTix.Adorners;
 using LandeVio.UI.ElteTix.Controls;
-using LandeVio.UI.ElteTix.Drivers;
 using LandeVio.UI.ElteTix.Properties;
 
 namespace LandeVio.UI.ElteTix.Shapes

@@ -1,9 +1,7 @@
 using System;
 using Microsoft.Practices.Unity;
-using LandeVio.UI.Designer.Extensions;
 using LandeVio.UI.Designer.Properties;
 using LandeVio.UI.Designer.Properties.Attributes;
-using LandeVio.UI.Designer.Utility;
 using LandeVio.UI.Interception;
 using LandeVio.UI.Modules.Core.ViewModels;
 
