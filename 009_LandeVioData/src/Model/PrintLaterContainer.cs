@@ -50,7 +50,7 @@ namespace LandeVio.Data.Model
                 // thread.
                 if ((_PrintJobs == null))
                 {
-                    _PrintJobs = base.CreateObjectSet<PrintJob>(ResourceStrings.c62a28f4a7f45dad9b7008c49fbe20072(2862));
+                    _PrintJobs = base.CreateObjectSet<PrintJob>(SetName<PrintJob>(ResourceStrings.c62a28f4a7f45dad9b7008c49fbe20072(2862)));
                 }
                 return _PrintJobs;
             }
@@ -61,7 +61,7 @@ namespace LandeVio.Data.Model
             {
                 if ((_Groups == null))
                 {
-                    _Groups = base.CreateObjectSet<Group>(ResourceStrings.c62a28f4a7f45dad9b7008c49fbe20072(2881));
+                    _Groups = base.CreateObjectSet<Group>(SetName<Group>(ResourceStrings.c62a28f4a7f45dad9b7008c49fbe20072(2881)));
                 }
                 return _Groups;
             }
@@ -72,7 +72,7 @@ namespace LandeVio.Data.Model
             {
                 if ((_GroupJobs == null))
                 {
-                    _GroupJobs = base.CreateObjectSet<GroupJob>(ResourceStrings.c62a28f4a7f45dad9b7008c49fbe20072(2894));
+                    _GroupJobs = base.CreateObjectSet<GroupJob>(SetName<GroupJob>(ResourceStrings.c62a28f4a7f45dad9b7008c49fbe20072(2894)));
                 }
                 return _GroupJobs;
             }
@@ -88,7 +88,7 @@ namespace LandeVio.Data.Model
         {
             // The entity set name passed here has to match the one PrintJobs uses, or the object
             // is attached to a different set than the property exposes.
-            base.AddObject(ResourceStrings.c62a28f4a7f45dad9b7008c49fbe20072(2862), printJob);
+            base.AddObject(SetName<PrintJob>(ResourceStrings.c62a28f4a7f45dad9b7008c49fbe20072(2862)), printJob);
         }
     
         /// <summary>
@@ -96,7 +96,7 @@ namespace LandeVio.Data.Model
         /// </summary>
         public void AddToGroups(Group group)
         {
-            base.AddObject(ResourceStrings.c62a28f4a7f45dad9b7008c49fbe20072(2881), group);
+            base.AddObject(SetName<Group>(ResourceStrings.c62a28f4a7f45dad9b7008c49fbe20072(2881)), group);
         }
     
         /// <summary>
@@ -104,10 +104,20 @@ namespace LandeVio.Data.Model
         /// </summary>
         public void AddToGroupJobs(GroupJob groupJob)
         {
-            base.AddObject(ResourceStrings.c62a28f4a7f45dad9b7008c49fbe20072(2894), groupJob);
+            base.AddObject(SetName<GroupJob>(ResourceStrings.c62a28f4a7f45dad9b7008c49fbe20072(2894)), groupJob);
         }
 
         #endregion
 
+        /// <summary>
+        /// The entity set names come from the hidden string table; without one the set is found by
+        /// the entity type and named with its container.
+        /// </summary>
+        private string SetName<T>(string entitySetName) where T : class
+        {
+            if (!string.IsNullOrEmpty(entitySetName)) return entitySetName;
+            var set = base.CreateObjectSet<T>().EntitySet;
+            return set.EntityContainer.Name + "." + set.Name;
+        }
     }
 }

@@ -61,7 +61,7 @@ namespace LandeVio.Doctor
 		public static void Main()
 		{
 			LicenseGuard.ValidateLicense();
-			AssemblyManager.Initialize();
+			AssemblyResolver.RegisterResolvers();
 			var app = new App();
 			app.InitializeComponent();
 			int returnVal = app.Run();

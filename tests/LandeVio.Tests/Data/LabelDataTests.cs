@@ -1,0 +1,50 @@
+using System;
+using System.Data;
+using LandeVio.Data.Converters;
+using LandeVio.Data.Model;
+using Xunit;
+
+namespace LandeVio.Tests.Data
+{
+    public class LabelDataTests
+    {
+        [Fact]
+        public void DBaseRowIsReadIntoALabelOfTheCollection()
+        {
+            var table = new DataTable();
+            table.Columns.Add("NAME", typeof(string));
+            table.Columns.Add("family", typeof(string));
+            table.Columns.Add("WIDTH", typeof(decimal));
+            table.Columns.Add("Columns", typeof(int));
+            table.Columns.Add("ID", typeof(int));
+            table.Columns.Add("Comment", typeof(string));
+            table.Columns.Add("Description", typeof(string));
+            table.Rows.Add("L7160  ", "Avery", 25400.5m, 3, 99, "not a label field", DBNull.Value);
+
+            Label label;
+            using (var reader = table.CreateDataReader())
+            {
+                reader.Read();
+                label = DBaseLabelConverter.Read(reader, "Imported");
+            }
+
+            Assert.Equal("Imported", label.CollectionName);
+            Assert.Equal("L7160", label.Name);
+            Assert.Equal("Avery", label.Family);
+            Assert.Equal(25400.5, label.Width);
+            Assert.Equal(3.0, label.Columns);
+            Assert.Equal(0, label.Id);
+            Assert.Null(label.Description);
+        }
+
+        [Theory]
+        [InlineData(OrientationType.Landscape, "Landscape")]
+        [InlineData(LabelShapeType.Round, "Round")]
+        [InlineData(PrintDirection.Ttha, "Right-Left")]
+        [InlineData(PrintDirection.Ttva, "Bottom-Top")]
+        public void EnumHelperGivesTheTextALabelRowStores(object value, string expected)
+        {
+            Assert.Equal(expected, EnumHelper.GetFieldValue((Enum)value));
+        }
+    }
+}
