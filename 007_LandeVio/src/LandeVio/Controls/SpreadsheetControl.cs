@@ -6,10 +6,11 @@ using System.Windows.Controls;
 namespace LandeVio.Controls
 {
     /// <summary>
-    /// A read-only sheet of text cells used to preview imported data. Rows and columns grow as
-    /// cells are filled; columns are headed A, B, ... Z, AA, AB, ...
+    /// A sheet of text cells: read-only to preview imported data, editable as the data table
+    /// (see SpreadsheetControl.Table.cs). Rows and columns grow as cells are filled; columns are
+    /// headed A, B, ... Z, AA, AB, ...
     /// </summary>
-    public sealed class SpreadsheetControl : DataGrid
+    public sealed partial class SpreadsheetControl : DataGrid
     {
         private readonly DataTable table = new DataTable();
 
@@ -20,10 +21,11 @@ namespace LandeVio.Controls
             CanUserAddRows = false;
             CanUserSortColumns = false;
             ItemsSource = table.DefaultView;
+            HookSheet();
         }
 
         /// <summary>Removes all rows and columns.</summary>
-        public void ClearSheet()
+        private void ClearCells()
         {
             ItemsSource = null;
             table.Rows.Clear();
@@ -32,7 +34,7 @@ namespace LandeVio.Controls
         }
 
         /// <summary>Writes the cells into the given row (zero based), starting at the given column.</summary>
-        public void FillRow(int row, IEnumerable<string> cells, int column)
+        private void WriteRow(int row, IEnumerable<string> cells, int column)
         {
             List<string> values = cells == null ? new List<string>() : cells.ToList();
             bool newColumns = table.Columns.Count < column + values.Count;
