@@ -128,15 +128,15 @@ namespace App.Printing
                 // For an enum, the public static fields are exactly its members; a type without
                 // any falls through to the property scan below.
                 var fieldInfo = _type.GetFields(BindingFlags.Public | BindingFlags.Static);
-                foreach (var field in fieldInfo)
+                foreach (var @field in fieldInfo)
                 {
-                    var dictionaryStringAttribute = (DictionaryStringAttribute[])field.GetCustomAttributes(typeof(DictionaryStringAttribute), false);
+                    var dictionaryStringAttribute = (DictionaryStringAttribute[])@field.GetCustomAttributes(typeof(DictionaryStringAttribute), false);
                     // An attribute string wins. GetDisplayStringFromResource is asked only when
                     // there is no attribute, or when its resource entry is not found and GetString
                     // returns null.
                     var dictionaryString = GetDictionaryString(dictionaryStringAttribute);
 
-                    var value = field.GetValue(null);
+                    var value = @field.GetValue(null);
                     if (dictionaryString == null)
                         dictionaryString = GetDisplayStringFromResource(value);
                     // Members with a null string are left out of both dictionaries. If two members

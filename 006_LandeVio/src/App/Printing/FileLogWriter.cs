@@ -26,6 +26,16 @@ namespace App.Printing
 
     private static readonly Common.Logging.ILog log = Common.Logging.LogManager.GetCurrentClassLogger();
 
+    public void LogPrint(string printer, string template, int labelCount)
+    {
+      WriteLogEntry(template, printer, labelCount);
+    }
+
+    public void Log(string printer, string type, int labels)
+    {
+      WriteLogEntry(type, printer, labels);
+    }
+
     public void WriteLogEntry(string articleCode, string customerCode, int totalLablelCount)
     {
       StringBuilder message = new StringBuilder();
@@ -75,9 +85,8 @@ namespace App.Printing
 
     private static void WriteHeader(Stream stream)
     {
-      // The header has no line break of its own; entries start on a new line only if this text is
-      // followed by one.
-      WriteMessageToStart("Tarih\tSaat\tMALZEME KODU\tMÜŞTERİ KODU\tBAS", stream);
+      // The header ends its own line, so the first entry starts on the next one.
+      WriteMessageToStart("Tarih\tSaat\tMALZEME KODU\tMÜŞTERİ KODU\tBAS\r\n", stream);
     }
 
 

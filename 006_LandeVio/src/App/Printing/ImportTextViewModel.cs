@@ -211,11 +211,11 @@ namespace App.Printing
                 _useSemicolonDelimiter = value;
                 if (value)
                 {
-                    Seperators = Seperators.Add(Seperators.Semicolon);
+                    Seperators = Seperators.Add(Seperators.SemiColon);
                 }
                 else
                 {
-                    Seperators = Seperators.Remove(Seperators.Semicolon);
+                    Seperators = Seperators.Remove(Seperators.SemiColon);
                 }
 
                 OnPropertyChanged("UseSemicolonDelimiter");

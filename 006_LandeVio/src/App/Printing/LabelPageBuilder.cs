@@ -196,9 +196,9 @@ namespace App.Printing
 
             Shape shape;
 
-            // Any shape value other than Rectange is drawn as an ellipse. The corner radii apply
-            // only to the rectangle.
-            if (this.Template.LabelData.Shape == LabelShape.Rectange)
+            // Ellipse labels are drawn as ellipses, every other shape as a rectangle; the corner
+            // radii apply only to the rectangle.
+            if (this.Template.LabelData.Shape != LabelShape.Ellipse)
             {
                 var rectangle = new System.Windows.Shapes.Rectangle();
 

@@ -10,7 +10,6 @@ using LandeVio.UI;
 using LandeVio.UI.Core;
 using LandeVio.UI.Dialogs;
 using LandeVio.UI.Dialogs.Views;
-using LandeVio.UI.Elements;
 using System.Windows.Input;
 
 namespace App.Printing
@@ -108,7 +107,7 @@ namespace App.Printing
 
             // The snapshot is taken before the list changes so that an undo brings back the list
             // as it was before this add.
-            _stack.Do(new WizardElementsMemento());
+            _stack.Do(new WizardElementsMemento(_elements));
             // Must run before the element is built, because the column is passed into its
             // constructor.
             UpdateTableColumn();

@@ -6,19 +6,14 @@ using System.Windows.Threading;
 using LandeVio.Core;
 using LandeVio.Data;
 using LandeVio.Data.Model;
-using LandeVio.Data.Service;
 using LandeVio.UI.Core.Resources.Strings;
 using LandeVio.UI.Designer;
 using LandeVio.UI.Dialogs;
-using LandeVio.UI.Elements;
-using LandeVio.UI.Elements.MVP.Presenter;
-using LandeVio.UI.EventAggregation.Events;
 using LandeVio.UI.Modules.Core.Views;
 using LandeVio.UI.Modules.Core.ViewModels;
 
 using System.Drawing.Printing;
 
-using QI = LandeVio.Core.QuickInformation;
 
 namespace App.Printing
 {

@@ -391,7 +391,7 @@ namespace App.Printing
             var data =
                 System.IO.Path.Combine(
                     System.IO.Path.GetDirectoryName(path),
-                    $"{System.IO.Path.GetFileNameWithoutExtension(path)}.data");
+                    $"{System.IO.Path.GetFileNameWithoutExtension(path)}.dat");
             
             if (System.IO.File.Exists(data)) {
                 System.IO.File.Delete(data);

@@ -39,9 +39,9 @@ namespace App.Printing
                     newValue = UoMHelper.UoMToInch(val);
                     _currentUoM = Unit.Inch;
                     break;
-                case Unit.Millimeter:
+                case Unit.Mm:
                     newValue = UoMHelper.UoMToMM(val);
-                    _currentUoM = Unit.Millimeter;
+                    _currentUoM = Unit.Mm;
                     break;
                 default:
                     // Any other Unit value, including an undefined value cast to Unit, is rejected
@@ -70,7 +70,7 @@ namespace App.Printing
                 case Unit.Inch:
                     newValue = UoMHelper.InchToUoM(val);
                     break;
-                case Unit.Millimeter:
+                case Unit.Mm:
                     newValue = UoMHelper.MmToUom(val);
                     break;
                 default:

@@ -22,6 +22,15 @@ namespace LandeVio.UI
         {
             _repository = repository;
         }
+
+        /// <summary>
+        /// Starts with the items already read from the repository; they are not added to it again.
+        /// </summary>
+        public EfObservableCollection(IEnumerable<T> items, IRepository<T> repository)
+            : base(items)
+        {
+            _repository = repository;
+        }
         #endregion
 
         #region Events 

@@ -6,7 +6,6 @@ using Microsoft.Practices.Prism;
 using LandeVio.Core.Label;
 using LandeVio.Data;
 using LandeVio.UI;
-using LandeVio.UI.Microsoft.Windows.Shell;
 using LandeVio.UI.Modules.Core.ViewModels;
 using LandeVio.UI.Modules.Core.Views;
 using LandeVio.Data.Model;

@@ -17,5 +17,9 @@ namespace LandeVio.UI
         public const string MessagesControlRegion = "MessagesControlRegion";
         public const string StatusBarRegion = "StatusBarRegion";
         public const string OverlayRegion = "OverlayRegion";
+        /// <summary>
+        /// The dock site's region, which holds the document and tool windows.
+        /// </summary>
+        public const string ApplicationWindowContainer = "ApplicationWindowContainer";
     }
 }

@@ -27,7 +27,7 @@ namespace LandeVio.UI.Converters
         public EncodingToEnumConverter()
         {
             _enumDictionary = new EnumDictionaryConverter(typeof(Encoding));
-            _enumDictionary.DictionaryName = Resources.Common;
+            _enumDictionary.DictionaryName = LandeVio.UI.Core.Resources.Strings.DictionaryNames.EnumDictionary;
             // Reading DisplayNames builds the value-to-name and name-to-value dictionaries now, so
             // the first conversion does not have to.
             _items = _enumDictionary.DisplayNames;

@@ -1,7 +1,7 @@
 /*
  * Converts the feed direction, stored as a string setting, into the localized display name of a
  * LabelFeed value, and back. The stored strings "Normal" and "Foward" map to LabelFeed.Normal and
- * LabelFeed.Reversed. The names themselves come from a wrapped EnumDictionaryConverter built once
+ * LabelFeed.Reverse. The names themselves come from a wrapped EnumDictionaryConverter built once
  * in the constructor.
  */
 using System;
@@ -30,7 +30,7 @@ namespace LandeVio.UI.Converters
         public FeedDirectionToEnumConverter()
         {
             _enumDictionary = new EnumDictionaryConverter(typeof(LabelFeed));
-            _enumDictionary.DictionaryName = Resources.Common;
+            _enumDictionary.DictionaryName = LandeVio.UI.Core.Resources.Strings.DictionaryNames.EnumDictionary;
             // Builds the wrapped converter's dictionaries now, and keeps the display names in
             // _items.
             _items = _enumDictionary.DisplayNames;
@@ -55,14 +55,14 @@ namespace LandeVio.UI.Converters
             {
                 return _enumDictionary.Convert(LabelFeed.Normal, targetType, parameter, culture);
             }
-            // The match is exact and case-sensitive: "Foward" gives Reversed, while "forward" or
+            // The match is exact and case-sensitive: "Foward" gives Reverse, while "forward" or
             // "Reversed" fall through to Normal.
             switch (val)
             {
                 case "Normal":
                     return _enumDictionary.Convert(LabelFeed.Normal, targetType, parameter, culture);
                 case "Foward":
-                    return _enumDictionary.Convert(LabelFeed.Reversed, targetType, parameter, culture);
+                    return _enumDictionary.Convert(LabelFeed.Reverse, targetType, parameter, culture);
             }
 
             return _enumDictionary.Convert(LabelFeed.Normal, targetType, parameter, culture);
@@ -84,13 +84,13 @@ namespace LandeVio.UI.Converters
                 return null;
             }
             // The display name is mapped to a LabelFeed value and then to the stored string, so a
-            // round trip is stable. For example, Reversed shows its name, the name comes back as
-            // "Foward", and Convert maps "Foward" to Reversed again.
+            // round trip is stable. For example, Reverse shows its name, the name comes back as
+            // "Foward", and Convert maps "Foward" to Reverse again.
             var f = (LabelFeed)(_enumDictionary.ConvertBack(value, typeof(LabelFeed), null, culture));
             switch (f) {
                 case LabelFeed.Normal:
                     return "Normal";
-                case LabelFeed.Reversed:
+                case LabelFeed.Reverse:
                     return "Foward";
                 default:
                     return "Normal"; ;

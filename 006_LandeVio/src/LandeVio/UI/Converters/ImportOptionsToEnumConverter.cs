@@ -28,7 +28,7 @@ namespace LandeVio.UI.Converters
         public ImportOptionsToEnumConverter()
         {
             _enumDictionary = new EnumDictionaryConverter(typeof(ImportOptions));
-            _enumDictionary.DictionaryName = Resources.Common;
+            _enumDictionary.DictionaryName = LandeVio.UI.Core.Resources.Strings.DictionaryNames.EnumDictionary;
             // Reading DisplayNames fills both lookup dictionaries up front, and the names are also
             // kept in _items.
             _items = _enumDictionary.DisplayNames;

@@ -80,7 +80,7 @@ namespace LandeVio.UI.Converters
         public ImportTypeToEnumConverter()
         {
             _enumDictionary = new EnumDictionaryConverter(typeof(ImportType));
-            _enumDictionary.DictionaryName = Resources.Common;
+            _enumDictionary.DictionaryName = LandeVio.UI.Core.Resources.Strings.DictionaryNames.EnumDictionary;
             // Builds the wrapped dictionaries once; every later conversion reuses them.
             _items = _enumDictionary.DisplayNames;
 

@@ -30,7 +30,7 @@ namespace LandeVio.UI.Converters
         public LabelMediaToEnumConverter()
         {
             _enumDictionary = new EnumDictionaryConverter(typeof(LabelMedia));
-            _enumDictionary.DictionaryName = Resources.Common;
+            _enumDictionary.DictionaryName = LandeVio.UI.Core.Resources.Strings.DictionaryNames.EnumDictionary;
             _items = _enumDictionary.DisplayNames;
 
         }

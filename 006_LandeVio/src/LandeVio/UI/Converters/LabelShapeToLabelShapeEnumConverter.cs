@@ -31,17 +31,17 @@ namespace LandeVio.UI.Converters
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             string valueString = value as string;
-            // A non-string value returns the raw LabelShape.Rect enum value, not its display name;
+            // A non-string value returns the raw LabelShape.Rectangle enum value, not its display name;
             // only string input goes through the dictionary.
             if (valueString == null)
-                return LabelShape.Rect;
+                return LabelShape.Rectangle;
 
             if (String.IsNullOrEmpty(valueString))
-                return m_converter.Convert(LabelShape.Rect, targetType, parameter, culture);
+                return m_converter.Convert(LabelShape.Rectangle, targetType, parameter, culture);
 
             // Any non-empty string starting with "Circle" maps to Ellipse; every other string maps
             // to Rect.
-            return m_converter.Convert(valueString.StartsWith("Circle") ? LabelShape.Ellipse : LabelShape.Rect, targetType, parameter, culture);
+            return m_converter.Convert(valueString.StartsWith("Circle") ? LabelShape.Ellipse : LabelShape.Rectangle, targetType, parameter, culture);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using QuaneniaSoftware.Windows.Controls;
-using LandeVio.UI.ViewModels;
 
 namespace LandeVio.UI.Dialogs
 {

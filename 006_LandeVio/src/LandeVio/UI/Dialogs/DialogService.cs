@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Microsoft.Practices.Unity;
 using Microsoft.Win32;
-using LandeVio.UI.ViewModels;
 
 namespace LandeVio.UI.Dialogs
 {

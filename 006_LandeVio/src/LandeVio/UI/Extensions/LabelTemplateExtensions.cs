@@ -1,8 +1,7 @@
 namespace LandeVio.UI.Extensions
 {
     using System;
-    using Core.Communications;
-    using Core.Label;
+    using LandeVio.Core.Label;
     using Data.Model;
 
     public static class LabelTemplateExtensions
@@ -19,7 +18,7 @@ namespace LandeVio.UI.Extensions
             {
                 Height = label.Height,
                 Width = label.Width,
-                Shape = label.Shape == "Rect" ? LabelShape.Rectangle : LabelShape.Round,
+                Shape = label.Shape == "Rect" ? LabelShape.Rectangle : LabelShape.RoundedRectangle,
                 XRadius = label.Radius,
                 YRadius = label.Radius
             };

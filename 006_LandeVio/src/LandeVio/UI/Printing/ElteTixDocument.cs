@@ -18,10 +18,8 @@ using System.Windows.Controls;
 
 using Microsoft.Practices.Unity;
 
-using LandeVio.Core.Data;
 using LandeVio.Core.Extensions;
 using LandeVio.Core.ElteTix;
-using LandeVio.UI.Data;
 using LandeVio.UI.Extensions;
 using LandeVio.UI.ElteTix;
 

@@ -1,11 +1,9 @@
 using System;
 using System.Printing;
 using LandeVio.Core.Label;
-using LandeVio.UI.Shared.Enums;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using LandeVio.Core.Shared.Models;
 using LandeVio.Core.Helpers;
 using LandeVio.UI.Extensions;
 using Point = System.Windows.Point;
@@ -35,7 +33,7 @@ namespace LandeVio.UI.Printing
         private PrintTicket printTicket;
 
         private PrintQueue printQueue;
-        private PrintJob printJob;
+        private PrintJobInfo printJob;
 
         private bool isPrintLater;
 
@@ -196,7 +194,7 @@ namespace LandeVio.UI.Printing
             }
         }
 
-        public PrintJob PrintJob
+        public PrintJobInfo PrintJob
         {
             get
             {

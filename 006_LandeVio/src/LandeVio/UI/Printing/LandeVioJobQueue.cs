@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
-using LandeVio.Core.Shared.Models;
 
 namespace LandeVio.UI.Printing
 {

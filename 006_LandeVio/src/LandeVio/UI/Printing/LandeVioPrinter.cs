@@ -559,7 +559,7 @@ namespace LandeVio.UI.Printing
             // Double-sided or backside labels double the page width so both faces fit on one page.
             SetPageSize(printTicket, labelTemplate, (firstTemplate.BacksideTemplateData != null || isDoubleSided) ? 2.0d : 1.0d);
 
-            PrintJob printJob = null;
+            PrintJobInfo printJob = null;
             if (labelPrintData.Flags.Has(PrintDataFlags.PrintLater))
             {
                 // The deferred-job dialog sets AbortJob on cancel, which ends the job just below.
@@ -976,12 +976,10 @@ namespace LandeVio.UI.Printing
                             }
                             else
                             {
-                                xpsPath = container.Resolve<string>("ArchiveDirectory");
-                                // Unlike the .xps path above, this joins by string concatenation,
-                                // so ArchiveDirectory needs a trailing separator for the file to
-                                // land inside it.
-                                xpsPath = $@"{xpsPath}{printJob.Uid}.xsd";
-                                File.WriteAllBytes(xpsPath, xpsStream.ToArray());
+                                // The ticket goes beside the archive as <Uid>.dat, where the
+                                // print-later engine looks for it.
+                                var ticketPath = System.IO.Path.ChangeExtension(xpsPath, ".dat");
+                                File.WriteAllBytes(ticketPath, xpsStream.ToArray());
                             }
 
                             printJobRepository.Add(printJobModel);
@@ -1074,9 +1072,9 @@ namespace LandeVio.UI.Printing
             printTicket.PageMediaSize = GetPageSize(labelTemplate.SheetData, multiple);
         }
 
-        private PrintJob SendDownloadToDataBase(LabelTemplate labelTemplate, string printerName, PrintTemplateContext context)
+        private PrintJobInfo SendDownloadToDataBase(LabelTemplate labelTemplate, string printerName, PrintTemplateContext context)
         {
-            PrintJob printJob = null;
+            PrintJobInfo printJob = null;
             var modalDialogService = container.Resolve<IModalDialogService>();
             var printNameViewModel = container.Resolve<PrintLaterSetupViewModel>();
             try
@@ -1088,7 +1086,7 @@ namespace LandeVio.UI.Printing
                 {
                     if (result.DialogResult.HasValue && result.DialogResult.Value)
                     {
-                        printJob = new PrintJob
+                        printJob = new PrintJobInfo
                         {
                             Name = result.Name,
                             Description = result.Description,

@@ -3,28 +3,21 @@ using System.Windows;
 
 using LandeVio.Data;
 using LandeVio.Data.Model;
-using LandeVio.Data.Service;
 using LandeVio.UI.Core.Resources.Strings;
 using LandeVio.UI.DataSource;
 using LandeVio.UI.Designer;
 using LandeVio.UI.Designer.Composites;
 using LandeVio.UI.Dialogs;
-using LandeVio.UI.Elements;
-using LandeVio.UI.Elements.MVP.Presenter;
 
-using LandeVio.UI.EventAggregation.Events;
 using LandeVio.UI.Modules.Core;
 using LandeVio.UI.Modules.Core.Views;
 using LandeVio.UI.Modules.Core.ViewModels;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 
-using LandeVio.UI.Graphics;
-using LandeVio.UI.Modules.Core.DockSite;
 using System.Drawing.Printing;
 using System.Windows.Xps;
 using LandeVio.Core;
-using OBSARIA.Diagnostics;
 
 namespace LandeVio.UI.Printing
 {

@@ -6,16 +6,12 @@ using System.Windows;
 
 using LandeVio.Data;
 using LandeVio.Data.Model;
-using LandeVio.Data.Service;
 using LandeVio.UI.Core.Resources.Strings;
 using LandeVio.UI.DataSource;
 using LandeVio.UI.Designer;
 using LandeVio.UI.Designer.Composites;
 using LandeVio.UI.Dialogs;
-using LandeVio.UI.Elements;
-using LandeVio.UI.Elements.MVP.Presenter;
 
-using LandeVio.UI.EventAggregation.Events;
 using LandeVio.UI.Modules.Core;
 using LandeVio.UI.Modules.Core.Views;
 using LandeVio.UI.Modules.Core.ViewModels;
@@ -24,8 +20,6 @@ using LandeVio.UI.Printing.Dialogs;
 using App.Printing;
 
 using System.ComponentModel;
-using LandeVio.UI.Graphics;
-using LandeVio.UI.Modules.Core.DockSite;
 
 using System.Windows.Documents;
 
@@ -35,7 +29,6 @@ namespace LandeVio.UI.Printing
 {
     using Common.Logging;
     using Microsoft.Practices.Unity;
-    using OBSARIA.Diagnostics;
 
     /// <summary>
     /// A print engine capable of printing to file and printer in order to facilitate print automation

@@ -3,7 +3,6 @@ using System.Printing;
 using System.Windows;
 using System.Windows.Controls;
 
-using OBSARIA.IO;
 
 using LandeVio.Core;
 
@@ -11,12 +10,6 @@ using LandeVio.Core;
 namespace LandeVio.UI.Printing
 {
     using System.Runtime.InteropServices;
-    using LandeVio.Data.Service;
-    using LandeVio.UI.Drawing;
-    using LandeVio.UI.Elements;
-    using LandeVio.UI.Elements.MVP.Presenter;
-    using LandeVio.UI.EventAggregation;
-    using LandeVio.UI.EventAggregation.Events;
 
     /// <summary>
     /// These are raw spooler entry points. A caller opens the printer, starts a document and a

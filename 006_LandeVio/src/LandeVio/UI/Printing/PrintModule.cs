@@ -1,5 +1,4 @@
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Prism.ModuleCatalog;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.UnityExtensions;
@@ -8,12 +7,6 @@ using System.Windows;
 using LandeVio.Core;
 using LandeVio.Data;
 using LandeVio.UI.Core;
-using LandeVio.UI.Documents.DatabasePrinting;
-using LandeVio.UI.Documents.Main;
-using LandeVio.UI.Engine;
-using LandeVio.UI.Engine.ViewModels;
-using LandeVio.UI.Modularity;
-using LandeVio.UI.Printing.ViewModels;
 using App.Printing;
 
 namespace LandeVio.UI.Printing
@@ -56,6 +49,9 @@ namespace LandeVio.UI.Printing
       // ContainerControlledLifetimeManager makes this a single shared instance for the container's
       // lifetime.
       container.RegisterType<IPrintLaterDataProvider, PrintLaterDataProvider>(new ContainerControlledLifetimeManager());
+
+      // The printer, the status list and the queue itself must all see the same job queue.
+      container.RegisterType<LandeVioJobQueue>(new ContainerControlledLifetimeManager());
 
       container.RegisterType<IPrintAutomationDataProvider, PrintAutomationDataProvider>(new ContainerControlledLifetimeManager());
       container.RegisterType<IPrintAutomationPrintEngine, PrintAutomationPrintEngine>(new ContainerControlledLifetimeManager());

@@ -93,7 +93,8 @@ namespace LandeVio.UI.Printing
     public enum PrintMode
     {
         Print,
-        Preview
+        Preview,
+        Import
     }
 
     public enum PrintOperation

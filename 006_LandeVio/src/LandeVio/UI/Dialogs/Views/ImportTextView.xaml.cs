@@ -7,7 +7,7 @@ namespace LandeVio.UI.Dialogs.Views
     using QuaneniaSoftware.Windows.Controls.Ribbon;
     using QuaneniaSoftware.Windows.Controls.Docking;
 
-    using App.Printing;
+    using global::App.Printing;
     using LandeVio.Controls;
     using LandeVio.Core.Extensions;
 

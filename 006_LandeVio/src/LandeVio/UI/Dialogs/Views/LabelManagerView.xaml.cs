@@ -4,7 +4,7 @@ namespace LandeVio.UI.Dialogs.Views
     using System.Windows;
     using System.Windows.Controls;
     using QuaneniaSoftware.Windows.Controls.Wizard;
-    using App.Printing;
+    using global::App.Printing;
 
     /// <summary>
     /// Interaction logic for LabelManagerView.xaml

@@ -43,7 +43,7 @@ namespace LandeVio.UI.Dialogs.Views
         #region UI Event Handlers
         private void CollectionViewSourceFilter(object sender, FilterEventArgs e)
         {
-            Label label = e.Item as Label;
+            LandeVio.Data.Model.Label label = e.Item as LandeVio.Data.Model.Label;
             if (label == null)
                 return;
 

@@ -25,7 +25,7 @@ namespace LandeVio.UI.Dialogs.Views
         {
             // The view only forwards wizard events; with no LabelWizardViewModel as DataContext
             // (not yet bound or another type), the click is ignored rather than throwing.
-            var wizardService = DataContext as App.Printing.LabelWizardViewModel;
+            var wizardService = DataContext as global::App.Printing.LabelWizardViewModel;
             if (wizardService == null) {
                 return;
             }
@@ -41,7 +41,7 @@ namespace LandeVio.UI.Dialogs.Views
         /// <param name="e"></param>
         private void OnCancelButtonClicked(object sender, RoutedEventArgs e)
         {
-            var wizardService = DataContext as App.Printing.LabelWizardViewModel;
+            var wizardService = DataContext as global::App.Printing.LabelWizardViewModel;
             if (wizardService == null) {
                 return;
             }

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using LandeVio.UI.Dialogs.ViewModels;
 
 namespace LandeVio.UI.Dialogs.Views
 {

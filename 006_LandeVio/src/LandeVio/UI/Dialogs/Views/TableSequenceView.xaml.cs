@@ -3,7 +3,7 @@ namespace LandeVio.UI.Dialogs.Views
     using System.Windows;
     using System.Windows.Controls;
     using Microsoft.Windows.Controls;
-    using App.Printing;
+    using global::App.Printing;
 
     /// <summary>
     /// Interaction logic for TableSequenceView.xaml

@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Practices.Prism;
-using LandeVio.Core.EventAggregation;
-using LandeVio.Core.EventAggregation.Events;
-using LandeVio.Core.Infrastructure;
 
 namespace LandeVio.UI.Dialogs.Views
 {

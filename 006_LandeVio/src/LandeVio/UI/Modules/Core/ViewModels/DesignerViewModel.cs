@@ -19,15 +19,12 @@ using LandeVio.Core;
 using LandeVio.Core.Label;
 using LandeVio.Data.Model;
 using LandeVio.Import.LegacyObjects;
-using LandeVio.Model.Variables;
 using LandeVio.UI.Core;
-using LandeVio.UI.Core.Commands;
 using LandeVio.UI.Core.Resources;
 using LandeVio.UI.Designer;
 using LandeVio.UI.Dialogs;
 using LandeVio.UI.Events;
 using LandeVio.UI.Extensions;
-using LandeVio.UI.Modules.Core.Resources;
 using LandeVio.UI.Modules.Core.Views;
 using LandeVio.UI.Printing;
 using QuaneniaSoftware.Windows;
@@ -344,7 +341,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             private set {
                 this.units = value;
                 this.OnPropertyChanged("Units");
-                this.GridSize = this.units != Unit.INCH ? MillimeterGridSize : InchGridSize;
+                this.GridSize = this.units != Unit.Inch ? MillimeterGridSize : InchGridSize;
             }
         }
 
@@ -974,6 +971,18 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         }
         #endregion
         #endregion
+        #endregion
+
+        #region Selection state
+
+        public bool Bold {
+            get { return View.SelectedElements.Count > 0 && View.SelectedElements.All(e => e.IsBold); }
+        }
+
+        public bool Italic {
+            get { return View.SelectedElements.Count > 0 && View.SelectedElements.All(e => e.IsItalic); }
+        }
+
         #endregion
 
         #region Design protection

@@ -6,7 +6,6 @@ using LandeVio.Core;
 using LandeVio.UI.DataSource;
 using LandeVio.UI.Modules.Core.ViewModels;
 using LandeVio.UI.Modules.Core.Views;
-using LandeVio.UI.Table.Actions;
 using LandeVio.UI.Table.Properties;
 using LandeVio.UI.Printing;
 using LandeVio.UI.Xmt;

@@ -608,7 +608,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 			this.SetTemplateColumnCommand = new RelayCommand((object o) => this.CmdSetTemplateColumn(), (object o) => this.CanCmdSetTemplateColumn());
 			// The RFID column command cannot run when its parameter is a Table; any other
 			// parameter, including null, enables it.
-			this.SetRfidColumnCommand = new RelayCommand((object o) => this.CmdSetRfidColumn(), (object o) => !(o is Table));
+			this.SetRfidColumnCommand = new RelayCommand((object o) => this.CmdSetRfidColumn(), (object o) => !(o is System.Windows.Documents.Table));
 			this.SetCountColumnCommand = new RelayCommand((object o) => this.CmdSetCountColumn(), (object o) => this.CanCmdSetCountColumn());
 			this.SetCutColumnCommand = new RelayCommand((object o) => this.CmdSetCutColumn(), (object o) => this.CanCmdSetCutColumn());
 			this.ImportToolCommand = new RelayCommand((object o) => this.CmdImportTool(), (object o) => this.CanCmdImportTool());

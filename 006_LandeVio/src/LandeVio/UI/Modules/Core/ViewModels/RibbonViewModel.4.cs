@@ -356,7 +356,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// Selection changes alter every column-role CanExecute result, so WPF is asked to requery
         /// all commands.
         /// </summary>
-        private static void OnRangeSelectionChanged(RangeSelectionChangedParameters args)
+        private void OnRangeSelectionChanged(RangeSelectionChangedParameters args)
         {
             CommandManager.InvalidateRequerySuggested();
         }

@@ -11,11 +11,7 @@ using App.Printing;
 using Common.Logging;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity;
-using LandeVio.Common;
 using LandeVio.Core;
-using LandeVio.Core.Constants;
-using LandeVio.Data.DomainObjects;
-using LandeVio.UI.Controls.Stylizer;
 using LandeVio.UI.Core;
 using LandeVio.UI.Designer;
 using LandeVio.UI.Dialogs;
@@ -24,7 +20,6 @@ using LandeVio.UI.Events;
 using LandeVio.UI.ElteTix;
 using LandeVio.UI.Modules.Core.Views;
 using LandeVio.UI.Modules.Core.Views.Ribbon.MenuItems;
-using Stylizer_FontFamily = LandeVio.UI.Controls.Stylizer.FontFamily;
 
 namespace LandeVio.UI.Modules.Core.ViewModels
 {
@@ -87,10 +82,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             InsertIncrementalRFIDCommand = new RelayCommand(OnInsertIncrementalRFIDExecute, CanInsertIncrementalRFIDExecute);
             // Barcode insert commands take a string parameter from the ribbon, unlike the
             // parameterless text and RFID commands above.
-            InsertConstantBarcodeCommand = new RelayCommand<string>(InsertDrawingModeWithText6, CanInsertConstantBarcodeExecute);
-            InsertTableBarcodeCommand = new RelayCommand<string>(InsertDrawingModeWithText7, CanInsertTableBarcodeExecute);
-            InsertDateBarcodeCommand = new RelayCommand<string>(InsertDrawingModeWithText8, CanInsertDateBarcodeExecute);
-            InsertIncrementalBarcodeCommand = new RelayCommand<string>(InsertDrawingModeWithText9, CanInsertIncrementalBarcodeExecute);
+            InsertConstantBarcodeCommand = new RelayCommand<string>(OnInsertConstantBarcodeExecute, CanInsertConstantBarcodeExecute);
+            InsertTableBarcodeCommand = new RelayCommand<string>(OnInsertTableBarcodeExecute, CanInsertTableBarcodeExecute);
+            InsertDateBarcodeCommand = new RelayCommand<string>(OnInsertDateBarcodeExecute, CanInsertDateBarcodeExecute);
+            InsertIncrementalBarcodeCommand = new RelayCommand<string>(OnInsertIncrementalBarcodeExecute, CanInsertIncrementalBarcodeExecute);
             InsertImageFileCommand = new RelayCommand(OnInsertImageFileExecute, CanInsertImageFileExecute);
             InsertImageTableCommand = new RelayCommand(OnInsertImageTableExecute, CanInsertImageTableExecute);
             InsertLineCommand = new RelayCommand(OnInsertLineExecute, CanInsertLineExecute);

@@ -10,7 +10,6 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
     using LandeVio.UI;
     using Microsoft.Win32;
     using Microsoft.Practices.Prism.Regions;
-    using LandeVio.UI.Modules.Core.Views.Dialogs;
     using System.ComponentModel;
     using LandeVio.UI.Events;
     using Microsoft.Practices.Prism.Events;

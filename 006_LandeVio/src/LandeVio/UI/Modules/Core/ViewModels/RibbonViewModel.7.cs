@@ -9,7 +9,7 @@ using Microsoft.Practices.Unity;
 using LandeVio.UI.Designer;
 using LandeVio.UI.Events;
 using LandeVio.UI.Modules.Core.Views;
-using MessageBox = LandeVio.UI.Views.MessageBox;
+using MessageBox = System.Windows.MessageBox;
 
 namespace LandeVio.UI.Modules.Core.ViewModels
 {
@@ -158,7 +158,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         {
             // When nothing is selected, the default is a fixed false rather than a ribbon-level
             // flag, so this button never shows checked without a selection.
-            return SetCheckedState(commandParameter, designerView => designerView.ViewModel.IsCenterVertical, false);
+            return SetCheckedState(commandParameter, designerView => designerView.SelectedElements.All(e => e.IsTextAlignmentLeft), false);
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         private bool GetStrikethroughState(object commandParameter)
         {
             // With no selection, the button falls back to unchecked rather than to a stored value.
-            return SetCheckedState(commandParameter, designerView => designerView.ViewModel.IsLeftHorizontal, false);
+            return SetCheckedState(commandParameter, designerView => designerView.SelectedElements.All(e => e.IsTextAlignmentCenter), false);
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         {
             // With no selection, the check state is false. SetCheckedState also leaves it false
             // when there is no usable designer view.
-            return SetCheckedState(commandParameter, designerView => designerView.ViewModel.IsCenterHorizontal, false);
+            return SetCheckedState(commandParameter, designerView => designerView.SelectedElements.All(e => e.IsTextAlignmentRight), false);
         }
 
         /// <summary>

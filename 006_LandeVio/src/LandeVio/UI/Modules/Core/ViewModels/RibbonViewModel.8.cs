@@ -6,7 +6,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 	using System.Threading;
 	using System.Windows;
 	using System.Windows.Media;
-	using App.Printing;
+	using global::App.Printing;
 	using Common.Logging;
 	using Microsoft.Practices.Unity;
 	using LandeVio.Core.Extensions;

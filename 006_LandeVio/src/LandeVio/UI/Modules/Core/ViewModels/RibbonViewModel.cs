@@ -1,4 +1,3 @@
-using LandeVio.UI.Core.Services;
 using LandeVio.UI.Designer;
 using LandeVio.UI.Modules.Core.Views;
 using System.Collections.ObjectModel;

@@ -97,7 +97,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         {
             // Default tab text for unsaved editors, e.g. the third editor gets the macro title
             // followed by "_3".
-            get { return Strings.Titles.MacroTitle + "_" + _index;}
+            get { return Strings.General.ScriptViewTitle + "_" + _index;}
         }
 
 

@@ -16,7 +16,6 @@ using LandeVio.UI.Core.Resources;
 using LandeVio.UI.Dialogs;
 using LandeVio.UI.Events;
 using LandeVio.UI.Modules.Core.Views;
-using LandeVio.UI.Services;
 
 namespace LandeVio.UI.Modules.Core.ViewModels {
     /// <summary>
@@ -87,7 +86,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
             var connInfo = container.Resolve<ConnectionStringSettings>();
 
             // The mode text depends only on whether the provider name contains this substring.
-            this.ApplicationMode = (connInfo.ProviderName.Contains("System.Data.Entity.Sqlite")) ? Strings.General.NetworkMode : Strings.General.SingleUserMode;
+            this.ApplicationMode = (connInfo.ProviderName.Contains("System.Data.SqlClient")) ? Strings.General.NetworkMode : Strings.General.SingleUserMode;
             this.Units = container.Resolve<IApplicationServices>().Units;
         }
 

@@ -18,7 +18,6 @@ using LandeVio.Core.Label;
 using LandeVio.Import.LegacyGrid;
 using LandeVio.UI.Core;
 using LandeVio.UI.Core.Resources;
-using LandeVio.UI.Core.Resources.Extensions;
 using LandeVio.UI.Designer;
 using LandeVio.UI.Dialogs;
 using LandeVio.UI.Events;
@@ -27,7 +26,6 @@ using LandeVio.UI.Modules.Core;
 using LandeVio.UI.Modules.Core.Views;
 using LandeVio.UI.Printing;
 using LandeVio.UI.Table.Properties;
-using LandeVio.UI.ViewModels;
 using LandeVio.UI.Xmt;
 using QuaneniaSoftware.Windows.Controls.Docking;
 using Common.Logging;
@@ -160,33 +158,17 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         }
 
         /// <summary>
-        /// Captures the WinForms control hosted in "Host" as a frozen WPF bitmap by way of
-        /// PrintWindow.
+        /// Captures the spreadsheet control as a frozen WPF bitmap.
         /// </summary>
         private BitmapSource BitmapToImageSource()
         {
-            var hostControl = UIHelper.FindChild<System.Windows.Forms.Integration.WindowsFormsHost>(View.CustomControl, "Host");
-            var control2 = hostControl.Child;
-
-            using (var bitmap = new System.Drawing.Bitmap(control2.ClientRectangle.Width, control2.ClientRectangle.Height))
-            using (var gFromBitmap = System.Drawing.Graphics.FromImage(bitmap))
-            {
-                var succeeded = PrintWindow(control2.Handle, gFromBitmap.GetHdc(), 0);
-                // The HDC must be released before the Graphics or the bitmap are used again.
-                gFromBitmap.ReleaseHdc();
-
-                gFromBitmap.Flush();
-
-                var hBitmap = bitmap.GetHbitmap();
-                var result = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-                // Freezing makes the image usable from other threads and lets it be kept after the
-                // GDI bitmap is disposed.
-                result.Freeze();
-                // GetHbitmap creates a GDI handle that the garbage collector does not free; it has
-                // to be deleted here.
-                DeleteObject(hBitmap);
-                return result;
-            }
+            var control = View.CustomControl;
+            var result = new RenderTargetBitmap(Math.Max(1, (int)Math.Ceiling(control.ActualWidth)),
+                Math.Max(1, (int)Math.Ceiling(control.ActualHeight)), 96d, 96d, PixelFormats.Pbgra32);
+            result.Render(control);
+            // Freezing makes the image usable from other threads.
+            result.Freeze();
+            return result;
         }
 
         [DllImport("user32.dll", SetLastError = true)]
@@ -617,7 +599,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         {
             // The suffix is a count shared by all instances, so a name shows how many tables
             // existed when it was built, not a stable index.
-            get { return Strings.Window.Table + _instanceCount; }
+            get { return Strings.General.Table + _instanceCount; }
         }
         public string CountColumnAddress
         {
@@ -806,6 +788,18 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             get
             {
                 return !string.IsNullOrEmpty(View.CustomControl.GetAttachedDesignPathMetadata());
+            }
+        }
+
+        /// <summary>
+        /// The open designer of the table's attached design, if any.
+        /// </summary>
+        public DesignerView CurrentView
+        {
+            get
+            {
+                var path = View.CustomControl.GetAttachedDesignPathMetadata();
+                return string.IsNullOrEmpty(path) ? null : Container.Resolve<IApplicationServices>().GetDesignerViewByName(path);
             }
         }
 
@@ -1129,21 +1123,21 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                 // Column W is typed Count, but rows write nothing there; W is an empty padding
                 // cell.
                 View.CustomControl.SetColumnType(colWidth, ColumnTypes.Count);
-                View.CustomControl.SetColumnType(copiesCol, job.MarkerType == MarkerType.UserDefined ? ColumnTypes.DesignCopies : ColumnTypes.TemplateCopies);
+                View.CustomControl.SetColumnType(copiesCol, job.MarkerType == MarkerType.UserDefined ? ColumnTypes.XmtUserDefinedProduct : ColumnTypes.XmtStandardProduct);
 
                 if (job.MarkerType == MarkerType.StandardProduct)
                 {
-                    View.CustomControl.SetColumnType(markerCol, ColumnTypes.TemplateCount);
+                    View.CustomControl.SetColumnType(markerCol, ColumnTypes.XmtElementCount);
                 }
                 if (fontUsed)
                 {
-                    View.CustomControl.SetColumnType(fontNameCol, ColumnTypes.FontName);
-                    View.CustomControl.SetColumnType(fontSizeCol, ColumnTypes.FontSize);
+                    View.CustomControl.SetColumnType(fontNameCol, ColumnTypes.XmtFontFamily);
+                    View.CustomControl.SetColumnType(fontSizeCol, ColumnTypes.XmtFontSize);
                 }
                 if (job.IsDoubleSided)
                 {
-                    View.CustomControl.SetColumnType(reverseCount, ColumnTypes.ReverseColumnCount);
-                    View.CustomControl.SetColumnType(reverseData, ColumnTypes.ReverseColumnData);
+                    View.CustomControl.SetColumnType(reverseCount, ColumnTypes.XmtReverseSideElementCount);
+                    View.CustomControl.SetColumnType(reverseData, ColumnTypes.XmtReverseSideDataStart);
                 }
             }
 
@@ -1248,20 +1242,20 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         }
 
         /// <summary>
-        /// Legacy flags map as 1 to image file and 2 to count; every other flag value gives None.
+        /// Legacy flags map as 1 to image and 2 to count; every other flag value gives a plain text column.
         /// </summary>
         private ColumnTypes LegacyLandevioColumnChanged(int flag)
         {
             switch (flag)
             {
                 case 0:
-                    return ColumnTypes.None;
+                    return ColumnTypes.Text;
                 case 2:
                     return ColumnTypes.Count;
                 case 1:
-                    return ColumnTypes.ImageFile;
+                    return ColumnTypes.Image;
                 default:
-                    return ColumnTypes.None;
+                    return ColumnTypes.Text;
             }
         }
 

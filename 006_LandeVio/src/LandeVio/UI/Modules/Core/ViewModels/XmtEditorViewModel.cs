@@ -187,7 +187,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                 FileName = path;
             }
             catch {
-                var r = MessageBox.Show(Resources.Strings.General.FileSaveError, Resources.Strings.General.ApplicationName, MessageBoxButton.OK);
+                var r = MessageBox.Show(Strings.General.FileSaveError, Strings.General.ApplicationName, MessageBoxButton.OK);
             }
         }
 

@@ -10,7 +10,6 @@ using QuaneniaSoftware.Windows.Controls.PropertyGrid;
 using QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives;
 using App.Printing;
 using LandeVio.Core;
-using LandeVio.Printing;
 using LandeVio.UI.Dialogs;
 using LandeVio.UI.Printing;
 using Microsoft.Practices.Unity;

@@ -57,6 +57,14 @@ namespace LandeVio.UI.Modules.Core.Views
 
     #endregion
 
+    /// <summary>
+    /// The view's editor, through which the view model reads and loads the script text.
+    /// </summary>
+    public QuaneniaSoftware.Windows.Controls.SyntaxEditor.SyntaxEditor TextEditor
+    {
+      get { return editor; }
+    }
+
     #region Event Handlers/Delegates
 
     private static void OnNewExecuted(Object sender, ExecutedRoutedEventArgs e)

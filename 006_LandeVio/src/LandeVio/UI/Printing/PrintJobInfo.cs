@@ -5,7 +5,7 @@ using System;
 
 namespace LandeVio.UI.Printing
 {
-    public sealed class PrintJob
+    public sealed class PrintJobInfo
     {
         public string Uid { get; private set; }
 
@@ -19,7 +19,7 @@ namespace LandeVio.UI.Printing
 
         public string Path { get; set; }
 
-        public PrintJob()
+        public PrintJobInfo()
         {
             // Uid comes from a new GUID and can't be set from outside.
             Uid = System.Guid.NewGuid().ToString();

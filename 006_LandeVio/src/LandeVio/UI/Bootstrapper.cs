@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.IO;
+using System.Windows.Controls;
+using App.Printing;
+using Composite.Wpf.Quanenia;
+using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Prism.Regions;
+using Microsoft.Practices.ServiceLocation;
+using Microsoft.Practices.Unity;
+using QuaneniaSoftware.Windows.Controls.Docking;
+using LandeVio.UI.Designer;
+using LandeVio.UI.Dialogs;
+using LandeVio.UI.ElteTix;
+using LandeVio.UI.Licensing;
+using LandeVio.UI.Logging;
+using LandeVio.UI.Modules.Core;
+using LandeVio.UI.Printing;
+using LandeVio.UI.Scripting;
+
+namespace LandeVio.UI
+{
+    /// <summary>
+    /// Builds the Unity container, registers the services, the settings and the region adapters,
+    /// initialises the modules and shows the shell.
+    /// </summary>
+    public sealed class Bootstrapper
+    {
+        public const string ConnectionStringName = "LandeVio";
+
+        public IUnityContainer Container { get; private set; }
+
+        public void Run()
+        {
+            // |DataDirectory| in the connection string is the folder the network settings dialog
+            // also uses for the single user database.
+            AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "MediaFactory"));
+            Container = new UnityContainer();
+            RegisterSettings(Container, ConfigurationManager.AppSettings, ConfigurationManager.ConnectionStrings[ConnectionStringName]);
+            RegisterServices(Container);
+            RegisterPresentation(Container);
+            Container.Resolve<IApplicationServices>().RestorePathSettings();
+
+            var shell = Container.Resolve<Shell>();
+            RegionManager.SetRegionManager(shell, Container.Resolve<IRegionManager>());
+            RegionManager.UpdateRegions();
+            System.Windows.Application.Current.MainWindow = shell;
+
+            InitializeModules(Container);
+
+            shell.Show();
+            RunStartupScripts(Container);
+        }
+
+        /// <summary>
+        /// Runs the macros marked to run at startup; a failing macro is reported and the rest run.
+        /// </summary>
+        private static void RunStartupScripts(IUnityContainer container)
+        {
+            var services = container.Resolve<IApplicationServices>();
+            var runner = container.Resolve<IScriptRunner>();
+            foreach (var script in services.GetStartupScripts())
+            {
+                try
+                {
+                    runner.Run(script);
+                }
+                catch (Exception e)
+                {
+                    services.ShowMessageBox(Strings.General.ScriptExecutionError + e.Message, System.Windows.MessageBoxButton.OK);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Registers the named values the code resolves: folders (from the settings file, by
+        /// default under the user's documents), file filters, the log folder name and the
+        /// connection settings.
+        /// </summary>
+        public static void RegisterSettings(IUnityContainer container, NameValueCollection appSettings, ConnectionStringSettings connection)
+        {
+            var root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "LandeVio");
+            Func<string, string, string> path = (key, folder) =>
+            {
+                var value = appSettings[key];
+                return string.IsNullOrEmpty(value) ? Path.Combine(root, folder) : Environment.ExpandEnvironmentVariables(value);
+            };
+
+            var workingPath = path("WorkingPath", "Labels");
+            var scriptPath = path("ScriptPath", "Scripts");
+            container.RegisterInstance<string>("logRootName", appSettings["logRootName"] ?? "LandeVio");
+            container.RegisterInstance<string>("WorkingPath", workingPath);
+            container.RegisterInstance<string>("XmtSearchPath", path("XmtSearchPath", "Xmt"));
+            container.RegisterInstance<string>("XmtFolder", path("XmtFolder", "Xmt"));
+            container.RegisterInstance<string>("ImagePath", path("ImagePath", "Images"));
+            container.RegisterInstance<string>("PrintLaterPath", path("PrintLaterPath", "PrintLater"));
+            container.RegisterInstance<string>("ScriptPath", scriptPath);
+            // The script editor saves under BasePath and the macro dialog lists DataPath: both are
+            // the script folder unless the settings file says otherwise.
+            container.RegisterInstance<string>("BasePath", path("BasePath", "Scripts"));
+            container.RegisterInstance<string>("DataPath", path("DataPath", "Scripts"));
+            container.RegisterInstance<string>("ArchiveDirectory", path("ArchiveDirectory", "Archive"));
+            container.RegisterInstance<string>("BrowseDirectory", path("BrowseDirectory", "Labels"));
+            container.RegisterInstance<string>(ResolverKeys.StartPathKey, workingPath);
+            container.RegisterInstance<string>(Literal.StartupDirectory, workingPath);
+            container.RegisterInstance<string>(StringLookup.Get(366), workingPath);
+            container.RegisterInstance<string>("labelConverterFilter", appSettings["labelConverterFilter"] ?? "Labels.DBF|Labels.DBF");
+            container.RegisterInstance<string>("StringLandevioTemplateFilter", appSettings["StringLandevioTemplateFilter"] ?? "LandeVio template");
+            container.RegisterInstance<string>("StringImageFilter", appSettings["StringImageFilter"] ?? "Image");
+            container.RegisterInstance<string>("AutomationTemplateSelect", appSettings["AutomationTemplateSelect"] ?? "Select template");
+
+            Guid clientId;
+            if (!Guid.TryParse(appSettings["ClientId"], out clientId))
+            {
+                clientId = Guid.Empty;
+            }
+            container.RegisterInstance<Guid>(StringLookup.GetString(954), clientId);
+
+            container.RegisterInstance<ConnectionStringSettings>(connection ?? new ConnectionStringSettings(ConnectionStringName, string.Empty, "System.Data.SqlServerCe.4.0"));
+        }
+
+        /// <summary>
+        /// Registers the event aggregator and the application services as single instances.
+        /// </summary>
+        public static void RegisterServices(IUnityContainer container)
+        {
+            container.RegisterInstance<IUnityContainer>(container);
+            container.RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager());
+            container.RegisterType<ILicenseManager, LicenseManager>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IScriptRunner, ScriptRunner>(new ContainerControlledLifetimeManager());
+        }
+
+        /// <summary>
+        /// Registers what needs WPF: regions and their adapters, the dialog and application
+        /// services, the printer, the shell and the log panel's appender.
+        /// </summary>
+        public static void RegisterPresentation(IUnityContainer container)
+        {
+            var locator = new UnityServiceLocator(container);
+            ServiceLocator.SetLocatorProvider(() => locator);
+            container.RegisterInstance<IServiceLocator>(locator);
+
+            container.RegisterType<IRegionManager, RegionManager>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IRegionBehaviorFactory, RegionBehaviorFactory>(new ContainerControlledLifetimeManager());
+            var mappings = new RegionAdapterMappings();
+            container.RegisterInstance(mappings);
+            mappings.RegisterMapping(typeof(ContentControl), container.Resolve<ContentControlRegionAdapter>());
+            mappings.RegisterMapping(typeof(DockSite), container.Resolve<DockSiteRegionAdapter>());
+
+            container.RegisterType<IApplicationServices, ApplicationServices>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IDialogService, DialogService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IFileDialogService, FileDialogService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IModalDialogService, ModalDialogService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<LandeVioPrinter>(new ContainerControlledLifetimeManager());
+            container.RegisterType<Shell>(new ContainerControlledLifetimeManager());
+
+            var appender = new MessageViewAppender { Layout = new log4net.Layout.PatternLayout("%date %-5level %logger - %message%newline") };
+            log4net.Config.BasicConfigurator.Configure(appender);
+            container.RegisterInstance(appender);
+        }
+
+        /// <summary>
+        /// Initialises the modules in order: printing, label designer, ElteTix designer, and the
+        /// core module last, which fills the shell's regions.
+        /// </summary>
+        public static void InitializeModules(IUnityContainer container)
+        {
+            IModule[] modules =
+            {
+                container.Resolve<PrintModule>(),
+                container.Resolve<DesignerModule>(),
+                container.Resolve<ElteTixDesignerModule>(),
+                container.Resolve<CoreModule>()
+            };
+            foreach (var module in modules)
+            {
+                module.Initialize();
+            }
+        }
+    }
+}

@@ -1,0 +1,110 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Controls;
+using Microsoft.Practices.Unity;
+using LandeVio.Data.Model;
+using LandeVio.UI.Modules.Core.Views;
+using LandeVio.UI.Printing;
+
+namespace LandeVio.UI.Modules.Core.ViewModels
+{
+    /// <summary>
+    /// An automation group with the jobs it holds, shown as one node of the automation tree.
+    /// </summary>
+    public sealed class AutomationFamily
+    {
+        public AutomationFamily(AutomationGroup group)
+        {
+            Group = group;
+            Members = new ObservableCollection<AutomationFamilyMember>();
+        }
+
+        public AutomationGroup Group { get; private set; }
+
+        public string Name { get { return Group.Name; } }
+
+        public ObservableCollection<AutomationFamilyMember> Members { get; private set; }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+
+    /// <summary>
+    /// The automation document: the groups with their jobs on the left, all jobs on the right;
+    /// dragging a job onto a group adds it to that group.
+    /// </summary>
+    public sealed class AutomationViewModel : DockingWindowViewModelBase<AutomationView>
+    {
+        private readonly IPrintAutomationDataProvider dataProvider;
+        private readonly ObservableCollection<AutomationFamily> families = new ObservableCollection<AutomationFamily>();
+
+        public AutomationViewModel(IUnityContainer container, IDockSiteViewModel dockSiteViewModel)
+            : base(container, new AutomationView(container, dockSiteViewModel.View))
+        {
+            dataProvider = container.Resolve<IPrintAutomationDataProvider>();
+            Jobs = dataProvider.AllAutomationJobs();
+            foreach (var group in dataProvider.AllAutomationGroups())
+            {
+                var family = new AutomationFamily(group);
+                foreach (var pair in dataProvider.GetGroupJobs(group))
+                {
+                    family.Members.Add(new AutomationFamilyMember { Id = pair.Key.Id, GroupId = group.Id, JobId = pair.Value.Id, Name = pair.Value.Name });
+                }
+                families.Add(family);
+            }
+
+            View.AutomationJobsGrid.IsReadOnly = true;
+            View.AutomationJobsGrid.ItemsSource = Jobs;
+            View.AutomationJobsGrid.SelectionChanged += (s, e) =>
+            {
+                var job = View.AutomationJobsGrid.SelectedItem as AutomationJob;
+                View.DetailTextBox.Text = job == null ? string.Empty : job.Description;
+            };
+            View.DetailTextBox.IsReadOnly = true;
+            View.FilterTextBox.TextChanged += (s, e) => ShowFamilies(View.FilterTextBox.Text);
+            ShowFamilies(string.Empty);
+        }
+
+        public ObservableCollection<AutomationJob> Jobs { get; private set; }
+
+        public ObservableCollection<AutomationFamily> Families
+        {
+            get { return families; }
+        }
+
+        protected override string ViewName
+        {
+            get { return LandeVio.UI.Core.Resources.Strings.General.Automation; }
+        }
+
+        /// <summary>
+        /// Adds the job to the group, in the database and in the tree; a job already in the group
+        /// is not added twice.
+        /// </summary>
+        public void AddJobToGroup(AutomationFamily family, AutomationJob job)
+        {
+            if (family.Members.Any(m => m.JobId == job.Id))
+            {
+                return;
+            }
+            dataProvider.AddJobToGroup(job.Id, family.Group.Id);
+            family.Members.Add(new AutomationFamilyMember { GroupId = family.Group.Id, JobId = job.Id, Name = job.Name });
+        }
+
+        /// <summary>
+        /// Shows the groups whose name contains the filter text (case-insensitive).
+        /// </summary>
+        private void ShowFamilies(string filter)
+        {
+            var tree = View.GroupTreeView;
+            tree.Items.Clear();
+            foreach (var family in families.Where(f => string.IsNullOrEmpty(filter) || (f.Name ?? string.Empty).IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0))
+            {
+                tree.Items.Add(new TreeViewItem { Header = family, ItemsSource = family.Members, DisplayMemberPath = "Name" });
+            }
+        }
+    }
+}

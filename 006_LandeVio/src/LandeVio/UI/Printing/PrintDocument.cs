@@ -1,0 +1,347 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using LandeVio.Core.Label;
+using LandeVio.UI.Designer;
+using LandeVio.UI.Extensions;
+using LandeVio.UI.Modules.Core.Views;
+using Microsoft.Practices.Unity;
+
+namespace LandeVio.UI.Printing
+{
+    using global::App.Printing;
+
+    /// <summary>
+    /// Renders the labels of a print job onto sheet pages. Each PrintPage call fills the positions
+    /// of one sheet (after the skipped positions on the first sheet) with rendered labels, each
+    /// table row repeated for its copies; EndPage lays the page out, adds it to the document and
+    /// hands its visual to the page action (the print engine). Labels printed on both faces put
+    /// the back side on the right half of a double-width page.
+    /// </summary>
+    internal sealed class PrintDocument : LabelPageBuilder, IPrintDocument
+    {
+        private const double PrintDpi = 300d;
+        private const double PreviewDpi = 150d;
+
+        private readonly PrintTemplateContext context;
+        private readonly IUnityContainer container;
+        private readonly Action<Visual> pageAction;
+        private readonly bool isPreview;
+        private readonly PrintTemplateData defaultTemplate;
+        private readonly bool doubleSided;
+
+        private LabelPrintData printData;
+        private int position;
+        private int copiesPlaced;
+        private bool firstPage = true;
+        private bool labelsAvailable;
+
+        public PrintDocument(PrintTemplateContext context, IUnityContainer container, Action<Visual> pageAction, bool isPreview)
+            : base(context.Templates.Values.First().DesignerView.ViewModel.LabelTemplate)
+        {
+            this.context = context;
+            this.container = container;
+            this.pageAction = pageAction;
+            this.isPreview = isPreview;
+            this.defaultTemplate = context.Templates.Values.First();
+
+            this.doubleSided = this.defaultTemplate.BacksideTemplateData != null || context.XmtDoubleSided
+                || this.defaultTemplate.DesignerView.DoubleSidedLabelType.LabelType == LabelType.Continuous;
+
+            if (this.doubleSided)
+            {
+                // Front and back share one page, the back on the right half.
+                this.ComputePageSize(this.Template.SheetData, 2);
+                this.Document.DocumentPaginator.PageSize = this.PageSize;
+            }
+        }
+
+        /// <summary>
+        /// The rendered pages, for the preview and for archiving print-later jobs as XPS.
+        /// </summary>
+        public FixedDocument DocumentPaginator
+        {
+            get { return this.Document; }
+        }
+
+        /// <summary>
+        /// True while the current page still has free positions.
+        /// </summary>
+        public bool LabelsAvailable
+        {
+            get { return this.labelsAvailable; }
+        }
+
+        public void BeginPrinting(LabelPrintData data)
+        {
+            this.printData = data;
+            data.Current = 0;
+            this.copiesPlaced = 0;
+            this.labelsAvailable = true;
+            this.SetPrinting(true);
+        }
+
+        public bool PrintPage(LabelPrintData data)
+        {
+            this.printData = data;
+            var perSheet = Math.Max(this.Template.LabelsPerSheet, 1);
+
+            if (this.CurrentPage == null)
+            {
+                this.CreateFixedPage();
+                this.position = this.firstPage ? LabelLayout.FirstPosition(data.SkipCount, data.MaxSkip, perSheet) : 0;
+                data.PrintCutOperation = PrintCutOperation.Ignore;
+            }
+
+            var units = LabelLayout.UnitCount(data, perSheet);
+            while (this.position < perSheet && data.Current < units && !this.context.AbortJob)
+            {
+                var copies = this.CopiesOf(data, data.Current);
+                if (this.copiesPlaced >= copies)
+                {
+                    data.Current++;
+                    this.copiesPlaced = 0;
+                    continue;
+                }
+
+                this.PlaceLabel(data, this.position);
+                this.position++;
+                this.copiesPlaced++;
+                data.PrintedLabelCount++;
+            }
+
+            if (data.Current < units && this.copiesPlaced >= this.CopiesOf(data, data.Current))
+            {
+                data.Current++;
+                this.copiesPlaced = 0;
+            }
+
+            var more = data.Current < units && !this.context.AbortJob;
+            this.labelsAvailable = this.position < perSheet;
+            data.MorePages = more || data.CurrentSet < data.Sets - 1;
+
+            return more;
+        }
+
+        public void EndPage()
+        {
+            if (this.CurrentPage == null)
+            {
+                return;
+            }
+
+            var page = this.CurrentPage;
+            this.Document.Pages.Add(this.LayoutPage(page));
+            this.CurrentPage = null;
+            this.firstPage = false;
+            this.position = 0;
+            this.labelsAvailable = false;
+
+            this.pageAction(page);
+        }
+
+        public void EndPrinting()
+        {
+            this.SetPrinting(false);
+        }
+
+        private int CopiesOf(LabelPrintData data, int unit)
+        {
+            if (!data.Flags.Has(PrintDataFlags.Table))
+            {
+                return data.Flags.Has(PrintDataFlags.AutomationCopies) ? Math.Max(data.NumberEach, 1) : 1;
+            }
+
+            if (!data.Flags.Has(PrintDataFlags.UseCopiesColumn) || data.Table == null || string.IsNullOrEmpty(data.Table.CountColumnAddress))
+            {
+                return Math.Max(data.NumberEach, 1);
+            }
+
+            int copies;
+            var value = data.Table.GetRowValueForColumnAddress(data.Rows[unit], data.Table.CountColumnAddress);
+            // A copies cell that does not hold a number prints the row once.
+            return int.TryParse(value, out copies) ? Math.Max(copies, 0) : 1;
+        }
+
+        private void PlaceLabel(LabelPrintData data, int labelPosition)
+        {
+            var isTable = data.Flags.Has(PrintDataFlags.Table) && data.Rows.Length > 0;
+            var row = isTable ? data.Rows[data.Current] : data.Current;
+            var template = isTable ? this.GetTemplateForRow(data, row) : this.defaultTemplate;
+
+            var cell = LabelLayout.Cell(labelPosition, this.Template.SheetData.Columns);
+            var left = this.GetColumnOffset(cell.Item2);
+            var top = this.GetRowOffset(cell.Item1);
+            this.AddLabel(template.DesignerView, isTable, row, left, top);
+
+            if (this.doubleSided)
+            {
+                // The back is mirrored across the sheet so it lands behind its front when the
+                // sheet is turned over.
+                var backside = template.BacksideTemplateData != null ? template.BacksideTemplateData.DesignerView : template.DesignerView;
+                var mirroredColumn = Math.Max(this.Template.SheetData.Columns, 1) - 1 - cell.Item2;
+                this.AddLabel(backside, isTable, row, this.GetPageWidthDip(this.Template) + this.GetColumnOffset(mirroredColumn), top);
+            }
+
+            if (isTable && data.Table.CutRows != null && data.Table.CutRows.Contains(row))
+            {
+                data.PrintCutOperation = PrintCutOperation.Cut;
+            }
+        }
+
+        private void AddLabel(DesignerView view, bool isTable, int row, double left, double top)
+        {
+            var elements = view.Elements.ToList();
+            if (isTable)
+            {
+                foreach (var element in elements)
+                {
+                    element.Shape.SetTableRow(row);
+                }
+            }
+
+            var background = this.CreateLabelShape();
+            FixedPage.SetLeft(background, left);
+            FixedPage.SetTop(background, top);
+            this.CurrentPage.Children.Add(background);
+
+            var image = new Image
+            {
+                Source = this.Render(view.LabelControl),
+                Width = this.GetLabelWidthDip(),
+                Height = this.GetLabelHeightDip(),
+                Stretch = Stretch.Fill,
+            };
+            FixedPage.SetLeft(image, left);
+            FixedPage.SetTop(image, top);
+            this.CurrentPage.Children.Add(image);
+
+            // Serial numbers and sequences advance per printed label; a preview leaves them as
+            // they are.
+            if (!this.isPreview)
+            {
+                foreach (var element in elements.Where(e => e.Shape.IsIncremental || e.Shape.IsSequence))
+                {
+                    element.Shape.Increment();
+                }
+            }
+        }
+
+        private BitmapSource Render(FrameworkElement label)
+        {
+            label.UpdateLayout();
+            LandeVio.UI.App.DoEvents();
+
+            // Drawn through a brush so the label's position inside the designer does not shift it.
+            var labelWidth = this.GetLabelWidthDip();
+            var labelHeight = this.GetLabelHeightDip();
+            var drawing = new DrawingVisual();
+            using (var drawingContext = drawing.RenderOpen())
+            {
+                drawingContext.DrawRectangle(new VisualBrush(label), null, new Rect(0, 0, labelWidth, labelHeight));
+            }
+
+            var dpi = this.isPreview ? PreviewDpi : PrintDpi;
+            var width = Math.Max(1, (int)Math.Ceiling(labelWidth / 96d * dpi));
+            var height = Math.Max(1, (int)Math.Ceiling(labelHeight / 96d * dpi));
+            var bitmap = new RenderTargetBitmap(width, height, dpi, dpi, PixelFormats.Pbgra32);
+            bitmap.Render(drawing);
+            bitmap.Freeze();
+
+            return bitmap;
+        }
+
+        /// <summary>
+        /// With several templates, the table's template column names the design of each row; rows
+        /// without a known design use the first template.
+        /// </summary>
+        private PrintTemplateData GetTemplateForRow(LabelPrintData data, int row)
+        {
+            var address = this.context.TableViewModel != null ? this.context.TableViewModel.TemplateColumnAddress : null;
+            if (this.context.Templates.Count == 1 || string.IsNullOrEmpty(address))
+            {
+                return this.defaultTemplate;
+            }
+
+            var value = data.Table.GetRowValueForColumnAddress(row, address);
+            if (string.IsNullOrEmpty(value))
+            {
+                return this.defaultTemplate;
+            }
+
+            var name = Path.GetFileNameWithoutExtension(value);
+            var match = this.context.Templates.Values.FirstOrDefault(t => !t.IsElteTix && string.Equals(Path.GetFileNameWithoutExtension(t.DesignerView.DesignTemplatePath), name, StringComparison.OrdinalIgnoreCase));
+
+            return match ?? this.defaultTemplate;
+        }
+
+        private void SetPrinting(bool printing)
+        {
+            var views = new List<DesignerView>();
+            foreach (var template in this.context.Templates.Values.Where(t => !t.IsElteTix))
+            {
+                views.Add(template.DesignerView);
+                if (template.BacksideTemplateData != null && !template.BacksideTemplateData.IsElteTix)
+                {
+                    views.Add(template.BacksideTemplateData.DesignerView);
+                }
+            }
+
+            foreach (var element in views.Distinct().SelectMany(v => v.Elements))
+            {
+                element.Shape.IsPrinting = printing;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Sheet arithmetic of the label pages: where the first label goes, which cell a position
+    /// is, and how many labels (or table rows) a set holds.
+    /// </summary>
+    internal static class LabelLayout
+    {
+        /// <summary>
+        /// Skipped positions apply to the first sheet only and never exceed MaxSkip nor leave the
+        /// sheet without a free position.
+        /// </summary>
+        public static int FirstPosition(int skipCount, int maxSkip, int labelsPerSheet)
+        {
+            var skip = Math.Min(Math.Max(skipCount, 0), Math.Max(maxSkip, 0));
+            return Math.Min(skip, Math.Max(labelsPerSheet - 1, 0));
+        }
+
+        /// <summary>
+        /// Positions fill each row left to right, rows top to bottom: (row, column).
+        /// </summary>
+        public static Tuple<int, int> Cell(int position, int columns)
+        {
+            columns = Math.Max(columns, 1);
+            return Tuple.Create(position / columns, position % columns);
+        }
+
+        /// <summary>
+        /// Number of units in one set: table rows, or labels for direct printing (sheets times
+        /// labels per sheet less the skipped positions when whole sheets are asked for).
+        /// </summary>
+        public static int UnitCount(LabelPrintData data, int labelsPerSheet)
+        {
+            if (data.Flags.Has(PrintDataFlags.Table))
+            {
+                return data.Rows.Length;
+            }
+
+            if (data.Flags.Has(PrintDataFlags.Labels))
+            {
+                return Math.Max(data.Labels, 1);
+            }
+
+            return Math.Max(data.Labels * labelsPerSheet - data.SkipCount, 1);
+        }
+    }
+}

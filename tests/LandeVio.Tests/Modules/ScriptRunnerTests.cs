@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using LandeVio.UI.Scripting;
+using Microsoft.Practices.Unity;
+using Xunit;
+
+namespace LandeVio.Tests.Modules
+{
+    public class ScriptRunnerTests
+    {
+        private const string Script =
+            "// MACRONAME: Mark\n" +
+            "public static class Macro\n" +
+            "{\n" +
+            "    public static void Main(Microsoft.Practices.Unity.IUnityContainer container)\n" +
+            "    {\n" +
+            "        Microsoft.Practices.Unity.UnityContainerExtensions.RegisterInstance<string>(container, \"ran\", \"yes\");\n" +
+            "    }\n" +
+            "}\n";
+
+        [Fact]
+        public void RunsASavedScriptWithTheContainer()
+        {
+            var container = new UnityContainer();
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cs");
+            File.WriteAllText(path, Script);
+            try
+            {
+                new ScriptRunner(container).Run(new MacroDefinition("Mark", path, string.Empty, false));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+
+            Assert.Equal("yes", container.Resolve<string>("ran"));
+        }
+
+        [Theory]
+        [InlineData("public static class Macro { public static void Main() { undefined(); } }")]
+        [InlineData("public static class Macro { public static void Other() { } }")]
+        public void ABrokenScriptOrOneWithoutEntryPointFails(string script)
+        {
+            Assert.Throws<InvalidOperationException>(() => new ScriptRunner(new UnityContainer()).RunRaw(script));
+        }
+    }
+}

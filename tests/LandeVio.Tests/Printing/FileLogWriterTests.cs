@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using App.Printing;
+using Xunit;
+
+namespace LandeVio.Tests.Printing
+{
+    public class FileLogWriterTests
+    {
+        [Fact]
+        public void EachJobAppendsOneLineAfterTheHeader()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var writer = new FileLogWriter(folder);
+                writer.LogPrint("Printer A", "Template A", 5);
+                writer.Log("Printer B", "Template B", 7);
+
+                var lines = File.ReadAllText(Path.Combine(folder, "EVMERIA_LOG.txt")).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+
+                Assert.Equal(3, lines.Length);
+                Assert.StartsWith("Tarih\tSaat", lines[0]);
+                Assert.EndsWith("\tTemplate A\tPrinter A\t5", lines[1]);
+                Assert.EndsWith("\tTemplate B\tPrinter B\t7", lines[2]);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void MissingFolderIsRejected()
+        {
+            Assert.Throws<ArgumentNullException>(() => new FileLogWriter(string.Empty));
+        }
+    }
+}
