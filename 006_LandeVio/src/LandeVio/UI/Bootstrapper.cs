@@ -36,7 +36,9 @@ namespace LandeVio.UI
         {
             // |DataDirectory| in the connection string is the folder the network settings dialog
             // also uses for the single user database.
-            AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "MediaFactory"));
+            var dataDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "MediaFactory");
+            Directory.CreateDirectory(dataDirectory);
+            AppDomain.CurrentDomain.SetData("DataDirectory", dataDirectory);
             Container = new UnityContainer();
             RegisterSettings(Container, ConfigurationManager.AppSettings, ConfigurationManager.ConnectionStrings[ConnectionStringName]);
             RegisterServices(Container);
@@ -118,7 +120,7 @@ namespace LandeVio.UI
             }
             container.RegisterInstance<Guid>(StringLookup.GetString(954), clientId);
 
-            container.RegisterInstance<ConnectionStringSettings>(connection ?? new ConnectionStringSettings(ConnectionStringName, string.Empty, "System.Data.SqlServerCe.4.0"));
+            container.RegisterInstance<ConnectionStringSettings>(connection ?? new ConnectionStringSettings(ConnectionStringName, "Data Source=|DataDirectory|\\LandeVio.db", "System.Data.SQLite"));
         }
 
         /// <summary>
