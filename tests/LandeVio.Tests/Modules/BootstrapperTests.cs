@@ -4,7 +4,6 @@ using System.Configuration;
 using System.IO;
 using LandeVio.UI;
 using LandeVio.UI.Licensing;
-using LandeVio.UI.Scripting;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity;
 using Xunit;
@@ -27,14 +26,11 @@ namespace LandeVio.Tests.Modules
         [InlineData("logRootName")]
         [InlineData("XmtFolder")]
         [InlineData("XmtSearchPath")]
-        [InlineData("BasePath")]
-        [InlineData("DataPath")]
         [InlineData("WorkingPath")]
         [InlineData("ImagePath")]
         [InlineData("PrintLaterPath")]
         [InlineData("ScriptPath")]
         [InlineData("ArchiveDirectory")]
-        [InlineData("StartupDirectory")]
         public void NamedValuesTheModulesAskForResolve(string name)
         {
             var container = Configure(new NameValueCollection());
@@ -53,25 +49,24 @@ namespace LandeVio.Tests.Modules
             Assert.Equal(Environment.ExpandEnvironmentVariables("%TEMP%"), configured.Resolve<string>("ImagePath"));
         }
 
-        // The script editor saves under BasePath and the macro dialog lists DataPath: a saved
-        // script must show up in the list.
-        [Fact]
-        public void ScriptsAreSavedWhereTheMacroDialogLooks()
+        // The options dialog registers a new script or working folder; the script editor
+        // (BasePath), the macro dialog (DataPath) and the file dialogs must use it from then on.
+        [Theory]
+        [InlineData("ScriptPath", "BasePath")]
+        [InlineData("ScriptPath", "DataPath")]
+        [InlineData("WorkingPath", "StartPath")]
+        [InlineData("WorkingPath", "StartupDirectory")]
+        public void FoldersFollowWhatTheOptionsDialogSets(string setName, string readName)
         {
             var container = Configure(new NameValueCollection());
 
-            Assert.Equal(container.Resolve<string>("BasePath"), container.Resolve<string>("DataPath"));
+            container.RegisterInstance<string>(setName, "chosen");
+
+            Assert.Equal("chosen", container.Resolve<string>(readName));
         }
 
-        [Fact]
-        public void ConnectionSettingsComeFromTheSettingsFileOrADefault()
-        {
-            var configured = new ConnectionStringSettings("LandeVio", "Data Source=x.sdf", "System.Data.SqlServerCe.4.0");
-
-            Assert.Same(configured, Configure(new NameValueCollection(), configured).Resolve<ConnectionStringSettings>());
-            Assert.NotNull(Configure(new NameValueCollection()).Resolve<ConnectionStringSettings>().ProviderName);
-        }
-
+        // Events reach their subscribers only through the one aggregator, and a licence key set
+        // in the dialog is seen by the ribbon only through the one licence manager.
         [Fact]
         public void ServicesAreSingleInstances()
         {
@@ -79,7 +74,6 @@ namespace LandeVio.Tests.Modules
 
             Assert.Same(container.Resolve<IEventAggregator>(), container.Resolve<IEventAggregator>());
             Assert.Same(container.Resolve<ILicenseManager>(), container.Resolve<ILicenseManager>());
-            Assert.IsType<ScriptRunner>(container.Resolve<IScriptRunner>());
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using LandeVio.UI;
 using LandeVio.UI.Scripting;
 using Microsoft.Practices.Unity;
 using Xunit;
@@ -22,11 +23,12 @@ namespace LandeVio.Tests.Modules
         public void RunsASavedScriptWithTheContainer()
         {
             var container = new UnityContainer();
+            Bootstrapper.RegisterServices(container);
             var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cs");
             File.WriteAllText(path, Script);
             try
             {
-                new ScriptRunner(container).Run(new MacroDefinition("Mark", path, string.Empty, false));
+                container.Resolve<IScriptRunner>().Run(new MacroDefinition("Mark", path, string.Empty, false));
             }
             finally
             {

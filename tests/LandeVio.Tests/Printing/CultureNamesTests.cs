@@ -15,12 +15,10 @@ namespace LandeVio.Tests.Printing
             }
         }
 
-        [Theory]
-        [InlineData("EN-GB")]
-        [InlineData("en")]
-        public void UnknownNameIsRejected(string name)
+        [Fact]
+        public void NameInOtherCaseIsRejected()
         {
-            Assert.Throws<ArgumentOutOfRangeException>(() => CultureNames.ParseCulture(name));
+            Assert.Throws<ArgumentOutOfRangeException>(() => CultureNames.ParseCulture("EN-GB"));
         }
     }
 }

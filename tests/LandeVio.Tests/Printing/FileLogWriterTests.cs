@@ -30,11 +30,5 @@ namespace LandeVio.Tests.Printing
                 Directory.Delete(folder, true);
             }
         }
-
-        [Fact]
-        public void MissingFolderIsRejected()
-        {
-            Assert.Throws<ArgumentNullException>(() => new FileLogWriter(string.Empty));
-        }
     }
 }

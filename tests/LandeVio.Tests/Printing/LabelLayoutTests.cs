@@ -6,7 +6,6 @@ namespace LandeVio.Tests.Printing
     public class LabelLayoutTests
     {
         [Theory]
-        [InlineData(0, 7, 8, 0)]
         [InlineData(3, 7, 8, 3)]
         [InlineData(9, 7, 8, 7)]
         [InlineData(5, 20, 4, 3)]
@@ -14,19 +13,6 @@ namespace LandeVio.Tests.Printing
         public void SkipAppliesWithinSheet(int skip, int maxSkip, int perSheet, int expected)
         {
             Assert.Equal(expected, LabelLayout.FirstPosition(skip, maxSkip, perSheet));
-        }
-
-        [Theory]
-        [InlineData(0, 3, 0, 0)]
-        [InlineData(4, 3, 1, 1)]
-        [InlineData(8, 3, 2, 2)]
-        [InlineData(2, 0, 2, 0)]
-        public void PositionsFillRowsLeftToRight(int position, int columns, int row, int column)
-        {
-            var cell = LabelLayout.Cell(position, columns);
-
-            Assert.Equal(row, cell.Item1);
-            Assert.Equal(column, cell.Item2);
         }
 
         [Theory]

@@ -69,10 +69,7 @@ namespace App.Printing
                     {
                         var parameters = sequenceDialog.Parmeters;
                         GenerateFill(parameters);
-
-                        // Set only after a successful choice; it stays true even if GenerateFill
-                        // then rejects the parameters and leaves Fill unchanged.
-                        IsSequence = true;
+                        IsSequence = Fill != null;
                     }
                 });
             }

@@ -13,10 +13,7 @@ namespace App.Printing
         /// </summary>
         public static string PromptConnectionString()
         {
-            // The Data Links class is created from a CLSID looked up by resource id.
-            DataLinks dataLinks = (DataLinks)Activator.CreateInstance(
-                Type.GetTypeFromCLSID(new Guid(
-                    StringLookup.GetString(15409))));
+            DataLinks dataLinks = new DataLinks();
             ADODB.Connection connection = (ADODB.Connection)dataLinks.PromptNew();
             if (connection == null)
                 return string.Empty;

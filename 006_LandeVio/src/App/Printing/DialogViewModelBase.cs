@@ -61,6 +61,8 @@ namespace App.Printing
 
 			_dialog = dialog;
 			_dialog.Closed += this.OnDialogClosed;
+			// The view re-reads every property, including those set after it was bound.
+			this.OnPropertyChanged(string.Empty);
 		}
 
 		protected virtual void OnDialogClosed( object sender, EventArgs e )

@@ -76,11 +76,13 @@ namespace App.Printing
     public TView View { get; private set; }
 
     /// <summary>
-    /// Intentionally does nothing: closing is signalled through the Closed event instead of a
-    /// container reference.
+    /// Called just before the dialog opens: closing is signalled through the Closed event, so no
+    /// container reference is kept; the view re-reads every property, including those the derived
+    /// constructor set after the view was bound.
     /// </summary>
     public void SetDialog(DialogContainer dialog)
     {
+      this.OnPropertyChanged(string.Empty);
     }
 
     public void Close()

@@ -96,10 +96,8 @@ namespace App.Printing
                 if (_automationConnectionStringSettings.ProviderName.Contains("System.Data.SqlClient"))
                 {
                     SqlMode = SqlMode.NetworkUser;
-                    // This reassigns the main connection string rather than the automation one, so
-                    // after this point the automation settings are read from it too.
-                    _sqlConnectionString = new SqlConnectionString(_automationConnectionStringSettings.ToString());
-                    AutomationDatabaseName = _sqlConnectionString.Database;
+                    _sqlAutomationConnectionString = new SqlConnectionString(_automationConnectionStringSettings.ToString());
+                    AutomationDatabaseName = _sqlAutomationConnectionString.Database;
                 }
             }
         }

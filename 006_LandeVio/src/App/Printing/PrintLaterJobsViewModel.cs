@@ -323,13 +323,10 @@ namespace App.Printing
         private void ChangeJobs(System.Collections.IEnumerable parameter)
         {
             var d = container.Resolve<IModalDialogService>();
-            // One setup view model is shared across every selected job. Each job's values
-            // overwrite the fields before its dialog opens. That same instance is disposed in each
-            // callback, so every job after the first reuses a view model that has already been
-            // disposed.
-            var viewModel = container.Resolve<PrintLaterSetupViewModel>();
             foreach (var job in parameter.OfType<PrintJob>())
             {
+                // A fresh view model per job, since each callback disposes the one it showed.
+                var viewModel = container.Resolve<PrintLaterSetupViewModel>();
                 viewModel.Name = job.Name;
                 viewModel.Description = job.Description;
                 viewModel.Printer = job.Printer;

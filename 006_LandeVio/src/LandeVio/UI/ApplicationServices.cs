@@ -6,11 +6,13 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity;
 using Microsoft.Win32;
 using QuaneniaSoftware.Windows.Controls.Docking;
 using LandeVio.Core;
 using LandeVio.Data;
+using LandeVio.UI.Events;
 using LandeVio.UI.Extensions;
 using LandeVio.UI.Modules.Core.ViewModels;
 using LandeVio.UI.Modules.Core.Views;
@@ -438,14 +440,13 @@ namespace LandeVio.UI
 			settings.ConnectionString = connectionSettings.ConnectionString;
 			settings.ProviderName = connectionSettings.ProviderName;
 			settings.Save();
-			container.RegisterInstance<ConnectionStringSettings>(connectionSettings);
 		}
 
 		public ConnectionStringSettings GetAutomationConnectionStringSettings()
 		{
 			return string.IsNullOrEmpty(settings.AutomationConnectionString)
-				? GetConnectionStringSettings()
-				: new ConnectionStringSettings("Automation", settings.AutomationConnectionString, settings.AutomationProviderName);
+				? container.Resolve<ConnectionStringSettings>(Bootstrapper.AutomationConnectionStringName)
+				: new ConnectionStringSettings(Bootstrapper.AutomationConnectionStringName, settings.AutomationConnectionString, settings.AutomationProviderName);
 		}
 
 		public void SaveAutomationConnectionStringSettings(ConnectionStringSettings connectionSettings)
@@ -460,7 +461,17 @@ namespace LandeVio.UI
 		public Unit Units { get { return settings.UseMetric ? Unit.Mm : Unit.Inch; } set { settings.UseMetric = value == Unit.Mm; settings.Save(); } }
 		public bool LogPrintJobs { get { return settings.LogPrintJobs; } set { settings.LogPrintJobs = value; settings.Save(); } }
 		public bool IgnorePrintErrors { get { return settings.IgnorePrintErrors; } set { settings.IgnorePrintErrors = value; settings.Save(); } }
-		public bool DocumentsReadOnly { get { return settings.DocumentsReadOnly; } set { settings.DocumentsReadOnly = value; settings.Save(); } }
+		public bool DocumentsReadOnly
+		{
+			get { return settings.DocumentsReadOnly; }
+			set
+			{
+				settings.DocumentsReadOnly = value;
+				settings.Save();
+				// Open tables lock or unlock themselves on this event.
+				container.Resolve<IEventAggregator>().GetEvent<ReadOnlyDocumentChangedEvent>().Publish(new ReadonlyDocumentChangedEventParameters(value));
+			}
+		}
 		public bool UseLegacyAlignmentBehavior { get { return settings.UseLegacyAlignmentBehavior; } set { settings.UseLegacyAlignmentBehavior = value; settings.Save(); } }
 		public string DefaultTemplatePrinterName { get { return settings.DefaultTemplatePrinterName; } set { settings.DefaultTemplatePrinterName = value; settings.Save(); } }
 		public bool UseDevMode { get { return settings.UseDevMode; } set { settings.UseDevMode = value; settings.Save(); } }
@@ -479,8 +490,9 @@ namespace LandeVio.UI
 			{
 				return filename;
 			}
+			// The XMT search path is a list of folders (the options dialog joins them with ';').
 			return new[] { "XmtSearchPath", "WorkingPath", "ImagePath" }
-				.Select(key => container.Resolve<string>(key))
+				.SelectMany(key => container.Resolve<string>(key).Split(global::App.Printing.Constants.DELIMITER.ToCharArray()))
 				.Where(folder => !string.IsNullOrEmpty(folder))
 				.Select(folder => Path.Combine(folder, Path.GetFileName(filename)))
 				.FirstOrDefault(File.Exists);

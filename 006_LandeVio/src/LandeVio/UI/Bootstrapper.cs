@@ -11,9 +11,11 @@ using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.ServiceLocation;
 using Microsoft.Practices.Unity;
 using QuaneniaSoftware.Windows.Controls.Docking;
+using LandeVio.Data;
 using LandeVio.UI.Designer;
 using LandeVio.UI.Dialogs;
 using LandeVio.UI.ElteTix;
+using LandeVio.UI.Extensions;
 using LandeVio.UI.Licensing;
 using LandeVio.UI.Logging;
 using LandeVio.UI.Modules.Core;
@@ -28,7 +30,8 @@ namespace LandeVio.UI
     /// </summary>
     public sealed class Bootstrapper
     {
-        public const string ConnectionStringName = "LandeVio";
+        public const string ConnectionStringName = "Sql";
+        public const string AutomationConnectionStringName = "SqlAutomation";
 
         public IUnityContainer Container { get; private set; }
 
@@ -40,12 +43,21 @@ namespace LandeVio.UI
             Directory.CreateDirectory(dataDirectory);
             AppDomain.CurrentDomain.SetData("DataDirectory", dataDirectory);
             Container = new UnityContainer();
-            RegisterSettings(Container, ConfigurationManager.AppSettings, ConfigurationManager.ConnectionStrings[ConnectionStringName]);
+            Container.ReplaceBehaviourExtensionsWithSafeExtension();
+            RegisterSettings(Container, ConfigurationManager.AppSettings, ConfigurationManager.ConnectionStrings[ConnectionStringName], ConfigurationManager.ConnectionStrings[AutomationConnectionStringName]);
             RegisterServices(Container);
             RegisterPresentation(Container);
-            Container.Resolve<IApplicationServices>().RestorePathSettings();
+            var services = Container.Resolve<IApplicationServices>();
+            services.RestorePathSettings();
+            // The script editor writes into the script folder, which a first start has not made.
+            ApplicationServices.VerifyFolderExists(Container.Resolve<string>("ScriptPath"));
+            // What the network settings dialog saved takes effect at the next start.
+            Container.RegisterInstance<ConnectionStringSettings>(services.GetConnectionStringSettings());
+            Container.RegisterInstance<ConnectionStringSettings>(AutomationConnectionStringName, services.GetAutomationConnectionStringSettings());
 
             var shell = Container.Resolve<Shell>();
+            // The folders the options dialog set are kept for the next start.
+            shell.Closed += (s, e) => services.SavePathSettings();
             RegionManager.SetRegionManager(shell, Container.Resolve<IRegionManager>());
             RegionManager.UpdateRegions();
             System.Windows.Application.Current.MainWindow = shell;
@@ -81,7 +93,7 @@ namespace LandeVio.UI
         /// default under the user's documents), file filters, the log folder name and the
         /// connection settings.
         /// </summary>
-        public static void RegisterSettings(IUnityContainer container, NameValueCollection appSettings, ConnectionStringSettings connection)
+        public static void RegisterSettings(IUnityContainer container, NameValueCollection appSettings, ConnectionStringSettings connection, ConnectionStringSettings automationConnection = null)
         {
             var root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "LandeVio");
             Func<string, string, string> path = (key, folder) =>
@@ -100,14 +112,16 @@ namespace LandeVio.UI
             container.RegisterInstance<string>("PrintLaterPath", path("PrintLaterPath", "PrintLater"));
             container.RegisterInstance<string>("ScriptPath", scriptPath);
             // The script editor saves under BasePath and the macro dialog lists DataPath: both are
-            // the script folder unless the settings file says otherwise.
-            container.RegisterInstance<string>("BasePath", path("BasePath", "Scripts"));
-            container.RegisterInstance<string>("DataPath", path("DataPath", "Scripts"));
+            // the script folder, which the options dialog sets as ScriptPath.
+            container.RegisterType<string>("BasePath", new InjectionFactory(c => c.Resolve<string>("ScriptPath")));
+            container.RegisterType<string>("DataPath", new InjectionFactory(c => c.Resolve<string>("ScriptPath")));
             container.RegisterInstance<string>("ArchiveDirectory", path("ArchiveDirectory", "Archive"));
             container.RegisterInstance<string>("BrowseDirectory", path("BrowseDirectory", "Labels"));
-            container.RegisterInstance<string>(ResolverKeys.StartPathKey, workingPath);
-            container.RegisterInstance<string>(Literal.StartupDirectory, workingPath);
-            container.RegisterInstance<string>(StringLookup.Get(366), workingPath);
+            // The file dialogs start in the working folder, also once the options dialog or the
+            // saved settings change it.
+            container.RegisterType<string>(ResolverKeys.StartPathKey, new InjectionFactory(c => c.Resolve<string>("WorkingPath")));
+            container.RegisterType<string>(Literal.StartupDirectory, new InjectionFactory(c => c.Resolve<string>("WorkingPath")));
+            container.RegisterType<string>(StringLookup.Get(366), new InjectionFactory(c => c.Resolve<string>("WorkingPath")));
             container.RegisterInstance<string>("labelConverterFilter", appSettings["labelConverterFilter"] ?? "Labels.DBF|Labels.DBF");
             container.RegisterInstance<string>("StringLandevioTemplateFilter", appSettings["StringLandevioTemplateFilter"] ?? "LandeVio template");
             container.RegisterInstance<string>("StringImageFilter", appSettings["StringImageFilter"] ?? "Image");
@@ -120,7 +134,13 @@ namespace LandeVio.UI
             }
             container.RegisterInstance<Guid>(StringLookup.GetString(954), clientId);
 
-            container.RegisterInstance<ConnectionStringSettings>(connection ?? new ConnectionStringSettings(ConnectionStringName, "Data Source=|DataDirectory|\\LandeVio.db", "System.Data.SQLite"));
+            // The label library and print later use the main connection, the automation
+            // repositories their own.
+            container.RegisterInstance<ConnectionStringSettings>(connection ?? new ConnectionStringSettings(ConnectionStringName, "Data Source=|DataDirectory|\\MediaFactory.db", "System.Data.SQLite"));
+            container.RegisterInstance<ConnectionStringSettings>(AutomationConnectionStringName, automationConnection ?? new ConnectionStringSettings(AutomationConnectionStringName, "Data Source=|DataDirectory|\\MediaFactoryAutomation.db", "System.Data.SQLite"));
+            container.RegisterType<AutomationJobsRepository>(new InjectionConstructor(new ResolvedParameter<ConnectionStringSettings>(AutomationConnectionStringName)));
+            container.RegisterType<AutomationGroupRepository>(new InjectionConstructor(new ResolvedParameter<ConnectionStringSettings>(AutomationConnectionStringName)));
+            container.RegisterType<AutomationGroupJobsRepository>(new InjectionConstructor(new ResolvedParameter<ConnectionStringSettings>(AutomationConnectionStringName)));
         }
 
         /// <summary>

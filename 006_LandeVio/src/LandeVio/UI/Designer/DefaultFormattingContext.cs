@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Media;
+using LandeVio.UI.Modules.Core.ViewModels;
 
 namespace LandeVio.UI.Designer
 {
@@ -8,15 +9,20 @@ namespace LandeVio.UI.Designer
     /// </summary>
     public sealed class DefaultFormattingContext : IDefaultFormattingContext
     {
-        public DefaultFormattingContext()
+        /// <summary>
+        /// The ribbon keeps the formatting chosen while nothing is selected; new elements take it.
+        /// </summary>
+        public DefaultFormattingContext(RibbonViewModel ribbon)
         {
-            FontFamily = new FontFamily("Arial");
-            FontSize = 12d * 96d / 72d;
-            FontColor = Brushes.Black;
-            LineColor = Brushes.Black;
-            FillColor = null;
-            FontWeight = FontWeights.Normal;
-            FontStyle = FontStyles.Normal;
+            FontFamily = ribbon.FontFamily;
+            FontSize = ribbon.FontSize;
+            FontColor = ribbon.FontColor;
+            LineColor = ribbon.LineColor;
+            FillColor = ribbon.FillColor;
+            FontWeight = ribbon.Bold ? FontWeights.Bold : FontWeights.Normal;
+            FontStyle = ribbon.Italic ? FontStyles.Italic : FontStyles.Normal;
+            Underline = ribbon.Underline;
+            Strikethrough = ribbon.Strikethrough;
         }
 
         public FontFamily FontFamily { get; private set; }

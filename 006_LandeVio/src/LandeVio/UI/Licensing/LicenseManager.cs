@@ -4,7 +4,7 @@ using Microsoft.Practices.Prism.Events;
 namespace LandeVio.UI.Licensing
 {
     /// <summary>
-    /// Licence state of this build. No key validator ships with it, so no key passes the test and
+    /// Licence state of this build. It asks no key validator, so no key passes the test and
     /// the program stays unlicensed (trial, single seat, not networked). Setting a key announces the
     /// (unchanged) state through LicenseManagerEvent.
     /// </summary>
@@ -37,7 +37,7 @@ namespace LandeVio.UI.Licensing
 
         public bool TestLicenseKey(string licenseKey)
         {
-            // There is no validator in this build: no key is valid.
+            // No validator is asked in this build: no key is valid.
             return false;
         }
 

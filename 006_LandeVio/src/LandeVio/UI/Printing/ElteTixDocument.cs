@@ -134,7 +134,7 @@ namespace LandeVio.UI.Printing
         return defaultTemplate;
       }
 
-      var current = printData.Current;
+      var current = printData.Rows[printData.Current];
       var address = this.templateContext.TableViewModel.TemplateColumnAddress;
 
       if (string.IsNullOrEmpty(address))
@@ -225,9 +225,9 @@ namespace LandeVio.UI.Printing
       printed.AppendLine(@"{{QAX");
       literal.AppendLine(@"{{QAX");
 
-      // Only import mode stores the label and advances the designer's elements, so the next label
+      // Only print mode stores the label and advances the designer's elements, so the next label
       // is restored from the incremented values.
-      if (printData.PrintMode == PrintMode.Import)
+      if (printData.PrintMode == PrintMode.Print)
       {
         this.printStrings.Add(printed.ToString() + literal);
 

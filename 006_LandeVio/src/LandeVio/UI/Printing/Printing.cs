@@ -93,8 +93,7 @@ namespace LandeVio.UI.Printing
     public enum PrintMode
     {
         Print,
-        Preview,
-        Import
+        Preview
     }
 
     public enum PrintOperation

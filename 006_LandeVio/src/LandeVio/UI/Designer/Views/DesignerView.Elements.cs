@@ -205,6 +205,8 @@ namespace LandeVio.UI.Modules.Core.Views
                 element.Format(option, value);
                 element.IsDirty = true;
             }
+            // Bring to front / send to back reorder the canvas; the design keeps that z-order.
+            _elements.Sort((a, b) => a.Shape.ZIndex.CompareTo(b.Shape.ZIndex));
             SetDirty();
             RaiseSelectionChanged();
         }
@@ -237,6 +239,7 @@ namespace LandeVio.UI.Modules.Core.Views
             }
 
             AddUndoPoint();
+            _suppressUndo = true;
             foreach (var element in _selectedElements.ToList())
             {
                 var delta = AlignmentDelta(alignment, element.LeftEdge, element.TopEdge, element.RightEdge, element.BottomEdge, left, top, right, bottom);
@@ -245,6 +248,7 @@ namespace LandeVio.UI.Modules.Core.Views
                     element.QuickMove(delta);
                 }
             }
+            _suppressUndo = false;
             SetDirty();
         }
 
@@ -318,6 +322,7 @@ namespace LandeVio.UI.Modules.Core.Views
             var targets = DistributedStarts(starts, sizes);
 
             AddUndoPoint();
+            _suppressUndo = true;
             for (int i = 1; i < ordered.Count - 1; i++)
             {
                 var shift = targets[i] - starts[i];
@@ -326,6 +331,7 @@ namespace LandeVio.UI.Modules.Core.Views
                     ordered[i].QuickMove(horizontal ? new Point(shift, 0) : new Point(0, shift));
                 }
             }
+            _suppressUndo = false;
             SetDirty();
         }
 
@@ -376,7 +382,9 @@ namespace LandeVio.UI.Modules.Core.Views
                 foreach (var element in selected)
                 {
                     var copy = DesignerElement.RestoreFrom(element.CopyTo(), _container);
+                    _suppressUndo = true;
                     copy.QuickMove(offset);
+                    _suppressUndo = false;
                     copy.Unselect();
                     _elements.Add(copy);
                     _undoRedo.Do(new RemoveElementMemento(_elements.Count - 1));

@@ -385,6 +385,35 @@ namespace LandeVio.UI.Modules.Core.Views
             BindingOperations.SetBinding(scale, ScaleTransform.ScaleXProperty, new Binding("Scale") { Source = viewModel });
             BindingOperations.SetBinding(scale, ScaleTransform.ScaleYProperty, new Binding("Scale") { Source = viewModel });
             _surface.LayoutTransform = scale;
+
+            viewModel.PropertyChanged += (s, a) =>
+            {
+                if (a.PropertyName == "ShowGrid" || a.PropertyName == "GridSize" || a.PropertyName == "ShowGuideLines")
+                {
+                    ShowGridAndGuideLines(viewModel);
+                }
+            };
+            ShowGridAndGuideLines(viewModel);
+        }
+
+        /// <summary>
+        /// The status bar's grid and guide line options (through the view model) shown on the canvas.
+        /// </summary>
+        private void ShowGridAndGuideLines(IDesignerViewModel viewModel)
+        {
+            var size = viewModel.GridSize;
+            _canvas.Background = viewModel.ShowGrid && size > 0
+                ? new DrawingBrush(new GeometryDrawing(null, new Pen(Brushes.LightGray, 0.5), new RectangleGeometry(new Rect(0, 0, size, size))))
+                {
+                    TileMode = TileMode.Tile,
+                    Viewport = new Rect(0, 0, size, size),
+                    ViewportUnits = BrushMappingMode.Absolute
+                }
+                : (Brush)Brushes.Transparent;
+            foreach (var guideLine in _canvas.Children.OfType<GuideLine>())
+            {
+                guideLine.Visibility = viewModel.ShowGuideLines ? Visibility.Visible : Visibility.Collapsed;
+            }
         }
 
         private void SetDirty()
@@ -406,6 +435,9 @@ namespace LandeVio.UI.Modules.Core.Views
         /// </summary>
         public void AddUndoPoint()
         {
+            // Moves made by the view's own commands (align, distribute, duplicate) are already
+            // part of the command's undo step.
+            if (_suppressUndo) return;
             _undoRedo.Do(new SnapshotMemento(_elements, _container));
         }
 

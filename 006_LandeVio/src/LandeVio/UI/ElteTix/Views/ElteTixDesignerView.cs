@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
+using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity;
 using QuaneniaSoftware.Windows.Controls.Docking;
 using LandeVio.Core.ElteTix;
@@ -50,6 +51,9 @@ namespace LandeVio.UI.Modules.Core.Views
 
             _container.RegisterInstance<ElteTixDesignerView>(this);
             _container.RegisterInstance<Panel>(_canvas);
+            // The line shapes give their host this style (ElteTixShapeBase resolves Style).
+            var lineStyle = TryFindResource("ElteTixElementContentControlStyle") as Style;
+            if (lineStyle != null) _container.RegisterInstance(lineStyle);
 
             DataContextChanged += OnDataContextChanged;
             tagSelector.SelectionChanged += (s, e) => ApplyTag(tagSelector.SelectedItem as ElteTixTag);
@@ -116,6 +120,8 @@ namespace LandeVio.UI.Modules.Core.Views
             }
             _selected = element;
             element.Select();
+            // The properties window shows the selected line (PropertiesViewModel).
+            _container.Resolve<IEventAggregator>().GetEvent<global::App.Printing.ElteTixElementEvent>().Publish(element);
         }
 
         /// <summary>

@@ -78,6 +78,10 @@ namespace LandeVio.UI.Modules.Core
             var properties = m_container.Resolve<PropertiesViewModel>();
             // Docking happens during module initialization, right after the region registrations.
             properties.Dock(dockSiteManager.View, QuaneniaSoftware.Windows.Controls.Docking.Direction.Right);
+            // The log panel shows what the program logs; it waits hidden at the bottom edge.
+            var messages = m_container.Resolve<MessageViewModel>();
+            messages.Dock(dockSiteManager.View, QuaneniaSoftware.Windows.Controls.Docking.Direction.Bottom);
+            messages.AutoHide();
 
            RegisterXmlSerializers();
         }

@@ -2,7 +2,11 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Controls;
+using System.Windows.Input;
+using App.Printing;
 using Microsoft.Practices.Unity;
+using LandeVio.UI.Core;
+using LandeVio.UI.Dialogs;
 using LandeVio.Data.Model;
 using LandeVio.UI.Modules.Core.Views;
 using LandeVio.UI.Printing;
@@ -39,12 +43,19 @@ namespace LandeVio.UI.Modules.Core.ViewModels
     public sealed class AutomationViewModel : DockingWindowViewModelBase<AutomationView>
     {
         private readonly IPrintAutomationDataProvider dataProvider;
+        private readonly IPrintAutomationPrintEngine printEngine;
         private readonly ObservableCollection<AutomationFamily> families = new ObservableCollection<AutomationFamily>();
 
         public AutomationViewModel(IUnityContainer container, IDockSiteViewModel dockSiteViewModel)
             : base(container, new AutomationView(container, dockSiteViewModel.View))
         {
             dataProvider = container.Resolve<IPrintAutomationDataProvider>();
+            printEngine = container.Resolve<IPrintAutomationPrintEngine>();
+            AddGroupCommand = new RelayCommand(p => AddGroup());
+            AddJobCommand = new RelayCommand(p => AddJob());
+            PrintJobCommand = new RelayCommand(p => printEngine.PrintSingleJob(SelectedJob, new PrintAutomationContext(1, 1, false, false, SelectedJob.Name, SelectedJob.Printer)), p => SelectedJob != null);
+            PrintGroupCommand = new RelayCommand(p => printEngine.PrintGroupJobs(dataProvider.GetGroupJobs(SelectedFamily.Group)), p => SelectedFamily != null);
+            PrintGroupByNameCommand = new RelayCommand(p => PrintGroupByName());
             Jobs = dataProvider.AllAutomationJobs();
             foreach (var group in dataProvider.AllAutomationGroups())
             {
@@ -70,6 +81,22 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
         public ObservableCollection<AutomationJob> Jobs { get; private set; }
 
+        public ICommand AddGroupCommand { get; private set; }
+        public ICommand AddJobCommand { get; private set; }
+        public ICommand PrintJobCommand { get; private set; }
+        public ICommand PrintGroupCommand { get; private set; }
+        public ICommand PrintGroupByNameCommand { get; private set; }
+
+        private AutomationJob SelectedJob
+        {
+            get { return View.AutomationJobsGrid.SelectedItem as AutomationJob; }
+        }
+
+        private AutomationFamily SelectedFamily
+        {
+            get { var item = View.GroupTreeView.SelectedItem as TreeViewItem; return item == null ? null : item.Header as AutomationFamily; }
+        }
+
         public ObservableCollection<AutomationFamily> Families
         {
             get { return families; }
@@ -92,6 +119,52 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             }
             dataProvider.AddJobToGroup(job.Id, family.Group.Id);
             family.Members.Add(new AutomationFamilyMember { GroupId = family.Group.Id, JobId = job.Id, Name = job.Name });
+        }
+
+        private void AddGroup()
+        {
+            using (var dialog = new AddAutomationGroupViewModel())
+            {
+                Container.Resolve<IModalDialogService>().ShowDialog(dialog);
+                if (dialog.DialogResult == true)
+                {
+                    var group = new AutomationGroup { Name = dialog.Name, Description = dialog.Description };
+                    dataProvider.CreateGroup(group);
+                    families.Add(new AutomationFamily(group));
+                    ShowFamilies(View.FilterTextBox.Text);
+                }
+            }
+        }
+
+        private void AddJob()
+        {
+            using (var dialog = Container.Resolve<AddAutomationJobViewModel>())
+            {
+                Container.Resolve<IModalDialogService>().ShowDialog(dialog);
+                if (dialog.DialogResult == true)
+                {
+                    var job = new AutomationJob { Name = dialog.Name, Description = dialog.Description, TemplatePath = dialog.TemplatePath, TablePath = dialog.TablePath, Printer = dialog.PrinterName };
+                    dataProvider.CreateJob(job);
+                    Jobs = dataProvider.AllAutomationJobs();
+                    View.AutomationJobsGrid.ItemsSource = Jobs;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Asks for a group name (typed or scanned) and prints that group's jobs.
+        /// </summary>
+        private void PrintGroupByName()
+        {
+            using (var dialog = new InputAutomationGroupViewModel())
+            {
+                Container.Resolve<IModalDialogService>().ShowDialog(dialog);
+                var family = families.FirstOrDefault(f => f.Name == dialog.GroupName);
+                if (dialog.DialogResult == true && family != null)
+                {
+                    printEngine.PrintGroupJobs(dataProvider.GetGroupJobs(family.Group));
+                }
+            }
         }
 
         /// <summary>

@@ -237,9 +237,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// </returns>
         private bool GetItalicMarkState(object commandParameter)
         {
-            // Reads the same italic state as GetItalicState, with the ribbon-level Italic as the
-            // value used when nothing is selected.
-            return SetCheckedState(commandParameter, designerView => designerView.ViewModel.Italic, Italic);
+            // With no selection, the ribbon-level Underline is the value used.
+            return SetCheckedState(commandParameter, designerView => designerView.SelectedElements.All(e => e.IsUnderline), Underline);
         }
 
         /// <summary>
@@ -264,9 +263,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// </returns>
         private bool GetSubscriptState(object commandParameter)
         {
-            // Reads the view model's Italic when an element is selected, and otherwise uses the
-            // ribbon-level Italic.
-            return SetCheckedState(commandParameter, designerView => designerView.ViewModel.Italic, Italic);
+            // With no selection, the ribbon-level Strikethrough is the value used.
+            return SetCheckedState(commandParameter, designerView => designerView.SelectedElements.All(e => e.IsStrikethrough), Strikethrough);
         }
 
         /// <summary>

@@ -24,13 +24,13 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             _index = _curIndex++;
             RunMacroCommand = new RelayCommand(new Action<object>(OnRunMacro), new Predicate<object>(CanRunMacro));
             // The handler is attached to the whole dock site, so it runs when any docking window
-            // closes and checks this editor's document each time.
+            // closes and must leave the other windows alone.
             View.DockSite.WindowClosing += new EventHandler<DockingWindowEventArgs>(OnClose);
         }
 
         private void OnClose(object sender, DockingWindowEventArgs e)
         {
-            if (View.TextEditor.Document.IsModified)
+            if (e.Window == View && View.TextEditor.Document.IsModified)
             {
                 if (System.Windows.MessageBox.Show(Strings.General.ConfirmCloseDirtyScriptEditorViewMessage, Strings.General.ApplicationName, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                 {
