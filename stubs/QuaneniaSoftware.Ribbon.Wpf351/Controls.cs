@@ -1,11 +1,12 @@
 // Stands in for the ribbon controls of the Quanenia ribbon library (namespace
 // QuaneniaSoftware.Windows.Controls.Ribbon.Controls), in plain WPF: Tab, Group, Button, ToggleButton,
-// ApplicationMenu and value pickers (font family, font size, brush) that talk to their command
-// through the parameters of QuaneniaSoftware.Windows.Controls.Ribbon.Input.
+// PopupButton, ApplicationMenu, a text box and value pickers (font family, font size, brush, plain
+// items) that talk to their command through the parameters of QuaneniaSoftware.Windows.Controls.Ribbon.Input.
 using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using QuaneniaSoftware.Windows.Controls.Ribbon.Input;
@@ -135,6 +136,99 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 		}
 	}
 
+	/// <summary>
+	/// A ribbon button that drops down its Items: a click executes its command (which brings the
+	/// state of the items up to date) and opens the popup; a click on an item closes it.
+	/// </summary>
+	[System.Windows.Markup.ContentProperty("Items")]
+	public class PopupButton : Button
+	{
+		private readonly Popup popup = new Popup { StaysOpen = false, Placement = PlacementMode.Bottom };
+		private readonly StackPanel panel = new StackPanel { Background = SystemColors.MenuBrush };
+
+		public PopupButton()
+		{
+			popup.PlacementTarget = this;
+			popup.Child = new Border { BorderBrush = SystemColors.ControlDarkBrush, BorderThickness = new Thickness(1), Child = panel };
+			// The popup is outside the button's tree, so the items get the button's data context.
+			popup.SetBinding(FrameworkElement.DataContextProperty, new System.Windows.Data.Binding("DataContext") { Source = this });
+			popup.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler((s, e) => popup.IsOpen = false));
+		}
+
+		/// <summary>The controls in the drop-down.</summary>
+		public UIElementCollection Items
+		{
+			get { return panel.Children; }
+		}
+
+		protected override void OnClick()
+		{
+			base.OnClick();
+			popup.IsOpen = true;
+		}
+	}
+
+	/// <summary>
+	/// A ribbon text box that sets a value through its command: each edit executes the command with
+	/// a value parameter holding the text; it is enabled while the command can execute.
+	/// </summary>
+	public class TextBox : System.Windows.Controls.TextBox
+	{
+		public static readonly DependencyProperty CommandProperty = DependencyProperty.Register(
+			"Command", typeof(ICommand), typeof(TextBox), new FrameworkPropertyMetadata(null, (d, e) => ((TextBox) d).OnCommandChanged(e)));
+
+		private readonly EventHandler canExecuteChanged;
+
+		public TextBox()
+		{
+			canExecuteChanged = (s, e) => UpdateFromCommand();
+		}
+
+		public ICommand Command
+		{
+			get { return (ICommand) GetValue(CommandProperty); }
+			set { SetValue(CommandProperty, value); }
+		}
+
+		private ValueCommandParameter<string> CreateParameter(ValueCommandParameterAction action)
+		{
+			return new ValueCommandParameter<string> { Value = Text, PreviewValue = Text, UpdatedValue = Text, Action = action };
+		}
+
+		private void OnCommandChanged(DependencyPropertyChangedEventArgs e)
+		{
+			var oldCommand = e.OldValue as ICommand;
+			if (oldCommand != null)
+			{
+				oldCommand.CanExecuteChanged -= canExecuteChanged;
+			}
+			var newCommand = e.NewValue as ICommand;
+			if (newCommand != null)
+			{
+				newCommand.CanExecuteChanged += canExecuteChanged;
+			}
+			UpdateFromCommand();
+		}
+
+		private void UpdateFromCommand()
+		{
+			if (Command != null)
+			{
+				IsEnabled = Command.CanExecute(CreateParameter(ValueCommandParameterAction.Preview));
+			}
+		}
+
+		protected override void OnTextChanged(TextChangedEventArgs e)
+		{
+			base.OnTextChanged(e);
+			ValueCommandParameter<string> parameter = CreateParameter(ValueCommandParameterAction.Execute);
+			if (Command != null && Command.CanExecute(parameter))
+			{
+				Command.Execute(parameter);
+			}
+		}
+	}
+
 	/// <summary>The menu of the ribbon's application button: its items stacked, shown in a drop-down.</summary>
 	public class ApplicationMenu : ItemsControl
 	{
@@ -153,7 +247,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 	/// value parameter (Action Execute); whenever commands are re-queried it asks the command which
 	/// value to show (UpdatedValue) and whether it is enabled.
 	/// </summary>
-	public abstract class ValueComboBox : ComboBox
+	public abstract class ValueComboBox : System.Windows.Controls.ComboBox
 	{
 		public static readonly DependencyProperty CommandProperty = DependencyProperty.Register(
 			"Command", typeof(ICommand), typeof(ValueComboBox), new FrameworkPropertyMetadata(null, (d, e) => ((ValueComboBox) d).OnCommandChanged(e)));
@@ -329,6 +423,28 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 			{
 				SelectedItem = ItemsSource.OfType<SolidColorBrush>().FirstOrDefault(b => b.Color == solid.Color);
 			}
+		}
+	}
+
+	/// <summary>
+	/// Picks one of its items; the value passed to the command is the item's SelectedValue (see
+	/// SelectedValuePath), or the item itself.
+	/// </summary>
+	public class ComboBox : ValueComboBox
+	{
+		protected override object CurrentValue
+		{
+			get { return SelectedValue ?? SelectedItem; }
+		}
+
+		protected override IValueCommandParameter CreateParameter(object value, ValueCommandParameterAction action)
+		{
+			return new ValueCommandParameter<object> { Value = value, PreviewValue = value, UpdatedValue = value, Action = action };
+		}
+
+		protected override void ShowValue(object value)
+		{
+			SelectedValue = value;
 		}
 	}
 }

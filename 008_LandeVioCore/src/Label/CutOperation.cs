@@ -48,20 +48,8 @@ namespace LandeVio.Core.Label
         /// </summary>
         [DictionaryString(ResourceKey = "CutterModeByValue")]
         ByValue,
-        [DictionaryString(ResourceKey = "CutterModeNoCut")]
-        NoCut,
-        [DictionaryString(ResourceKey = "CutterModeCutEvery")]
-        CutEvery,
-        [DictionaryString(ResourceKey = "CutterModeCutLastSheet")]
-        CutLastSheet,
-        [DictionaryString(ResourceKey = "CutterModeNone")]
-        None,
         [DictionaryString(ResourceKey = "CutterModeTearOff90Labels")]
-        TearOff90Labels,
-        [DictionaryString(ResourceKey = "CutterModeCutEachLabel")]
-        CutEachLabel,
-        [DictionaryString(ResourceKey = "CutterModeCutEachPortion")]
-        CutEachPortion
+        TearOff90Labels
     }
 
 

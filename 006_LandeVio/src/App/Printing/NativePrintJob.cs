@@ -160,7 +160,7 @@ namespace App.Printing
                 // Cutter value sent to the engine: 0 for no cutting, -1 for tear-off, otherwise
                 // the CutEvery count; any other mode sends 0.
                 int cut = 0;
-                if (Settings.CutterMode == LandeVio.Core.Label.CutterMode.None)
+                if (Settings.CutterMode == LandeVio.Core.Label.CutterMode.Off)
                 {
                     cut = 0;
                 }
@@ -168,11 +168,11 @@ namespace App.Printing
                 {
                     cut = -1;
                 }
-                if (Settings.CutterMode == LandeVio.Core.Label.CutterMode.CutEachLabel)
+                if (Settings.CutterMode == LandeVio.Core.Label.CutterMode.Each)
                 {
                     cut = Settings.CutEvery;
                 }
-                if (Settings.CutterMode == LandeVio.Core.Label.CutterMode.CutEachPortion)
+                if (Settings.CutterMode == LandeVio.Core.Label.CutterMode.End)
                 {
                     cut = Settings.CutEvery;
                 }

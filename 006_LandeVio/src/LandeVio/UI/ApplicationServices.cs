@@ -61,7 +61,7 @@ namespace LandeVio.UI
 
 		public string GetSupportedFilesFilter()
 		{
-			return string.Join("|", GetTemplateFileFilter(), GetTableFileFilter(), XmtFilter(), GetTextTypeFileFilter());
+			return string.Join("|", GetTemplateFileFilter(), GetTableFileFilter(), XmtFilter(), EtxFilter(), GetTextTypeFileFilter());
 		}
 
 		public string GetTextTypeFileFilter()
@@ -87,6 +87,11 @@ namespace LandeVio.UI
 		private static string XmtFilter()
 		{
 			return (Strings.General.XmtFileFilter ?? "XMT") + "|*.xmt";
+		}
+
+		private static string EtxFilter()
+		{
+			return (Strings.General.ElteTixDesignFilter ?? "ElteTix") + "|*.etx";
 		}
 
 		public string FileOpenDialog(string filter)
@@ -137,6 +142,11 @@ namespace LandeVio.UI
 					var designer = (IDesignerViewModel)OpenViewModel(typeof(IDesignerViewModel));
 					viewModel = designer;
 					loaded = extension == ".xml" ? designer.LoadFromLegacyXmlFile(path) : designer.LoadFromDsnxFile(path);
+					break;
+				case ".etx":
+					var elteTix = (IMBossDesignerViewModel)OpenViewModel(typeof(IMBossDesignerViewModel));
+					viewModel = elteTix;
+					loaded = elteTix.LoadElteTixDesignFile(path);
 					break;
 				case ".dat":
 				case ".txt":

@@ -117,7 +117,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         public void SaveAs()
         {
             var dialogService = Container.Resolve<IFileDialogService>();
-            var path = dialogService.SaveFileDialog(Path.GetFileName(FileName), FileExtension, Strings.General.ElteTixDesignFilter);
+            var path = dialogService.SaveFileDialog(Path.GetFileName(FileName), FileExtension, Strings.General.ElteTixDesignFilter + "|*" + FileExtension);
             if (string.IsNullOrEmpty(path))
             {
                 return;
@@ -139,6 +139,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                 View.SerializeToStream(writer);
             }
 
+            Container.Resolve<IApplicationServices>().AddFileToMruList(path);
             FileName = path;
             View.IsDirty = false;
             IsDirty = false;

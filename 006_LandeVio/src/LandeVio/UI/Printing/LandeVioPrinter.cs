@@ -693,9 +693,9 @@ namespace LandeVio.UI.Printing
             var applicationServices = container.Resolve<IApplicationServices>();
             var useDevMode = applicationServices.UseDevMode;
 
-            // In CutLastSheet mode the cut interval is set to 9998, a count no job is expected to
+            // In End (cut last sheet) mode the cut interval is set to 9998, a count no job is expected to
             // reach, so only the final sheet is cut.
-            var cutEvery = labelTemplate.CutterMode == CutterMode.CutLastSheet ? 9998 : labelTemplate.CutEvery;
+            var cutEvery = labelTemplate.CutterMode == CutterMode.End ? 9998 : labelTemplate.CutEvery;
             var printerPhysicalSettings = new LandeVioPrinterSettings
             {
                 UseDevMode = useDevMode,
@@ -716,9 +716,9 @@ namespace LandeVio.UI.Printing
             };
 
             // override cutting options if printing a cut label
-            if (context.PrintCutContext != null && printerPhysicalSettings.CutterMode != CutterMode.NoCut)
+            if (context.PrintCutContext != null && printerPhysicalSettings.CutterMode != CutterMode.Off)
             {
-                printerPhysicalSettings.CutterMode = CutterMode.CutEvery;
+                printerPhysicalSettings.CutterMode = CutterMode.Each;
                 // Rounds CutEach up to whole sheets so a cut never falls mid-sheet. Example:
                 // CutEach 10 with 4 labels per sheet gives 2 with remainder 2, so the cutter cuts
                 // every 3 sheets.
@@ -782,7 +782,7 @@ namespace LandeVio.UI.Printing
                         if (printData.PrintCutOperation == PrintCutOperation.Cut)
                         {
                             printEngine.Settings.CutEvery = 1;
-                            printEngine.Settings.CutterMode = CutterMode.CutEvery;
+                            printEngine.Settings.CutterMode = CutterMode.Each;
                         }
                         printEngine.AddPage(visual, printData.MorePages, printData.PageHeader);
 
@@ -791,7 +791,7 @@ namespace LandeVio.UI.Printing
                             // Restores the cut-last-sheet values rather than the template's own
                             // cut settings.
                             printEngine.Settings.CutEvery = 9998;
-                            printEngine.Settings.CutterMode = CutterMode.CutLastSheet;
+                            printEngine.Settings.CutterMode = CutterMode.End;
                             printData.PrintCutOperation = PrintCutOperation.Ignore;
                         }
                     }

@@ -200,11 +200,6 @@ namespace LandeVio.UI.Modules.Core.Views
             get { return new PrintTemplateData(this, _container); }
         }
 
-        public DesignerDocumentContentHelper DocumentContentHelper
-        {
-            get { return new DesignerDocumentContentHelper(_elements); }
-        }
-
         private bool IsReadOnly
         {
             get { return ViewModel == null || ViewModel.IsDesignProtected || ViewModel.IsReadOnly; }
@@ -506,28 +501,5 @@ namespace LandeVio.UI.Modules.Core.Views
         }
 
         #endregion
-    }
-
-    /// <summary>
-    /// Counts of the design's text elements, for the ribbon's font boxes.
-    /// </summary>
-    public sealed class DesignerDocumentContentHelper
-    {
-        private readonly DesignerElementCollection _elements;
-
-        public DesignerDocumentContentHelper(DesignerElementCollection elements)
-        {
-            _elements = elements;
-        }
-
-        public int CountTextElementsWithFontFamily(string fontFamily)
-        {
-            return _elements.Count(e => e.FontFamily != null && string.Equals(e.FontFamily.Source, fontFamily, StringComparison.OrdinalIgnoreCase));
-        }
-
-        public int CountTextElementsWithFontSize(double fontSize)
-        {
-            return _elements.Count(e => !double.IsNaN(e.FontSize) && Math.Abs(e.FontSize - fontSize) < 0.01);
-        }
     }
 }

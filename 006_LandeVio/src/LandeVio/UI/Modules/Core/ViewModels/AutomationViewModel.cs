@@ -73,6 +73,25 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             {
                 var job = View.AutomationJobsGrid.SelectedItem as AutomationJob;
                 View.DetailTextBox.Text = job == null ? string.Empty : job.Description;
+                if (job != null)
+                {
+                    EventAggregator.GetEvent<SharedTypeEvent>().Publish(new AutomationJobProxy(job, () => dataProvider.UpdateJob(job)));
+                }
+            };
+            // A group or one of its jobs chosen in the tree goes to the property grid; edits are saved.
+            View.GroupTreeView.SelectedItemChanged += (s, e) =>
+            {
+                var member = e.NewValue as AutomationFamilyMember;
+                var groupJob = member == null ? null : dataProvider.GetSingleGroupJob(member.GroupId, member.JobId).Keys.FirstOrDefault();
+                if (groupJob != null)
+                {
+                    EventAggregator.GetEvent<ObjectEvent>().Publish(new AutomationGroupJobsProxy(groupJob, () => dataProvider.UpdateGroupJob(groupJob)));
+                }
+                else if (SelectedFamily != null)
+                {
+                    var group = SelectedFamily.Group;
+                    EventAggregator.GetEvent<NamedTypeEvent>().Publish(new AutomationGroupProxy(group, () => dataProvider.UpdateGroup(group)));
+                }
             };
             View.DetailTextBox.IsReadOnly = true;
             View.FilterTextBox.TextChanged += (s, e) => ShowFamilies(View.FilterTextBox.Text);

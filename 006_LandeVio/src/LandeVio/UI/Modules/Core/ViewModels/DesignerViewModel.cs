@@ -406,8 +406,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             var ribbon = Container.Resolve<RibbonViewModel>();
             ribbon.PrintCommand.Execute(PrintOperation.QuickPrint);
 
-            // reset printer (or we keep it rendered in the template)
+            // reset printer and automation context (or we keep them rendered in the template)
             this.labelTemplate.Printer = actualPrinter;
+            this.labelTemplate.PrintAutomationContext = null;
         }
 
         public void Print()

@@ -394,15 +394,21 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         }
 
         /// <summary>
-        /// p.Value is converted with ToString, so a null parameter value would throw here; the
-        /// count of matching text elements lets SetCommandValue show the selection's font.
+        /// With a selection the boxes get the font family (size) all selected elements share,
+        /// or no value when they differ.
         /// </summary>
         private bool CanApplyFontFamily(IValueCommandParameter p) {
-            return SetCommandValue(p, c => c.DocumentContentHelper.CountTextElementsWithFontFamily(p.Value.ToString()), FontFamily);
+            return SetCommandValue(p, c => {
+                var filter = new FontFamilyFilter { fontFamily = c.SelectedElements.First().FontFamily };
+                return c.SelectedElements.All(filter.MatchesFontFamily) ? filter.fontFamily : null;
+            }, FontFamily);
         }
 
         private bool CanApplyFontSize(IValueCommandParameter p) {
-            return SetCommandValue(p, c => c.DocumentContentHelper.CountTextElementsWithFontSize(Convert.ToDouble(p.Value)), FontSize);
+            return SetCommandValue(p, c => {
+                var filter = new FontSizeFilter { fontSize = c.SelectedElements.First().FontSize };
+                return c.SelectedElements.All(filter.MatchesFontSize) ? (object)filter.fontSize : null;
+            }, FontSize);
         }
 
         /// <summary>

@@ -396,7 +396,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             public bool MatchesFontFamily(IDesignerElement element)
             {
                 // FontFamily equality is used here, not reference identity of the objects.
-                return this.fontFamily == element.FontFamily;
+                return Equals(this.fontFamily, element.FontFamily);
             }
         }
 
