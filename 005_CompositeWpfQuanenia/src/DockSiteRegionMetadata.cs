@@ -77,12 +77,6 @@ namespace Composite.Wpf.Quanenia
         }
 
 
-        public static void SetDockSiteRegionMetadata(DependencyObject d, IDockSiteRegionMetadata value)
-        {
-            d.SetValue(DockSiteRegionMetadataProperty, value);
-        }
-
-
         public string Title { get { return (string) GetValue(TitleProperty); } set { SetValue(TitleProperty, value); } }
         public bool CanClose { get { return (bool) GetValue(CanCloseProperty); } set { SetValue(CanCloseProperty, value); } }
         public bool CanDrag { get { return (bool) GetValue(CanDragProperty); } set { SetValue(CanDragProperty, value); } }

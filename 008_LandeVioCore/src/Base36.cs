@@ -58,17 +58,7 @@ namespace LandeVio.Core
 			return builder.ToString();
 		}
 
-		public override string ToString()
-		{
-			return Value;
-		}
-
 		public static explicit operator Base36(string value)
-		{
-			return new Base36(value);
-		}
-
-		public static explicit operator Base36(long value)
 		{
 			return new Base36(value);
 		}

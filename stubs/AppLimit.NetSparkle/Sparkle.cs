@@ -31,11 +31,6 @@ namespace AppLimit.NetSparkle
 
 		public bool TrustEverySSLConnection { get; set; }
 
-		/// <summary>The newest version the last check found in the appcast, if any.</summary>
-		public Version LatestVersion { get; private set; }
-
-		public bool IsUpdateAvailable { get; private set; }
-
 		public void StartLoop(bool doInitialCheck, bool forceInitialCheck)
 		{
 			stopped = false;
@@ -56,10 +51,9 @@ namespace AppLimit.NetSparkle
 			{
 				if (!string.IsNullOrEmpty(appcastUrl))
 				{
-					LatestVersion = ReadLatestVersion();
+					Version latest = ReadLatestVersion();
 					var current = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Version;
-					IsUpdateAvailable = LatestVersion != null && LatestVersion > current;
-					Trace.TraceInformation("Update check: latest {0}, running {1}.", LatestVersion, current);
+					Trace.TraceInformation("Update check: latest {0}, running {1}, update available: {2}.", latest, current, latest != null && latest > current);
 					canceled = stopped;
 				}
 			}

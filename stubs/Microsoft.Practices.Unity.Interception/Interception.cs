@@ -25,8 +25,7 @@ namespace Microsoft.Practices.Unity.InterceptionExtension
 	/// <summary>Outcome of an intercepted call; Exception is null when the call succeeded.</summary>
 	public interface IMethodReturn
 	{
-		object ReturnValue { get; set; }
-		Exception Exception { get; set; }
+		Exception Exception { get; }
 	}
 
 	/// <summary>Calls the next handler in the pipeline (or the target itself at its end).</summary>
@@ -35,19 +34,16 @@ namespace Microsoft.Practices.Unity.InterceptionExtension
 	/// <summary>Returns the next step of the handler pipeline.</summary>
 	public delegate InvokeHandlerDelegate GetNextHandlerDelegate();
 
-	/// <summary>A step of the interception pipeline; handlers run in Order.</summary>
+	/// <summary>A step of the interception pipeline.</summary>
 	public interface ICallHandler
 	{
 		IMethodReturn Invoke(IMethodInvocation input, GetNextHandlerDelegate getNext);
-		int Order { get; set; }
 	}
 
 	/// <summary>Marks a type or member for interception with the handler this attribute creates.</summary>
 	public abstract class HandlerAttribute : Attribute
 	{
 		public abstract ICallHandler CreateHandler(IUnityContainer container);
-
-		public int Order { get; set; }
 	}
 
 	/// <summary>Decides whether a member is intercepted.</summary>

@@ -33,9 +33,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Input
 		/// <summary>Apply the value.</summary>
 		Execute,
 		/// <summary>Show the value as a live preview.</summary>
-		Preview,
-		/// <summary>Undo a live preview.</summary>
-		CancelPreview
+		Preview
 	}
 
 	/// <summary>The checked-state parameter a ribbon toggle button passes; it reports IsChecked changes to its control.</summary>

@@ -20,17 +20,13 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon
 			"ApplicationMenu", typeof(ApplicationMenu), typeof(Ribbon),
 			new FrameworkPropertyMetadata(null, (d, e) => ((Ribbon) d).popup.Child = (UIElement) e.NewValue));
 
-		public static readonly DependencyProperty ApplicationButtonLabelProperty = DependencyProperty.Register(
-			"ApplicationButtonLabel", typeof(object), typeof(Ribbon), new FrameworkPropertyMetadata("File"));
-
 		private readonly TabControl tabControl = new TabControl();
 		private readonly ToolBar quickAccessToolBar = new ToolBar();
 		private readonly Popup popup = new Popup { StaysOpen = false };
 
 		public Ribbon()
 		{
-			var applicationButton = new System.Windows.Controls.Button { Padding = new Thickness(8, 2, 8, 2) };
-			applicationButton.SetBinding(ContentControl.ContentProperty, new System.Windows.Data.Binding("ApplicationButtonLabel") { Source = this });
+			var applicationButton = new System.Windows.Controls.Button { Content = "File", Padding = new Thickness(8, 2, 8, 2) };
 			applicationButton.Click += (s, e) => popup.IsOpen = popup.Child != null;
 			popup.PlacementTarget = applicationButton;
 			popup.Placement = PlacementMode.Bottom;
@@ -57,22 +53,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon
 			set { SetValue(ApplicationMenuProperty, value); }
 		}
 
-		public object ApplicationButtonLabel
-		{
-			get { return GetValue(ApplicationButtonLabelProperty); }
-			set { SetValue(ApplicationButtonLabelProperty, value); }
-		}
-
 		/// <summary>The ribbon's tabs (Tab elements).</summary>
 		public IList Tabs
 		{
 			get { return tabControl.Items; }
-		}
-
-		/// <summary>The controls on the quick access toolbar.</summary>
-		public IList QuickAccessToolBarItems
-		{
-			get { return quickAccessToolBar.Items; }
 		}
 
 		/// <summary>

@@ -18,15 +18,12 @@ namespace QuaneniaSoftware.Windows.Controls.Wizard
 	/// <summary>Event data for a move between wizard pages; Cancel keeps the wizard on the old page.</summary>
 	public class WizardSelectedPageChangeEventArgs : EventArgs
 	{
-		public WizardSelectedPageChangeEventArgs(WizardPage oldSelectedPage, WizardPage newSelectedPage)
+		public WizardSelectedPageChangeEventArgs(WizardPage oldSelectedPage)
 		{
 			OldSelectedPage = oldSelectedPage;
-			NewSelectedPage = newSelectedPage;
 		}
 
 		public WizardPage OldSelectedPage { get; private set; }
-
-		public WizardPage NewSelectedPage { get; private set; }
 
 		public bool Cancel { get; set; }
 	}
@@ -34,32 +31,27 @@ namespace QuaneniaSoftware.Windows.Controls.Wizard
 	[ContentProperty("Items")]
 	public class Wizard : Border
 	{
-		public static readonly DependencyProperty SelectedIndexProperty = DependencyProperty.Register(
-			"SelectedIndex", typeof(int), typeof(Wizard), new FrameworkPropertyMetadata(-1, (d, e) => ((Wizard) d).ShowSelectedPage()));
-
 		private readonly ContentPresenter presenter = new ContentPresenter();
 		private readonly Button backButton = new Button { Content = "< Back", MinWidth = 75, Margin = new Thickness(4) };
 		private readonly Button nextButton = new Button { Content = "Next >", MinWidth = 75, Margin = new Thickness(4), IsDefault = true };
 		private readonly Button finishButton = new Button { Content = "Finish", MinWidth = 75, Margin = new Thickness(4) };
 		private readonly Button cancelButton = new Button { Content = "Cancel", MinWidth = 75, Margin = new Thickness(4), IsCancel = true };
+		private int selectedIndex = -1;
 
 		public Wizard()
 		{
 			Items = new ObservableCollection<WizardPage>();
 			Items.CollectionChanged += (s, e) =>
 			{
-				if (SelectedIndex < 0 && Items.Count > 0)
+				if (selectedIndex < 0 && Items.Count > 0)
 				{
-					SelectedIndex = 0;
+					selectedIndex = 0;
 				}
-				else
-				{
-					ShowSelectedPage();
-				}
+				ShowSelectedPage();
 			};
 
-			backButton.Click += (s, e) => MoveTo(SelectedIndex - 1);
-			nextButton.Click += (s, e) => MoveTo(SelectedIndex + 1);
+			backButton.Click += (s, e) => MoveTo(selectedIndex - 1);
+			nextButton.Click += (s, e) => MoveTo(selectedIndex + 1);
 			finishButton.Click += (s, e) => { if (Finish != null) Finish(this, new RoutedEventArgs()); };
 			cancelButton.Click += (s, e) => { if (Cancel != null) Cancel(this, new RoutedEventArgs()); };
 
@@ -85,53 +77,38 @@ namespace QuaneniaSoftware.Windows.Controls.Wizard
 		/// <summary>Raised before the wizard moves to another page; a handler can cancel the move.</summary>
 		public event EventHandler<WizardSelectedPageChangeEventArgs> SelectedPageChanging;
 
-		/// <summary>Raised after the wizard moved to another page.</summary>
-		public event EventHandler SelectedPageChanged;
-
 		public ObservableCollection<WizardPage> Items { get; private set; }
 
-		public int SelectedIndex
+		private WizardPage SelectedPage
 		{
-			get { return (int) GetValue(SelectedIndexProperty); }
-			set { SetValue(SelectedIndexProperty, value); }
-		}
-
-		public WizardPage SelectedPage
-		{
-			get { return SelectedIndex >= 0 && SelectedIndex < Items.Count ? Items[SelectedIndex] : null; }
-			set { MoveTo(Items.IndexOf(value)); }
+			get { return selectedIndex >= 0 && selectedIndex < Items.Count ? Items[selectedIndex] : null; }
 		}
 
 		/// <summary>Moves to the page at index unless it is out of range or a SelectedPageChanging handler cancels.</summary>
-		public bool MoveTo(int index)
+		private void MoveTo(int index)
 		{
-			if (index < 0 || index >= Items.Count || index == SelectedIndex)
+			if (index < 0 || index >= Items.Count || index == selectedIndex)
 			{
-				return false;
+				return;
 			}
-			var args = new WizardSelectedPageChangeEventArgs(SelectedPage, Items[index]);
+			var args = new WizardSelectedPageChangeEventArgs(SelectedPage);
 			if (SelectedPageChanging != null)
 			{
 				SelectedPageChanging(this, args);
 			}
-			if (args.Cancel)
+			if (!args.Cancel)
 			{
-				return false;
+				selectedIndex = index;
+				ShowSelectedPage();
 			}
-			SelectedIndex = index;
-			if (SelectedPageChanged != null)
-			{
-				SelectedPageChanged(this, EventArgs.Empty);
-			}
-			return true;
 		}
 
 		private void ShowSelectedPage()
 		{
 			presenter.Content = SelectedPage;
-			backButton.IsEnabled = SelectedIndex > 0;
-			nextButton.IsEnabled = SelectedIndex >= 0 && SelectedIndex < Items.Count - 1;
-			finishButton.IsEnabled = Items.Count > 0 && SelectedIndex == Items.Count - 1;
+			backButton.IsEnabled = selectedIndex > 0;
+			nextButton.IsEnabled = selectedIndex >= 0 && selectedIndex < Items.Count - 1;
+			finishButton.IsEnabled = Items.Count > 0 && selectedIndex == Items.Count - 1;
 		}
 	}
 }

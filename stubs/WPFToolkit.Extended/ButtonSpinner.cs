@@ -65,7 +65,7 @@ namespace Microsoft.Windows.Controls
 			}
 		}
 
-		protected virtual void OnSpin(SpinEventArgs e)
+		private void OnSpin(SpinEventArgs e)
 		{
 			var handler = Spin;
 			if (handler != null)

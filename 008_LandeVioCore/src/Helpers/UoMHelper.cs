@@ -6,20 +6,15 @@ namespace LandeVio.Core.Helpers
 	/// </summary>
 	public static class UoMHelper
 	{
-		public const double UoMPerInch = 25400.0;
-		public const double UoMPerMm = 1000.0;
-		public const double DipPerInch = 96.0;
-		public const double MmPerInch = 25.4;
-		public const double PointsPerInch = 72.0;
+		private const double UoMPerInch = 25400.0;
+		private const double UoMPerMm = 1000.0;
+		private const double DipPerInch = 96.0;
+		private const double MmPerInch = 25.4;
+		private const double PointsPerInch = 72.0;
 
 		public static double UomToDip(this double uom)
 		{
 			return uom / UoMPerInch * DipPerInch;
-		}
-
-		public static double DipToUoM(this double dip)
-		{
-			return dip / DipPerInch * UoMPerInch;
 		}
 
 		public static double UoMToInch(this double uom)

@@ -10,7 +10,7 @@ namespace LandeVio.Core.Label
 	public sealed class LabelFileIdentifier
 	{
 		/// <summary>The version this build writes.</summary>
-		public const int LatestVersion = 1;
+		private const int LatestVersion = 1;
 
 		public int Version { get; set; }
 

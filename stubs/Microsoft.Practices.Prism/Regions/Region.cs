@@ -1,7 +1,6 @@
-// Stand-in for Prism 4's regions (Microsoft.Practices.Prism.Regions): IRegion, Region, the views
-// collections and region behaviours, written from the LandeVio and Composite.Wpf.Quanenia callers.
+// Stand-in for Prism 4's regions (Microsoft.Practices.Prism.Regions): IRegion, Region and the views
+// collections, written from the LandeVio and Composite.Wpf.Quanenia callers.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -22,7 +21,6 @@ namespace Microsoft.Practices.Prism.Regions
 		IViewsCollection Views { get; }
 		IViewsCollection ActiveViews { get; }
 		IRegionManager RegionManager { get; set; }
-		IRegionBehaviorCollection Behaviors { get; }
 		IRegionManager Add(object view);
 		IRegionManager Add(object view, string viewName);
 		void Remove(object view);
@@ -30,63 +28,8 @@ namespace Microsoft.Practices.Prism.Regions
 		void Deactivate(object view);
 	}
 
-	/// <summary>A piece of logic attached to a region by a region adapter.</summary>
-	public interface IRegionBehavior
-	{
-		IRegion Region { get; set; }
-		void Attach();
-	}
-
-	public interface IRegionBehaviorCollection : IEnumerable<KeyValuePair<string, IRegionBehavior>>
-	{
-		void Add(string key, IRegionBehavior regionBehavior);
-		bool ContainsKey(string key);
-		IRegionBehavior this[string key] { get; }
-	}
-
 	internal sealed class ViewsCollection : ObservableCollection<object>, IViewsCollection
 	{
-	}
-
-	internal sealed class RegionBehaviorCollection : IRegionBehaviorCollection
-	{
-		private readonly IRegion region;
-		private readonly Dictionary<string, IRegionBehavior> behaviors = new Dictionary<string, IRegionBehavior>();
-
-		public RegionBehaviorCollection(IRegion region)
-		{
-			this.region = region;
-		}
-
-		/// <summary>Adds the behaviour under a unique key, gives it the region and attaches it.</summary>
-		public void Add(string key, IRegionBehavior regionBehavior)
-		{
-			if (regionBehavior == null)
-				throw new ArgumentNullException("regionBehavior");
-			behaviors.Add(key, regionBehavior);
-			regionBehavior.Region = region;
-			regionBehavior.Attach();
-		}
-
-		public bool ContainsKey(string key)
-		{
-			return behaviors.ContainsKey(key);
-		}
-
-		public IRegionBehavior this[string key]
-		{
-			get { return behaviors[key]; }
-		}
-
-		public IEnumerator<KeyValuePair<string, IRegionBehavior>> GetEnumerator()
-		{
-			return behaviors.GetEnumerator();
-		}
-
-		IEnumerator IEnumerable.GetEnumerator()
-		{
-			return GetEnumerator();
-		}
 	}
 
 	/// <summary>
@@ -98,7 +41,6 @@ namespace Microsoft.Practices.Prism.Regions
 		private readonly ViewsCollection views = new ViewsCollection();
 		private readonly ViewsCollection activeViews = new ViewsCollection();
 		private readonly Dictionary<object, string> viewNames = new Dictionary<object, string>();
-		private IRegionBehaviorCollection behaviors;
 
 		public string Name { get; set; }
 
@@ -112,11 +54,6 @@ namespace Microsoft.Practices.Prism.Regions
 		public IViewsCollection ActiveViews
 		{
 			get { return activeViews; }
-		}
-
-		public IRegionBehaviorCollection Behaviors
-		{
-			get { return behaviors ?? (behaviors = new RegionBehaviorCollection(this)); }
 		}
 
 		public IRegionManager Add(object view)

@@ -2,7 +2,6 @@
 // RegionAdapterBase<T> as Composite.Wpf.Quanenia's DockSiteRegionAdapter derives from it, adapter
 // mappings and a ContentControl adapter for the shell's region hosts.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
@@ -14,45 +13,16 @@ namespace Microsoft.Practices.Prism.Regions
 		IRegion Initialize(object regionTarget, string regionName);
 	}
 
-	/// <summary>Creates region behaviours by key; adapters attach one of each key to their regions.</summary>
-	public interface IRegionBehaviorFactory : IEnumerable<string>
+	/// <summary>
+	/// The factory of region behaviours that adapters are built with. No LandeVio file registers a
+	/// behaviour, so it holds none and adapters attach their own (DockSiteRegionAdapter.AttachBehaviors).
+	/// </summary>
+	public interface IRegionBehaviorFactory
 	{
-		void AddIfMissing(string behaviorKey, Type behaviorType);
-		bool ContainsKey(string behaviorKey);
-		IRegionBehavior CreateFromKey(string key);
 	}
 
 	public class RegionBehaviorFactory : IRegionBehaviorFactory
 	{
-		private readonly Dictionary<string, Type> registeredBehaviors = new Dictionary<string, Type>();
-
-		public void AddIfMissing(string behaviorKey, Type behaviorType)
-		{
-			if (!typeof(IRegionBehavior).IsAssignableFrom(behaviorType))
-				throw new ArgumentException(behaviorType + " does not implement IRegionBehavior.", "behaviorType");
-			if (!registeredBehaviors.ContainsKey(behaviorKey))
-				registeredBehaviors.Add(behaviorKey, behaviorType);
-		}
-
-		public bool ContainsKey(string behaviorKey)
-		{
-			return registeredBehaviors.ContainsKey(behaviorKey);
-		}
-
-		public IRegionBehavior CreateFromKey(string key)
-		{
-			return (IRegionBehavior)Activator.CreateInstance(registeredBehaviors[key]);
-		}
-
-		public IEnumerator<string> GetEnumerator()
-		{
-			return registeredBehaviors.Keys.ToList().GetEnumerator();
-		}
-
-		IEnumerator IEnumerable.GetEnumerator()
-		{
-			return GetEnumerator();
-		}
 	}
 
 	/// <summary>Builds a region for a control of type T: create, name, adapt, attach behaviours.</summary>
@@ -60,10 +30,7 @@ namespace Microsoft.Practices.Prism.Regions
 	{
 		protected RegionAdapterBase(IRegionBehaviorFactory regionBehaviorFactory)
 		{
-			RegionBehaviorFactory = regionBehaviorFactory;
 		}
-
-		public IRegionBehaviorFactory RegionBehaviorFactory { get; set; }
 
 		public IRegion Initialize(T regionTarget, string regionName)
 		{
@@ -84,16 +51,9 @@ namespace Microsoft.Practices.Prism.Regions
 			return Initialize(target, regionName);
 		}
 
-		/// <summary>Attaches one behaviour of every key the factory knows, unless the region has that key.</summary>
+		/// <summary>Attaches the behaviours of the factory (none); adapters add their own.</summary>
 		protected virtual void AttachBehaviors(IRegion region, T regionTarget)
 		{
-			if (RegionBehaviorFactory == null)
-				return;
-			foreach (string key in RegionBehaviorFactory)
-			{
-				if (!region.Behaviors.ContainsKey(key))
-					region.Behaviors.Add(key, RegionBehaviorFactory.CreateFromKey(key));
-			}
 		}
 
 		protected abstract void Adapt(IRegion region, T regionTarget);
@@ -109,11 +69,6 @@ namespace Microsoft.Practices.Prism.Regions
 		public void RegisterMapping(Type controlType, IRegionAdapter adapter)
 		{
 			mappings[controlType] = adapter;
-		}
-
-		internal bool Contains(Type controlType)
-		{
-			return mappings.ContainsKey(controlType);
 		}
 
 		public IRegionAdapter GetMapping(Type controlType)

@@ -1,7 +1,6 @@
 // Stand-in for Prism 4's region manager (Microsoft.Practices.Prism.Regions): attached RegionName /
 // RegionManager properties, region collection, view registration, written from the LandeVio callers.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -14,11 +13,10 @@ namespace Microsoft.Practices.Prism.Regions
 		IRegionCollection Regions { get; }
 	}
 
-	public interface IRegionCollection : IEnumerable<IRegion>
+	public interface IRegionCollection
 	{
 		IRegion this[string regionName] { get; }
 		bool ContainsRegionWithName(string regionName);
-		void Add(IRegion region);
 	}
 
 	/// <summary>
@@ -39,26 +37,15 @@ namespace Microsoft.Practices.Prism.Regions
 
 		private static readonly List<WeakReference> pendingTargets = new List<WeakReference>();
 
+		private readonly RegionAdapterMappings adapterMappings;
 		private readonly RegionCollection regions;
 
-		public RegionManager()
-			: this(null)
-		{
-		}
-
-		/// <summary>Uses the given adapter mappings, adding the ContentControl adapter when they have none for ContentControl.</summary>
+		/// <summary>Builds regions with the adapters of the given mappings.</summary>
 		public RegionManager(RegionAdapterMappings adapterMappings)
 		{
-			if (adapterMappings == null)
-				adapterMappings = new RegionAdapterMappings();
-			if (!adapterMappings.Contains(typeof(System.Windows.Controls.ContentControl)))
-				adapterMappings.RegisterMapping(typeof(System.Windows.Controls.ContentControl), new ContentControlRegionAdapter(new RegionBehaviorFactory()));
-			AdapterMappings = adapterMappings;
+			this.adapterMappings = adapterMappings;
 			regions = new RegionCollection(this);
 		}
-
-		/// <summary>Maps control types to the adapters that build their regions.</summary>
-		public RegionAdapterMappings AdapterMappings { get; private set; }
 
 		public IRegionCollection Regions
 		{
@@ -98,12 +85,6 @@ namespace Microsoft.Practices.Prism.Regions
 				TryCreateRegion(target);
 		}
 
-		/// <summary>Runs the factory for the named region now if it exists and for every region of that name added later.</summary>
-		internal void RegisterViewWithRegion(string regionName, Func<object> getContentDelegate)
-		{
-			regions.RegisterViewFactory(regionName, getContentDelegate);
-		}
-
 		private static void OnRegionNameChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
 			if (e.NewValue == null || (bool)d.GetValue(RegionCreatedProperty))
@@ -135,7 +116,7 @@ namespace Microsoft.Practices.Prism.Regions
 			var manager = FindRegionManager(target) as RegionManager;
 			if (regionName == null || manager == null)
 				return;
-			IRegionAdapter adapter = manager.AdapterMappings.GetMapping(target.GetType());
+			IRegionAdapter adapter = manager.adapterMappings.GetMapping(target.GetType());
 			target.SetValue(RegionCreatedProperty, true);
 			lock (pendingTargets)
 				pendingTargets.RemoveAll(w => !w.IsAlive || w.Target == target);
@@ -144,7 +125,7 @@ namespace Microsoft.Practices.Prism.Regions
 				element.Loaded -= OnTargetLoaded;
 			if (GetRegionManager(target) == null)
 				SetRegionManager(target, manager);
-			manager.Regions.Add(adapter.Initialize(target, regionName));
+			manager.regions.Add(adapter.Initialize(target, regionName));
 		}
 
 		private static IRegionManager FindRegionManager(DependencyObject element)
@@ -162,7 +143,7 @@ namespace Microsoft.Practices.Prism.Regions
 			return null;
 		}
 
-		private sealed class RegionCollection : IRegionCollection
+		internal sealed class RegionCollection : IRegionCollection
 		{
 			private readonly RegionManager owner;
 			private readonly List<IRegion> items = new List<IRegion>();
@@ -206,6 +187,7 @@ namespace Microsoft.Practices.Prism.Regions
 					region.Add(factory.Value());
 			}
 
+			/// <summary>Runs the factory for the named region now if it exists and for every region of that name added later.</summary>
 			public void RegisterViewFactory(string regionName, Func<object> getContentDelegate)
 			{
 				UpdateRegions();
@@ -213,17 +195,6 @@ namespace Microsoft.Practices.Prism.Regions
 				IRegion region = items.FirstOrDefault(r => r.Name == regionName);
 				if (region != null)
 					region.Add(getContentDelegate());
-			}
-
-			public IEnumerator<IRegion> GetEnumerator()
-			{
-				UpdateRegions();
-				return items.ToList().GetEnumerator();
-			}
-
-			IEnumerator IEnumerable.GetEnumerator()
-			{
-				return GetEnumerator();
 			}
 		}
 	}
@@ -236,11 +207,7 @@ namespace Microsoft.Practices.Prism.Regions
 		/// </summary>
 		public static IRegionManager RegisterViewWithRegion(this IRegionManager regionManager, string regionName, Func<object> getContentDelegate)
 		{
-			var manager = regionManager as RegionManager;
-			if (manager != null)
-				manager.RegisterViewWithRegion(regionName, getContentDelegate);
-			else
-				regionManager.Regions[regionName].Add(getContentDelegate());
+			((RegionManager.RegionCollection)regionManager.Regions).RegisterViewFactory(regionName, getContentDelegate);
 			return regionManager;
 		}
 	}

@@ -16,7 +16,7 @@ namespace LandeVio.Tests.Printing
             {
                 var writer = new FileLogWriter(folder);
                 writer.LogPrint("Printer A", "Template A", 5);
-                writer.Log("Printer B", "Template B", 7);
+                writer.LogPrint("Printer B", "Template B", 7);
 
                 var lines = File.ReadAllText(Path.Combine(folder, "EVMERIA_LOG.txt")).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 

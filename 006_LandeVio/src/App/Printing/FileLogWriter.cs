@@ -31,11 +31,6 @@ namespace App.Printing
       WriteLogEntry(template, printer, labelCount);
     }
 
-    public void Log(string printer, string type, int labels)
-    {
-      WriteLogEntry(type, printer, labels);
-    }
-
     public void WriteLogEntry(string articleCode, string customerCode, int totalLablelCount)
     {
       StringBuilder message = new StringBuilder();

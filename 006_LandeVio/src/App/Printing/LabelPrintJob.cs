@@ -30,11 +30,6 @@ namespace App.Printing
         {
         }
 
-        public void Print(PrinterDevice printer)
-        {
-            this.PrintTest(printer);
-        }
-
         public void PrintTest(PrinterDevice printer)
         {
             this.CreateFixedPage();

@@ -83,7 +83,7 @@ namespace App.Printing
                                                           var template = CurrentLabel.ModelToLabelTemplate();
                                                           var printJob = new LabelPrintJob(template);
 
-                                                          printJob.Print(_unityContainer.Resolve<PrinterDevice>());
+                                                          printJob.PrintTest(_unityContainer.Resolve<PrinterDevice>());
                                                           printJob.Dispose();
                                                      }, o => (CurrentLabel != null));
             _uom = _appService.Units;

@@ -30,7 +30,7 @@ namespace LandeVio.UI
 	{
 		private const int MruLength = 10;
 		private const char ListSeparator = '|';
-		private static readonly string[] PathKeys = { "XmtSearchPath", "WorkingPath", "ImagePath", "PrintLaterPath", "ScriptPath" };
+		private static readonly string[] PathKeys = { PathNames.XmtSearchPath, PathNames.WorkingPath, PathNames.ImagePath, PathNames.PrintLaterPath, PathNames.ScriptPath };
 
 		private readonly IUnityContainer container;
 		private readonly Settings settings = Settings.Default;
@@ -66,37 +66,37 @@ namespace LandeVio.UI
 
 		public string GetTextTypeFileFilter()
 		{
-			return (Strings.General.TextFileFilter ?? "Text") + "|*.txt;*.csv;*.text";
+			return Strings.General.TextFileFilter + "|*.txt;*.csv;*.text";
 		}
 
 		public string GetImageFileFilter()
 		{
-			return (Strings.General.PngFileFilter ?? "Image") + "|*.png;*.jpg;*.jpeg;*.bmp;*.gif;*.tif;*.tiff;*.emf";
+			return Strings.General.PngFileFilter + "|*.png;*.jpg;*.jpeg;*.bmp;*.gif;*.tif;*.tiff;*.emf";
 		}
 
 		public string GetTemplateFileFilter()
 		{
-			return (Strings.General.TemplateDesignFilter ?? "Design") + "|*.dsnx;*.xml";
+			return Strings.General.TemplateDesignFilter + "|*.dsnx;*.xml";
 		}
 
 		public string GetTableFileFilter()
 		{
-			return (Strings.General.TableFilter ?? "Table") + "|*.tpt6;*.tpt;*.xls;*.xlsx;*.dat";
+			return Strings.General.TableFilter + "|*.tpt6;*.tpt;*.xls;*.xlsx;*.dat";
 		}
 
 		private static string XmtFilter()
 		{
-			return (Strings.General.XmtFileFilter ?? "XMT") + "|*.xmt";
+			return Strings.General.XmtFileFilter + "|*.xmt";
 		}
 
 		private static string EtxFilter()
 		{
-			return (Strings.General.ElteTixDesignFilter ?? "ElteTix") + "|*.etx";
+			return Strings.General.ElteTixDesignFilter + "|*.etx";
 		}
 
 		public string FileOpenDialog(string filter)
 		{
-			return FileOpenDialog(string.Empty, filter, container.Resolve<string>("WorkingPath"));
+			return FileOpenDialog(string.Empty, filter, container.Resolve<string>(PathNames.WorkingPath));
 		}
 
 		public string FileOpenDialog(string defaultExtension, string filter, string folder)
@@ -488,7 +488,7 @@ namespace LandeVio.UI
 
 		public bool FileExistsInPath(string filename)
 		{
-			return File.Exists(filename) || FindInPath(filename) != null;
+			return FindInPath(filename) != null;
 		}
 
 		/// <summary>
@@ -501,7 +501,7 @@ namespace LandeVio.UI
 				return filename;
 			}
 			// The XMT search path is a list of folders (the options dialog joins them with ';').
-			return new[] { "XmtSearchPath", "WorkingPath", "ImagePath" }
+			return new[] { PathNames.XmtSearchPath, PathNames.WorkingPath, PathNames.ImagePath }
 				.SelectMany(key => container.Resolve<string>(key).Split(global::App.Printing.Constants.DELIMITER.ToCharArray()))
 				.Where(folder => !string.IsNullOrEmpty(folder))
 				.Select(folder => Path.Combine(folder, Path.GetFileName(filename)))

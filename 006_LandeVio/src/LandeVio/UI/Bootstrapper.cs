@@ -50,7 +50,7 @@ namespace LandeVio.UI
             var services = Container.Resolve<IApplicationServices>();
             services.RestorePathSettings();
             // The script editor writes into the script folder, which a first start has not made.
-            ApplicationServices.VerifyFolderExists(Container.Resolve<string>("ScriptPath"));
+            ApplicationServices.VerifyFolderExists(Container.Resolve<string>(PathNames.ScriptPath));
             // What the network settings dialog saved takes effect at the next start.
             Container.RegisterInstance<ConnectionStringSettings>(services.GetConnectionStringSettings());
             Container.RegisterInstance<ConnectionStringSettings>(AutomationConnectionStringName, services.GetAutomationConnectionStringSettings());
@@ -102,26 +102,24 @@ namespace LandeVio.UI
                 return string.IsNullOrEmpty(value) ? Path.Combine(root, folder) : Environment.ExpandEnvironmentVariables(value);
             };
 
-            var workingPath = path("WorkingPath", "Labels");
-            var scriptPath = path("ScriptPath", "Scripts");
             container.RegisterInstance<string>("logRootName", appSettings["logRootName"] ?? "LandeVio");
-            container.RegisterInstance<string>("WorkingPath", workingPath);
-            container.RegisterInstance<string>("XmtSearchPath", path("XmtSearchPath", "Xmt"));
+            container.RegisterInstance<string>(PathNames.WorkingPath, path(PathNames.WorkingPath, "Labels"));
+            container.RegisterInstance<string>(PathNames.XmtSearchPath, path(PathNames.XmtSearchPath, "Xmt"));
             container.RegisterInstance<string>("XmtFolder", path("XmtFolder", "Xmt"));
-            container.RegisterInstance<string>("ImagePath", path("ImagePath", "Images"));
-            container.RegisterInstance<string>("PrintLaterPath", path("PrintLaterPath", "PrintLater"));
-            container.RegisterInstance<string>("ScriptPath", scriptPath);
+            container.RegisterInstance<string>(PathNames.ImagePath, path(PathNames.ImagePath, "Images"));
+            container.RegisterInstance<string>(PathNames.PrintLaterPath, path(PathNames.PrintLaterPath, "PrintLater"));
+            container.RegisterInstance<string>(PathNames.ScriptPath, path(PathNames.ScriptPath, "Scripts"));
             // The script editor saves under BasePath and the macro dialog lists DataPath: both are
             // the script folder, which the options dialog sets as ScriptPath.
-            container.RegisterType<string>("BasePath", new InjectionFactory(c => c.Resolve<string>("ScriptPath")));
-            container.RegisterType<string>("DataPath", new InjectionFactory(c => c.Resolve<string>("ScriptPath")));
+            container.RegisterType<string>("BasePath", new InjectionFactory(c => c.Resolve<string>(PathNames.ScriptPath)));
+            container.RegisterType<string>("DataPath", new InjectionFactory(c => c.Resolve<string>(PathNames.ScriptPath)));
             container.RegisterInstance<string>("ArchiveDirectory", path("ArchiveDirectory", "Archive"));
             container.RegisterInstance<string>("BrowseDirectory", path("BrowseDirectory", "Labels"));
             // The file dialogs start in the working folder, also once the options dialog or the
             // saved settings change it.
-            container.RegisterType<string>(ResolverKeys.StartPathKey, new InjectionFactory(c => c.Resolve<string>("WorkingPath")));
-            container.RegisterType<string>(Literal.StartupDirectory, new InjectionFactory(c => c.Resolve<string>("WorkingPath")));
-            container.RegisterType<string>(StringLookup.Get(366), new InjectionFactory(c => c.Resolve<string>("WorkingPath")));
+            container.RegisterType<string>(ResolverKeys.StartPathKey, new InjectionFactory(c => c.Resolve<string>(PathNames.WorkingPath)));
+            container.RegisterType<string>(Literal.StartupDirectory, new InjectionFactory(c => c.Resolve<string>(PathNames.WorkingPath)));
+            container.RegisterType<string>(StringLookup.Get(366), new InjectionFactory(c => c.Resolve<string>(PathNames.WorkingPath)));
             container.RegisterInstance<string>("labelConverterFilter", appSettings["labelConverterFilter"] ?? "Labels.DBF|Labels.DBF");
             container.RegisterInstance<string>("StringLandevioTemplateFilter", appSettings["StringLandevioTemplateFilter"] ?? "LandeVio template");
             container.RegisterInstance<string>("StringImageFilter", appSettings["StringImageFilter"] ?? "Image");

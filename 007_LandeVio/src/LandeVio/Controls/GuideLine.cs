@@ -34,11 +34,6 @@ namespace LandeVio.Controls
             }
         }
 
-        public Orientation Orientation
-        {
-            get { return orientation; }
-        }
-
         /// <summary>
         /// The X (vertical line) or Y (horizontal line) the line marks, in the coordinates of its
         /// canvas.

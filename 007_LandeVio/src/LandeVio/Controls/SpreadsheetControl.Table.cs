@@ -516,7 +516,7 @@ namespace LandeVio.Controls
             RefreshColumnLooks();
         }
 
-        public ColumnTypes GetColumnType(int column)
+        private ColumnTypes GetColumnType(int column)
         {
             ColumnTypes type;
             return columnTypes.TryGetValue(column, out type) ? type : ColumnTypes.Text;

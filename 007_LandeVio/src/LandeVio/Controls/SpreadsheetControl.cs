@@ -37,26 +37,10 @@ namespace LandeVio.Controls
         private void WriteRow(int row, IEnumerable<string> cells, int column)
         {
             List<string> values = cells == null ? new List<string>() : cells.ToList();
-            bool newColumns = table.Columns.Count < column + values.Count;
-            if (newColumns)
-            {
-                ItemsSource = null;
-                while (table.Columns.Count < column + values.Count)
-                {
-                    table.Columns.Add(ColumnName(table.Columns.Count), typeof(string));
-                }
-            }
-            while (table.Rows.Count <= row)
-            {
-                table.Rows.Add(table.NewRow());
-            }
+            EnsureSize(row + 1, column + values.Count);
             for (int i = 0; i < values.Count; i++)
             {
                 table.Rows[row][column + i] = values[i];
-            }
-            if (newColumns)
-            {
-                ItemsSource = table.DefaultView;
             }
         }
 

@@ -71,10 +71,5 @@ namespace LandeVio.UI.Core.Resources.Strings {
                 return ResourceManager.GetString("TemplateTableExt", resourceCulture);
             }
         }
-        public static string UnlicensedNotice {
-            get {
-                return ResourceManager.GetString("UnlicensedNotice", resourceCulture);
-            }
-        }
     }
 }

@@ -11,7 +11,6 @@ namespace LandeVio.UI.Licensing
     public sealed class LicenseManager : ILicenseManager
     {
         private readonly IEventAggregator eventAggregator;
-        private string licenseKey;
 
         public LicenseManager(IEventAggregator eventAggregator)
         {
@@ -43,7 +42,6 @@ namespace LandeVio.UI.Licensing
 
         public void SetLicenseKey(string licenseKey)
         {
-            this.licenseKey = licenseKey;
             IsLicensed = !string.IsNullOrEmpty(licenseKey) && TestLicenseKey(licenseKey);
             eventAggregator.GetEvent<LicenseManagerEvent>().Publish(this);
         }

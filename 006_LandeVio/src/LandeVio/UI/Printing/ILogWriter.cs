@@ -6,13 +6,8 @@ namespace LandeVio.UI.Printing
     public interface ILogWriter
     {
         /// <summary>
-        /// Logs a job printed directly from a template.
+        /// Logs a job printed from a template or a stored print-later job sent to its printer.
         /// </summary>
         void LogPrint(string printer, string template, int labelCount);
-
-        /// <summary>
-        /// Logs a stored print-later job sent to its printer.
-        /// </summary>
-        void Log(string printer, string type, int labels);
     }
 }

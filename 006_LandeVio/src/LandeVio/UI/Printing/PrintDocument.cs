@@ -30,13 +30,11 @@ namespace LandeVio.UI.Printing
         private const double PreviewDpi = 150d;
 
         private readonly PrintTemplateContext context;
-        private readonly IUnityContainer container;
         private readonly Action<Visual> pageAction;
         private readonly bool isPreview;
         private readonly PrintTemplateData defaultTemplate;
         private readonly bool doubleSided;
 
-        private LabelPrintData printData;
         private int position;
         private int copiesPlaced;
         private bool firstPage = true;
@@ -46,7 +44,6 @@ namespace LandeVio.UI.Printing
             : base(context.Templates.Values.First().DesignerView.ViewModel.LabelTemplate)
         {
             this.context = context;
-            this.container = container;
             this.pageAction = pageAction;
             this.isPreview = isPreview;
             this.defaultTemplate = context.Templates.Values.First();
@@ -80,7 +77,6 @@ namespace LandeVio.UI.Printing
 
         public void BeginPrinting(LabelPrintData data)
         {
-            this.printData = data;
             data.Current = 0;
             this.copiesPlaced = 0;
             this.labelsAvailable = true;
@@ -89,7 +85,6 @@ namespace LandeVio.UI.Printing
 
         public bool PrintPage(LabelPrintData data)
         {
-            this.printData = data;
             var perSheet = Math.Max(this.Template.LabelsPerSheet, 1);
 
             if (this.CurrentPage == null)

@@ -59,7 +59,7 @@ namespace LandeVio.UI.Printing
                 if (applicationServices.LogPrintJobs)
                 {
                     var logger = _container.Resolve<ILogWriter>();
-                    logger.Log(job.Printer, job.Type, job.Labels);
+                    logger.LogPrint(job.Printer, job.Type, job.Labels);
                 }
             }
         }

@@ -17,9 +17,8 @@ namespace LandeVio.UI.Xmt
             Marker = marker ?? string.Empty;
             Printer = printer;
             MarkerType = markerType;
-            Options = options ?? string.Empty;
             BareTree = bareTree;
-            ParseOptions(Options);
+            ParseOptions(options ?? string.Empty);
         }
 
         public string Marker { get; private set; }
@@ -27,8 +26,6 @@ namespace LandeVio.UI.Xmt
         public string Printer { get; private set; }
 
         public MarkerType MarkerType { get; private set; }
-
-        public string Options { get; private set; }
 
         public bool BareTree { get; private set; }
 

@@ -10,7 +10,6 @@ namespace LandeVio.UI.Controls
         public EditableComboBox()
         {
             IsEditable = true;
-            IsTextSearchEnabled = true;
         }
     }
 }

@@ -66,7 +66,7 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor
 		}
 
 		/// <summary>The text with each line feed replaced by the given terminator.</summary>
-		public string GetText(LineTerminator lineTerminator)
+		private string GetText(LineTerminator lineTerminator)
 		{
 			return currentSnapshot.Text.Replace("\n", TerminatorText(lineTerminator));
 		}

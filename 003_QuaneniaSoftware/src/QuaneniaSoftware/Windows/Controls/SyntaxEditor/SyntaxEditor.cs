@@ -34,7 +34,6 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor
 		public string Text
 		{
 			get { return Document.CurrentSnapshot.Text; }
-			set { Document.SetText(value); }
 		}
 
 		private void OnTextBoxTextChanged(object sender, TextChangedEventArgs e)

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Media;
+using QuaneniaSoftware.Windows.Controls.Ribbon.Input;
 
 namespace LandeVio.UI.Designer.Behaviors
 {
@@ -70,25 +71,12 @@ namespace LandeVio.UI.Designer.Behaviors
         }
 
         /// <summary>
-        /// Command parameters carry the chosen value in a Value property.
+        /// Ribbon command parameters carry the chosen value in their Value.
         /// </summary>
         private static object Unwrap(object value)
         {
-            for (int depth = 0; value != null && depth < 4; depth++)
-            {
-                if (value is Brush || value is Color || value is FontFamily || value is string || value is IConvertible)
-                {
-                    return value;
-                }
-
-                var property = value.GetType().GetProperty("Value");
-                if (property == null)
-                {
-                    return value;
-                }
-                value = property.GetValue(value, null);
-            }
-            return value;
+            var parameter = value as IValueCommandParameter;
+            return parameter != null ? parameter.Value : value;
         }
     }
 }

@@ -329,8 +329,8 @@ namespace LandeVio.UI.Designer.Properties
             // Code128AExtended. These checks are independent ifs, and a SymbologyType that matches
             // none of them leaves Symbology as it was.
             // The legacy attribute is text: a symbology name or its number.
-            GrClasses.Symbology symbologyType;
-            System.Enum.TryParse(objectDef.SymbologyType, out symbologyType);
+            GrClasses.Symbology parsed;
+            var symbologyType = System.Enum.TryParse(objectDef.SymbologyType, out parsed) ? parsed : (GrClasses.Symbology?)null;
             if (symbologyType == GrClasses.Symbology.BarcodeConstant)
             {
                 constantObjectDef.Symbology = SetBarcodeType(objectDef.TalSymbology);

@@ -7,26 +7,18 @@ using LandeVio.UI.Thumbs;
 namespace LandeVio.UI.ElteTix.Controls
 {
     /// <summary>
-    /// Hosts one embossing line on the ElteTix designer; its template (style
+    /// Hosts one embossing line on the ElteTix designer; its style (set by the line's shape,
     /// "ElteTixElementContentControlStyle") puts an ElteTixThumb over the content for selecting.
     /// The context menu changes the line's kind.
     /// </summary>
     public sealed class ElteTixElementContentControl : ContentControl, IDisposable
     {
-        private readonly IUnityContainer iocContainer;
         private bool isDisposed;
 
         public ElteTixElementContentControl(IUnityContainer iocContainer, ElteTixDesignerView designer, IMBossElement element)
         {
-            this.iocContainer = iocContainer;
             Designer = designer;
             Element = element;
-
-            var style = TryFindResource("ElteTixElementContentControlStyle") as System.Windows.Style;
-            if (style != null)
-            {
-                Style = style;
-            }
 
             var menu = new ContextMenu();
             foreach (ElteTixModes mode in Enum.GetValues(typeof(ElteTixModes)))

@@ -32,8 +32,8 @@ namespace LandeVio.UI.Printing.Dialogs
                 this.SelectedPrinter = this.Printers.FirstOrDefault();
             }
 
-            this.OkCommand = new RelayCommand(o => this.CloseWithResult(true), o => !string.IsNullOrEmpty(this.SelectedPrinter));
-            this.CancelCommand = new RelayCommand(o => this.CloseWithResult(false));
+            this.OkCommand = new RelayCommand(this.ConfirmDialog, o => !string.IsNullOrEmpty(this.SelectedPrinter));
+            this.CancelCommand = new RelayCommand(this.CancelDialog);
         }
 
         public ObservableCollection<string> Printers { get; private set; }

@@ -116,11 +116,6 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             get { var item = View.GroupTreeView.SelectedItem as TreeViewItem; return item == null ? null : item.Header as AutomationFamily; }
         }
 
-        public ObservableCollection<AutomationFamily> Families
-        {
-            get { return families; }
-        }
-
         protected override string ViewName
         {
             get { return LandeVio.UI.Core.Resources.Strings.General.Automation; }

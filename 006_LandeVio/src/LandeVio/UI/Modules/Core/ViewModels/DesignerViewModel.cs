@@ -974,18 +974,6 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         #endregion
         #endregion
 
-        #region Selection state
-
-        public bool Bold {
-            get { return View.SelectedElements.Count > 0 && View.SelectedElements.All(e => e.IsBold); }
-        }
-
-        public bool Italic {
-            get { return View.SelectedElements.Count > 0 && View.SelectedElements.All(e => e.IsItalic); }
-        }
-
-        #endregion
-
         #region Design protection
 
         public bool IsDesignProtected {

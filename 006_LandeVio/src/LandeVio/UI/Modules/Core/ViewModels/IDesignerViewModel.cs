@@ -49,13 +49,6 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// </summary>
         bool IsDesignProtected { get;  }
 
-        /// <summary>
-        /// True when every selected element is bold (italic); the ribbon shows it on its toggles.
-        /// </summary>
-        bool Bold { get; }
-
-        bool Italic { get; }
-
         bool IsPrinting { get; set; }
 
         bool IsXmt { get; set; }

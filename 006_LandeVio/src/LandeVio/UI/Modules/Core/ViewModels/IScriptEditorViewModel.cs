@@ -5,8 +5,6 @@ namespace LandeVio.UI.Modules.Core.ViewModels
     /// </summary>
     public interface IScriptEditorViewModel : IDockingWindowViewModel
     {
-        string FileName { get; set; }
-
         void LoadFile(string path);
     }
 }

@@ -144,7 +144,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             // When nothing is selected, the button shows the ribbon's own Bold value, which is the
             // value the toggle flips while there is no selection. The view model's Bold is read
             // only when an element is selected.
-            return SetCheckedState(commandParameter, designerView => designerView.ViewModel.Bold, Bold);
+            return SetCheckedState(commandParameter, designerView => designerView.SelectedElements.All(e => e.IsBold), Bold);
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         {
             // Same pattern as bold. With no selection, the ribbon-level Italic flag drives the
             // check state, so toggling italic without a selection still updates the button.
-            return SetCheckedState(commandParameter, designerView => designerView.ViewModel.Italic, Italic);
+            return SetCheckedState(commandParameter, designerView => designerView.SelectedElements.All(e => e.IsItalic), Italic);
         }
 
         /// <summary>

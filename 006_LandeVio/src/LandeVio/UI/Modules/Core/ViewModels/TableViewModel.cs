@@ -171,12 +171,6 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             return result;
         }
 
-        [DllImport("user32.dll", SetLastError = true)]
-        private static extern bool PrintWindow(IntPtr handle, IntPtr hDC, uint flags);
-
-        [DllImport("gdi32.dll")]
-        private static extern bool DeleteObject(IntPtr hObject);
-
         /// <summary>
         /// Nested print calls are reference-counted; only the outermost BeginPrint/EndPrint pair
         /// toggles IsPrinting and puts back the dirty flag.
