@@ -517,7 +517,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             log.Debug(m => m("Insert text."));
 
             // Start drawing element.
-            Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(DrawingModes.Barcode, type);
+            Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(DrawingModes.BarcodeConstantObject, type);
         }
 
         /// <summary>

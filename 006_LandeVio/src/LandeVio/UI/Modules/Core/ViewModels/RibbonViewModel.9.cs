@@ -113,7 +113,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		private void OnInsertTableRFIDExecute(object parameter) { PublishInsert(DrawingModes.RfidTableObject); }
 		private void OnInsertDateRFIDExecute(object parameter) { PublishInsert(DrawingModes.RfidDateObject); }
 		private void OnInsertIncrementalRFIDExecute(object parameter) { PublishInsert(DrawingModes.RfidIncrementalObject); }
-		private void OnInsertConstantBarcodeExecute(string type) { PublishInsert(DrawingModes.BarcodeConstantObject, type); }
+		private void OnInsertConstantBarcodeExecute(string type) { InsertDrawingModeWithText8(type); }
 		private void OnInsertTableBarcodeExecute(string type) { PublishInsert(DrawingModes.BarcodeTableObject, type); }
 		private void OnInsertDateBarcodeExecute(string type) { PublishInsert(DrawingModes.BarcodeDateObject, type); }
 		private void OnInsertIncrementalBarcodeExecute(string type) { PublishInsert(DrawingModes.BarcodeIncrementalObject, type); }
