@@ -82,10 +82,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             InsertIncrementalRFIDCommand = new RelayCommand(OnInsertIncrementalRFIDExecute, CanInsertIncrementalRFIDExecute);
             // Barcode insert commands take a string parameter from the ribbon, unlike the
             // parameterless text and RFID commands above.
-            InsertConstantBarcodeCommand = new RelayCommand<string>(OnInsertConstantBarcodeExecute, CanInsertConstantBarcodeExecute);
-            InsertTableBarcodeCommand = new RelayCommand<string>(OnInsertTableBarcodeExecute, CanInsertTableBarcodeExecute);
-            InsertDateBarcodeCommand = new RelayCommand<string>(OnInsertDateBarcodeExecute, CanInsertDateBarcodeExecute);
-            InsertIncrementalBarcodeCommand = new RelayCommand<string>(OnInsertIncrementalBarcodeExecute, CanInsertIncrementalBarcodeExecute);
+            InsertConstantBarcodeCommand = new RelayCommand<string>(InsertDrawingModeWithText6, CanInsertConstantBarcodeExecute);
+            InsertTableBarcodeCommand = new RelayCommand<string>(InsertDrawingModeWithText7, CanInsertTableBarcodeExecute);
+            InsertDateBarcodeCommand = new RelayCommand<string>(InsertDrawingModeWithText8, CanInsertDateBarcodeExecute);
+            InsertIncrementalBarcodeCommand = new RelayCommand<string>(InsertDrawingModeWithText9, CanInsertIncrementalBarcodeExecute);
             InsertImageFileCommand = new RelayCommand(OnInsertImageFileExecute, CanInsertImageFileExecute);
             InsertImageTableCommand = new RelayCommand(OnInsertImageTableExecute, CanInsertImageTableExecute);
             InsertLineCommand = new RelayCommand(OnInsertLineExecute, CanInsertLineExecute);

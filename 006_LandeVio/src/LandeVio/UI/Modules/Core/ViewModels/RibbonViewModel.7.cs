@@ -477,7 +477,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             log.Debug(m => m("Insert text."));
      
             // Start drawing element.  
-            Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(DrawingModes.Text, type);
+            Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(DrawingModes.BarcodeConstantObject, type);
         }
 
         /// <summary>
@@ -490,7 +490,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             log.Debug(m => m("Insert text."));
 
             // Start drawing element.  
-            Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(DrawingModes.DataSourceText, type);
+            Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(DrawingModes.BarcodeTableObject, type);
 
         }        
 
@@ -504,7 +504,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             log.Debug(m => m("Insert text."));
             
             // Start drawing element.
-            Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(DrawingModes.QrCode, type);
+            Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(DrawingModes.BarcodeIncrementalObject, type);
         }
 
         /// <summary>
@@ -517,7 +517,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             log.Debug(m => m("Insert text."));
 
             // Start drawing element.
-            Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(DrawingModes.BarcodeConstantObject, type);
+            Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(DrawingModes.BarcodeDateObject, type);
         }
 
         /// <summary>

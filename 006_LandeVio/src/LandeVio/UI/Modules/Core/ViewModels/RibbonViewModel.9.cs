@@ -100,9 +100,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
 		#region Insert
 
-		private void PublishInsert(DrawingModes mode, object context = null)
+		private void PublishInsert(DrawingModes mode)
 		{
-			Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(mode, context);
+			Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(mode);
 		}
 
 		private void OnInsertConstantTextExecute(object parameter) { PublishInsert(DrawingModes.TextConstantObject); }
@@ -113,10 +113,6 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		private void OnInsertTableRFIDExecute(object parameter) { PublishInsert(DrawingModes.RfidTableObject); }
 		private void OnInsertDateRFIDExecute(object parameter) { PublishInsert(DrawingModes.RfidDateObject); }
 		private void OnInsertIncrementalRFIDExecute(object parameter) { PublishInsert(DrawingModes.RfidIncrementalObject); }
-		private void OnInsertConstantBarcodeExecute(string type) { InsertDrawingModeWithText8(type); }
-		private void OnInsertTableBarcodeExecute(string type) { PublishInsert(DrawingModes.BarcodeTableObject, type); }
-		private void OnInsertDateBarcodeExecute(string type) { PublishInsert(DrawingModes.BarcodeDateObject, type); }
-		private void OnInsertIncrementalBarcodeExecute(string type) { PublishInsert(DrawingModes.BarcodeIncrementalObject, type); }
 		private void OnInsertImageFileExecute(object parameter) { InsertDrawingMode17(); }
 		private void OnInsertImageTableExecute(object parameter) { InsertDrawingMode18(); }
 		private void OnInsertLineExecute(object parameter) { InsertDrawingMode2(); }
