@@ -26,14 +26,17 @@ namespace LandeVio.Data
         protected RepositoryBase(ConnectionStringSettings settings, Type containerType, string entitySetName)
         {
             var assemblyName = containerType.Assembly.GetName().Name;
+            // SQL Server (the network mode) has its own store model and table script, named
+            // "<container>.SqlClient"; every other provider takes the SQLite ones.
+            var storeName = containerType.Name + (settings.ProviderName == "System.Data.SqlClient" ? ".SqlClient" : string.Empty);
             var builder = new EntityConnectionStringBuilder
                           {
                               Provider = settings.ProviderName,
                               ProviderConnectionString = settings.ConnectionString,
-                              Metadata = string.Format("res://{0}/{1}.csdl|res://{0}/{1}.ssdl|res://{0}/{1}.msl", assemblyName, containerType.Name)
+                              Metadata = string.Format("res://{0}/{1}.csdl|res://{0}/{2}.ssdl|res://{0}/{1}.msl", assemblyName, containerType.Name, storeName)
                           };
             var connection = new EntityConnection(builder.ConnectionString);
-            CreateStore(connection.StoreConnection, containerType);
+            CreateStore(connection.StoreConnection, containerType, storeName);
 
             _context = (ObjectContext)Activator.CreateInstance(containerType, connection);
             // The entity set name comes from the hidden string table; without it the set is found by
@@ -86,8 +89,16 @@ namespace LandeVio.Data
             ObjectStateEntry entry;
             if (!_context.ObjectStateManager.TryGetObjectStateEntry(obj, out entry))
             {
-                _objectSet.Attach(obj);
-                entry = _context.ObjectStateManager.GetObjectStateEntry(obj);
+                // Another instance with the same key (an edited copy) is tracked: it takes the values.
+                if (_context.ObjectStateManager.TryGetObjectStateEntry(_context.CreateEntityKey(_objectSet.EntitySet.EntityContainer.Name + "." + _objectSet.EntitySet.Name, obj), out entry))
+                {
+                    _objectSet.ApplyCurrentValues(obj);
+                }
+                else
+                {
+                    _objectSet.Attach(obj);
+                    entry = _context.ObjectStateManager.GetObjectStateEntry(obj);
+                }
             }
             entry.ChangeState(EntityState.Modified);
         }
@@ -134,9 +145,9 @@ namespace LandeVio.Data
             });
         }
 
-        private static void CreateStore(DbConnection connection, Type containerType)
+        private static void CreateStore(DbConnection connection, Type containerType, string storeName)
         {
-            var stream = containerType.Assembly.GetManifestResourceStream(containerType.Name + ".sql");
+            var stream = containerType.Assembly.GetManifestResourceStream(storeName + ".sql");
             if (stream == null) return;
 
             string script;

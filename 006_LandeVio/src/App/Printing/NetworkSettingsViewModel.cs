@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Data.Common;
 using System.Data.SqlClient;
 using System.Windows;
 using System.Windows.Input;
@@ -86,6 +87,13 @@ namespace App.Printing
                         DatabaseUsername = _sqlConnectionString.UserName;
                         DatabasePassword = _sqlConnectionString.Password;
                     }
+                }
+                else
+                {
+                    // The database file box shows the single user database, |DataDirectory| expanded.
+                    object dataSource;
+                    new DbConnectionStringBuilder { ConnectionString = _connectionStringSettings.ConnectionString }.TryGetValue("Data Source", out dataSource);
+                    _filePath = Convert.ToString(dataSource).Replace("|DataDirectory|", Convert.ToString(AppDomain.CurrentDomain.GetData("DataDirectory")));
                 }
             }
 

@@ -146,8 +146,10 @@ namespace LandeVio.UI
             if (FireChangingEvents(NotifyCollectionChangingAction.Remove, new List<T> { itemToRemove }, null))
                 return;
 
-            // The repository delete runs even when the item was not in the list.
-            bool result = base.Remove(itemToRemove);
+            // The repository delete runs even when the item was not in the list, and only here:
+            // the list's own RemoveItem would delete it a second time.
+            int index = IndexOf(itemToRemove);
+            if (index >= 0) base.RemoveItem(index);
             _repository.Delete(itemToRemove);
         }
         #endregion
