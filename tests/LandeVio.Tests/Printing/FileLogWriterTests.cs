@@ -7,11 +7,11 @@ namespace LandeVio.Tests.Printing
 {
     public class FileLogWriterTests
     {
+        // The log folder is made by the first entry; nothing else makes it.
         [Fact]
         public void EachJobAppendsOneLineAfterTheHeader()
         {
             var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
             try
             {
                 var writer = new FileLogWriter(folder);

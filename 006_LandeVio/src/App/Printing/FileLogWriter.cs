@@ -57,6 +57,7 @@ namespace App.Printing
 
       try
       {
+        Directory.CreateDirectory(logDirectory);
         // OpenWrite creates the file if absent and never truncates, so seeking to the end appends.
         using (FileStream stream = File.OpenWrite(logFileName))
         {

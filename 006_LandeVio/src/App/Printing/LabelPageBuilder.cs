@@ -105,8 +105,9 @@ namespace App.Printing
                 }
             }
 
-            // Label width is used here even in landscape, unlike GetLabelWidthDip.
-            var offset = (this.Template.LabelData.Width + this.Template.SheetData.ColumnGap) * column;
+            // In landscape the label's stored height runs across the page, as in GetLabelWidthDip.
+            var width = this.Template.SheetData.Orientation == LabelOrientation.Landscape ? this.Template.LabelData.Height : this.Template.LabelData.Width;
+            var offset = (width + this.Template.SheetData.ColumnGap) * column;
 
             // With one column per group, the group gap is never applied.
             if (this.Template.SheetData.ColumnGroups > 1 && columnsPerGroup > 1)
@@ -145,7 +146,8 @@ namespace App.Printing
                 }
             }
 
-            var offset = (this.Template.LabelData.Height + this.Template.SheetData.RowGap) * row;
+            var height = this.Template.SheetData.Orientation == LabelOrientation.Landscape ? this.Template.LabelData.Width : this.Template.LabelData.Height;
+            var offset = (height + this.Template.SheetData.RowGap) * row;
 
             if (this.Template.SheetData.RowGroups > 1 && rowsPerGroup > 1)
             {
@@ -164,7 +166,9 @@ namespace App.Printing
             this.CurrentPage = new FixedPage
             {
                 Width = this.Document.DocumentPaginator.PageSize.Width,
-                Height = this.Document.DocumentPaginator.PageSize.Height
+                Height = this.Document.DocumentPaginator.PageSize.Height,
+                // A filled page keeps its whole size, margins included, in the engine's bounds.
+                Background = Brushes.White
             };
         }
 

@@ -102,7 +102,8 @@ namespace LandeVio.UI
                 return string.IsNullOrEmpty(value) ? Path.Combine(root, folder) : Environment.ExpandEnvironmentVariables(value);
             };
 
-            container.RegisterInstance<string>("logRootName", appSettings["logRootName"] ?? "LandeVio");
+            // The print log's folder, named in the settings file, lies under the user's documents.
+            container.RegisterInstance<string>("logRootName", Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), appSettings["logRootName"] ?? "LandeVio"));
             container.RegisterInstance<string>(PathNames.WorkingPath, path(PathNames.WorkingPath, "Labels"));
             container.RegisterInstance<string>(PathNames.XmtSearchPath, path(PathNames.XmtSearchPath, "Xmt"));
             container.RegisterInstance<string>("XmtFolder", path("XmtFolder", "Xmt"));
@@ -113,14 +114,16 @@ namespace LandeVio.UI
             // the script folder, which the options dialog sets as ScriptPath.
             container.RegisterType<string>("BasePath", new InjectionFactory(c => c.Resolve<string>(PathNames.ScriptPath)));
             container.RegisterType<string>("DataPath", new InjectionFactory(c => c.Resolve<string>(PathNames.ScriptPath)));
-            container.RegisterInstance<string>("ArchiveDirectory", path("ArchiveDirectory", "Archive"));
+            // Print-later jobs are archived in the print-later folder the options dialog sets.
+            container.RegisterType<string>("ArchiveDirectory", new InjectionFactory(c => c.Resolve<string>(PathNames.PrintLaterPath)));
             container.RegisterInstance<string>("BrowseDirectory", path("BrowseDirectory", "Labels"));
             // The file dialogs start in the working folder, also once the options dialog or the
             // saved settings change it.
             container.RegisterType<string>(ResolverKeys.StartPathKey, new InjectionFactory(c => c.Resolve<string>(PathNames.WorkingPath)));
             container.RegisterType<string>(Literal.StartupDirectory, new InjectionFactory(c => c.Resolve<string>(PathNames.WorkingPath)));
             container.RegisterType<string>(StringLookup.Get(366), new InjectionFactory(c => c.Resolve<string>(PathNames.WorkingPath)));
-            container.RegisterInstance<string>("labelConverterFilter", appSettings["labelConverterFilter"] ?? "Labels.DBF|Labels.DBF");
+            // The folder the dBase label conversion's Browse starts in.
+            container.RegisterInstance<string>("labelConverterFilter", path("labelConverterFilter", "Labels"));
             container.RegisterInstance<string>("StringLandevioTemplateFilter", appSettings["StringLandevioTemplateFilter"] ?? "LandeVio template");
             container.RegisterInstance<string>("StringImageFilter", appSettings["StringImageFilter"] ?? "Image");
             container.RegisterInstance<string>("AutomationTemplateSelect", appSettings["AutomationTemplateSelect"] ?? "Select template");

@@ -472,6 +472,12 @@ namespace LandeVio.UI.Printing
                 this.SetPrinter(labelTemplate.Printer);
             }
 
+            // An XMT job prints on the printer its job list names.
+            if (tableViewModel != null && !string.IsNullOrEmpty(tableViewModel.XmtPrinter))
+            {
+                this.SetPrinter(tableViewModel.XmtPrinter);
+            }
+
             /// check if there is a PrintCutContext for this job.
             if (context.PrintCutContext != null)
             {
@@ -557,7 +563,11 @@ namespace LandeVio.UI.Printing
             }
 
             // Double-sided or backside labels double the page width so both faces fit on one page.
-            SetPageSize(printTicket, labelTemplate, (firstTemplate.BacksideTemplateData != null || isDoubleSided) ? 2.0d : 1.0d);
+            // ElteTix jobs print on the printer's own paper; their built-in template has no size.
+            if (!labelPrintData.Flags.Has(PrintDataFlags.ElteTixPrinting))
+            {
+                SetPageSize(printTicket, labelTemplate, (firstTemplate.BacksideTemplateData != null || isDoubleSided) ? 2.0d : 1.0d);
+            }
 
             PrintJobInfo printJob = null;
             if (labelPrintData.Flags.Has(PrintDataFlags.PrintLater))
@@ -735,7 +745,10 @@ namespace LandeVio.UI.Printing
             {
                 // SwiftMark queues and deferred jobs use page engines; every other job uses the
                 // native engine with the physical printer settings.
-                printEngine = new PagePrintJob(printQueue, printTicket, labelTemplate.Name, totalPages);
+                printEngine = new PagePrintJob(printQueue, printTicket, printQueue.FullName, totalPages)
+                {
+                    Settings = printerPhysicalSettings,
+                };
             }
             else if (printData.Flags.Has(PrintDataFlags.PrintLater))
             {
@@ -796,7 +809,7 @@ namespace LandeVio.UI.Printing
                         }
                     }
                 }
-            }, printData.Flags.Has(PrintDataFlags.PrintLater));
+            }, printData.PrintMode == PrintMode.Preview);
 
             this.PrintPages(printData, printDocument, context, job);
         }

@@ -348,8 +348,9 @@ namespace LandeVio.UI.Printing
             using (var dialog = Container.Resolve<PrintAutomationSetsPromptViewModel>())
             {
                 dialog.Name = name;
-                dialog.Sets = target.Sets;
-                dialog.Copies = target.Copies;
+                // The boxes show the texts of StrSets and StrCopies, which set Sets and Copies.
+                dialog.StrSets = target.Sets.ToString();
+                dialog.StrCopies = target.Copies.ToString();
                 // The checkbox starts ticked, so after the first prompt later groups are skipped
                 // unless the user unticks it.
                 dialog.ApplySetsToAll = true;

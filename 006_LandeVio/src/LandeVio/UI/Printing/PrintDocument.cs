@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using LandeVio.Core.Helpers;
 using LandeVio.Core.Label;
 using LandeVio.UI.Designer;
 using LandeVio.UI.Extensions;
@@ -111,7 +112,9 @@ namespace LandeVio.UI.Printing
                 data.PrintedLabelCount++;
             }
 
-            if (data.Current < units && this.copiesPlaced >= this.CopiesOf(data, data.Current))
+            // Rows whose copies are done, and rows of no copies after them, are passed before
+            // asking for more, so no page is begun for rows that print nothing.
+            while (data.Current < units && this.copiesPlaced >= this.CopiesOf(data, data.Current))
             {
                 data.Current++;
                 this.copiesPlaced = 0;
@@ -119,7 +122,9 @@ namespace LandeVio.UI.Printing
 
             var more = data.Current < units && !this.context.AbortJob;
             this.labelsAvailable = this.position < perSheet;
-            data.MorePages = more || data.CurrentSet < data.Sets - 1;
+            // A static template prints one page per set (the printer repeats it), so that page is
+            // the set's last.
+            data.MorePages = (more && !data.Flags.Has(PrintDataFlags.StaticTemplate)) || data.CurrentSet < data.Sets - 1;
 
             return more;
         }
@@ -170,18 +175,31 @@ namespace LandeVio.UI.Printing
             var row = isTable ? data.Rows[data.Current] : data.Current;
             var template = isTable ? this.GetTemplateForRow(data, row) : this.defaultTemplate;
 
+            // Copies of one automation sequence step carry the same value: sequences advance after
+            // the last copy.
+            var lastCopy = !data.Flags.Has(PrintDataFlags.AutomationCopies) || this.copiesPlaced + 1 >= this.CopiesOf(data, data.Current);
+
             var cell = LabelLayout.Cell(labelPosition, this.Template.SheetData.Columns);
             var left = this.GetColumnOffset(cell.Item2);
             var top = this.GetRowOffset(cell.Item1);
-            this.AddLabel(template.DesignerView, isTable, row, left, top);
+            this.AddLabel(template.DesignerView, isTable, row, left, top, lastCopy);
+            if (isTable && data.Flags.Has(PrintDataFlags.XmtElementsColumn))
+            {
+                this.AddXmtTexts(data, row, false, left, top);
+            }
 
             if (this.doubleSided)
             {
                 // The back is mirrored across the sheet so it lands behind its front when the
-                // sheet is turned over.
+                // sheet is turned over, whatever the margins.
                 var backside = template.BacksideTemplateData != null ? template.BacksideTemplateData.DesignerView : template.DesignerView;
-                var mirroredColumn = Math.Max(this.Template.SheetData.Columns, 1) - 1 - cell.Item2;
-                this.AddLabel(backside, isTable, row, this.GetPageWidthDip(this.Template) + this.GetColumnOffset(mirroredColumn), top);
+                var pageWidth = this.GetPageWidthDip(this.Template);
+                var backLeft = pageWidth + pageWidth - left - this.GetLabelWidthDip();
+                this.AddLabel(backside, isTable, row, backLeft, top, lastCopy);
+                if (isTable && data.Flags.Has(PrintDataFlags.XmtDoubleSided))
+                {
+                    this.AddXmtTexts(data, row, true, backLeft, top);
+                }
             }
 
             if (isTable && data.Table.CutRows != null && data.Table.CutRows.Contains(row))
@@ -190,7 +208,7 @@ namespace LandeVio.UI.Printing
             }
         }
 
-        private void AddLabel(DesignerView view, bool isTable, int row, double left, double top)
+        private void AddLabel(DesignerView view, bool isTable, int row, double left, double top, bool lastCopy)
         {
             var elements = view.Elements.ToList();
             if (isTable)
@@ -208,7 +226,7 @@ namespace LandeVio.UI.Printing
 
             var image = new Image
             {
-                Source = this.Render(view.LabelControl),
+                Source = this.Render(view),
                 Width = this.GetLabelWidthDip(),
                 Height = this.GetLabelHeightDip(),
                 Stretch = Stretch.Fill,
@@ -217,29 +235,38 @@ namespace LandeVio.UI.Printing
             FixedPage.SetTop(image, top);
             this.CurrentPage.Children.Add(image);
 
-            // Serial numbers and sequences advance per printed label; a preview leaves them as
-            // they are.
+            // Serial numbers advance per printed label, sequences after a label's last copy; a
+            // preview leaves them as they are.
             if (!this.isPreview)
             {
-                foreach (var element in elements.Where(e => e.Shape.IsIncremental || e.Shape.IsSequence))
+                foreach (var element in elements.Where(e => e.Shape.IsIncremental || (e.Shape.IsSequence && lastCopy)))
                 {
                     element.Shape.Increment();
                 }
             }
         }
 
-        private BitmapSource Render(FrameworkElement label)
+        private BitmapSource Render(DesignerView view)
         {
-            label.UpdateLayout();
+            return view.DrawPrintSurface(surface => this.Render(surface));
+        }
+
+        private BitmapSource Render(FrameworkElement surface)
+        {
+            surface.UpdateLayout();
             LandeVio.UI.App.DoEvents();
 
-            // Drawn through a brush so the label's position inside the designer does not shift it.
+            // Drawn through a brush so the label's position inside the designer does not shift it;
+            // the brush shows the label's area of the surface only, so elements reaching past the
+            // label are clipped. A landscape label is turned into its place.
             var labelWidth = this.GetLabelWidthDip();
             var labelHeight = this.GetLabelHeightDip();
+            var design = this.DesignBounds();
             var drawing = new DrawingVisual();
             using (var drawingContext = drawing.RenderOpen())
             {
-                drawingContext.DrawRectangle(new VisualBrush(label), null, new Rect(0, 0, labelWidth, labelHeight));
+                drawingContext.PushTransform(this.LabelTurn());
+                drawingContext.DrawRectangle(new VisualBrush(surface) { Viewbox = design, ViewboxUnits = BrushMappingMode.Absolute }, null, design);
             }
 
             var dpi = this.isPreview ? PreviewDpi : PrintDpi;
@@ -253,25 +280,121 @@ namespace LandeVio.UI.Printing
         }
 
         /// <summary>
-        /// With several templates, the table's template column names the design of each row; rows
-        /// without a known design use the first template.
+        /// The label as designed, width by height, from its top left corner.
+        /// </summary>
+        private Rect DesignBounds()
+        {
+            return new Rect(0, 0, UoMHelper.UomToDip(this.Template.LabelData.Width), UoMHelper.UomToDip(this.Template.LabelData.Height));
+        }
+
+        /// <summary>
+        /// On a landscape sheet the label's height runs across the page: the design is turned a
+        /// quarter clockwise into its place.
+        /// </summary>
+        private Transform LabelTurn()
+        {
+            return this.Template.SheetData.Orientation == LabelOrientation.Landscape ? new MatrixTransform(0, 1, -1, 0, this.GetLabelWidthDip(), 0) : Transform.Identity;
+        }
+
+        /// <summary>
+        /// An XMT standard marker's label carries the row's texts: on the front its element columns
+        /// (the first ones of the row, as many as the element count column says), on the back its
+        /// reverse-side columns (LoadFromXmtJob writes the column they start at in the reverse-side
+        /// element count column and their number in the reverse-side data column), one line each,
+        /// in the font of the row's font family (with BOLD and Underline) and size (points) columns.
+        /// </summary>
+        private void AddXmtTexts(LabelPrintData data, int row, bool reverseSide, double left, double top)
+        {
+            var table = data.Table;
+            int start = 0, count;
+            if (reverseSide)
+            {
+                int.TryParse(table.GetRowValueForColumnAddress(row, table.XmtReverseSideElementCountColumnAddress), out start);
+                int.TryParse(table.GetRowValueForColumnAddress(row, table.XmtReverseSideDataColumnAddress), out count);
+            }
+            else
+            {
+                int.TryParse(table.GetRowValueForColumnAddress(row, table.XmtElementCountColumnAddress), out count);
+            }
+
+            if (count <= 0)
+            {
+                return;
+            }
+
+            var lines = Enumerable.Range(start, count).Select(column => table.GetRowValueForColumn(row, column));
+            var text = new TextBlock
+            {
+                Text = string.Join(Environment.NewLine, lines),
+                TextAlignment = TextAlignment.Center,
+                HorizontalAlignment = HorizontalAlignment.Center,
+                VerticalAlignment = VerticalAlignment.Center,
+            };
+
+            var font = data.Flags.Has(PrintDataFlags.XmtFontFamilyColumn) ? table.GetRowValueForColumnAddress(row, table.XmtFontFamilyColumnAddress).Split('|') : new string[0];
+            if (font.Length > 0 && !string.IsNullOrEmpty(font[0]))
+            {
+                text.FontFamily = new FontFamily(font[0]);
+                text.FontWeight = font.Contains("BOLD") ? FontWeights.Bold : FontWeights.Normal;
+                text.TextDecorations = font.Contains("Underline") ? TextDecorations.Underline : null;
+            }
+
+            int points;
+            if (data.Flags.Has(PrintDataFlags.XmtFontSizeColumn) && int.TryParse(table.GetRowValueForColumnAddress(row, table.XmtFontSizeColumnAddress), out points) && points > 0)
+            {
+                text.FontSize = points * 96d / 72d;
+            }
+
+            var design = this.DesignBounds();
+            var label = new Grid { Width = design.Width, Height = design.Height, ClipToBounds = true, RenderTransform = this.LabelTurn() };
+            label.Children.Add(text);
+            FixedPage.SetLeft(label, left);
+            FixedPage.SetTop(label, top);
+            this.CurrentPage.Children.Add(label);
+        }
+
+        /// <summary>
+        /// With several templates, the table's template column names the design of each row; an
+        /// XMT table names it in its product column: the marker a standard product's label carries
+        /// as its identifier, or the name of a user design. Rows without a known design use the
+        /// first template.
         /// </summary>
         private PrintTemplateData GetTemplateForRow(LabelPrintData data, int row)
         {
-            var address = this.context.TableViewModel != null ? this.context.TableViewModel.TemplateColumnAddress : null;
-            if (this.context.Templates.Count == 1 || string.IsNullOrEmpty(address))
+            var table = this.context.TableViewModel;
+            if (this.context.Templates.Count == 1 || table == null)
             {
                 return this.defaultTemplate;
             }
 
-            var value = data.Table.GetRowValueForColumnAddress(row, address);
-            if (string.IsNullOrEmpty(value))
+            string name;
+            Func<DesignerView, string> nameOf;
+            if (!string.IsNullOrEmpty(table.TemplateColumnAddress))
+            {
+                name = Path.GetFileNameWithoutExtension(data.Table.GetRowValueForColumnAddress(row, table.TemplateColumnAddress));
+                nameOf = view => Path.GetFileNameWithoutExtension(view.DesignTemplatePath);
+            }
+            else if (!string.IsNullOrEmpty(table.XmtTemplateColumnAddress))
+            {
+                name = data.Table.GetRowValueForColumnAddress(row, table.XmtTemplateColumnAddress).Trim();
+                nameOf = view => view.Identifier;
+            }
+            else if (!string.IsNullOrEmpty(table.XmtDesignColumnAddress))
+            {
+                name = data.Table.GetRowValueForColumnAddress(row, table.XmtDesignColumnAddress).Trim();
+                nameOf = view => view.DesignName;
+            }
+            else
             {
                 return this.defaultTemplate;
             }
 
-            var name = Path.GetFileNameWithoutExtension(value);
-            var match = this.context.Templates.Values.FirstOrDefault(t => !t.IsElteTix && string.Equals(Path.GetFileNameWithoutExtension(t.DesignerView.DesignTemplatePath), name, StringComparison.OrdinalIgnoreCase));
+            if (string.IsNullOrEmpty(name))
+            {
+                return this.defaultTemplate;
+            }
+
+            var match = this.context.Templates.Values.FirstOrDefault(t => !t.IsElteTix && string.Equals(nameOf(t.DesignerView), name, StringComparison.OrdinalIgnoreCase));
 
             return match ?? this.defaultTemplate;
         }

@@ -101,7 +101,8 @@ namespace LandeVio.UI.Printing
             }
 
             var dialogContent = _container.Resolve<PrintLaterSetsPromptViewModel>();
-            dialogContent.Sets = job.Sets;
+            // The box shows the text of StrSets, which sets Sets.
+            dialogContent.StrSets = job.Sets.ToString();
             dialogContent.Name = job.Name;
             var dialogService = _container.Resolve<IModalDialogService>();
             dialogService.ShowDialog(dialogContent);

@@ -55,8 +55,9 @@ namespace LandeVio.UI.Printing
         public PrintCutContext PrintCutContext { get; set; }
 
         /// <summary>
-        /// Deselects the elements of every designer so no selection marks are printed; false when
-        /// a template has no label to print.
+        /// Deselects the elements of every designer so no selection marks are printed, and gives a
+        /// continuous label the other side's design as its back; false when a template has no
+        /// label to print.
         /// </summary>
         public bool PrepareLabelsForPrint()
         {
@@ -73,9 +74,31 @@ namespace LandeVio.UI.Printing
                 }
 
                 template.DesignerView.UnselectAllElements();
+
+                var backside = GetBackside(template.DesignerView);
+                if (backside != null)
+                {
+                    backside.UnselectAllElements();
+                    template.BacksideTemplateData = backside.PrintTemplateData;
+                }
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// The back of a continuous label is the open design its DoubleSidedLabelType's
+        /// AttachedTemplatePath names (opening a design opens that one too); null for other labels.
+        /// </summary>
+        private static LandeVio.UI.Modules.Core.Views.DesignerView GetBackside(LandeVio.UI.Modules.Core.Views.DesignerView designer)
+        {
+            if (designer.IsSingleSided || designer.DoubleSidedLabelType.LabelType != LabelType.Continuous)
+            {
+                return null;
+            }
+
+            return designer.DockSite.DocumentWindows.OfType<LandeVio.UI.Modules.Core.Views.DesignerView>().FirstOrDefault(view => view != designer
+                && string.Equals(view.DesignTemplatePath, designer.DoubleSidedLabelType.AttachedTemplatePath, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>
@@ -114,8 +137,9 @@ namespace LandeVio.UI.Printing
                 return;
             }
 
+            // AbortJob stays as it is: a job cancelled in the job list while it waited is not
+            // printed.
             this.isPrinting = true;
-            this.AbortJob = false;
             this.CurrentSet = 0;
             this.LabelsPrinted = 0;
 

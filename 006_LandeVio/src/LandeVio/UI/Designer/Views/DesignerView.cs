@@ -97,6 +97,31 @@ namespace LandeVio.UI.Modules.Core.Views
         }
 
         /// <summary>
+        /// Hands the label with its elements (the surface: label control and canvas, at the label's
+        /// size) to the printing's drawing, with the grid and the guide lines hidden meanwhile.
+        /// </summary>
+        public T DrawPrintSurface<T>(Func<FrameworkElement, T> draw)
+        {
+            _canvas.Background = Brushes.Transparent;
+            foreach (var guideLine in _canvas.Children.OfType<GuideLine>())
+            {
+                guideLine.Visibility = Visibility.Collapsed;
+            }
+
+            try
+            {
+                return draw(_surface);
+            }
+            finally
+            {
+                if (ViewModel != null)
+                {
+                    ShowGridAndGuideLines(ViewModel);
+                }
+            }
+        }
+
+        /// <summary>
         /// The design elements in z-order (first is bottom-most).
         /// </summary>
         public DesignerElementCollection Elements
