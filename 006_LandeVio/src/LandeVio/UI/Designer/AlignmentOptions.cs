@@ -27,8 +27,6 @@ namespace LandeVio.UI
     /// </summary>
     public enum DistributionOptions
     {
-        Horizontal,
-        Vertical,
         AutoAlign
     }
 }

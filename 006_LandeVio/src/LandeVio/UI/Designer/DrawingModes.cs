@@ -102,11 +102,8 @@ namespace LandeVio.UI.Designer
                 case DrawingModes.Line:
                 case DrawingModes.LineSegment:
                     return DrawingModes.LineObject;
-                case DrawingModes.Arrow:
                 case DrawingModes.Polyline:
                 case DrawingModes.Polygon:
-                case DrawingModes.Curve:
-                case DrawingModes.Freehand:
                 case DrawingModes.Arc:
                     return DrawingModes.PathObject;
                 case DrawingModes.Ellipse:
@@ -131,7 +128,6 @@ namespace LandeVio.UI.Designer
                     return DrawingModes.TextConstantObject;
                 case DrawingModes.TableText:
                 case DrawingModes.FieldPerCharacterText:
-                case DrawingModes.DataSourceText:
                 case DrawingModes.Table:
                     return DrawingModes.TextTableObject;
                 case DrawingModes.DateText:
@@ -144,8 +140,6 @@ namespace LandeVio.UI.Designer
                     return DrawingModes.TextIncrementalObject;
                 case DrawingModes.ConstantBarcode:
                 case DrawingModes.BarText:
-                case DrawingModes.Barcode:
-                case DrawingModes.QrCode:
                     return DrawingModes.BarcodeConstantObject;
                 case DrawingModes.TableBarcode:
                 case DrawingModes.FieldPerCharacterBarText:

@@ -12,6 +12,7 @@ using LandeVio.UI.Designer;
 using LandeVio.UI.Designer.Controls;
 using LandeVio.UI.Extensions;
 using LandeVio.Core.Extensions;
+using LandeVio.UI.Modules.Core.Views;
 
 namespace LandeVio.UI.Thumbs {
     public sealed class MoveThumb : Thumb {
@@ -20,6 +21,11 @@ namespace LandeVio.UI.Thumbs {
         /// elements a running drag moves.
         /// </summary>
         private List<IDesignerElement> _selectedElements;
+
+        /// <summary>
+        /// The designer whose undo step the running drag holds (set by the first delta).
+        /// </summary>
+        private DesignerView _undoStepDesigner;
 
         public MoveThumb() {
             Loaded += OnLoaded;
@@ -68,6 +74,11 @@ namespace LandeVio.UI.Thumbs {
                     return;
                 }
 
+                if (_undoStepDesigner == null) {
+                    _undoStepDesigner = item.Designer;
+                    _undoStepDesigner.BeginUndoStep();
+                }
+
                 var deltaElement = delta.SetAngle(item.Element.RotationAngle);
                 _selectedElements.ForEach(i => i.MouseMove(deltaElement));
             }
@@ -77,6 +88,10 @@ namespace LandeVio.UI.Thumbs {
 
         private void MoveThumbDragCompleted(object sender, DragCompletedEventArgs e) {
             _selectedElements.ForEach(i => i.Complete());
+            if (_undoStepDesigner != null) {
+                _undoStepDesigner.EndUndoStep();
+                _undoStepDesigner = null;
+            }
             e.Handled = true;
         }
     }

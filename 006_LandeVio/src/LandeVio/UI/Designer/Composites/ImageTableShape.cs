@@ -53,7 +53,7 @@ namespace LandeVio.UI.Designer.Composites
             // the text is rebuilt, so the rebuild reads the newly chosen column.
             if (e.PropertyName.StartsWith("Table"))
             {
-                _tableDataSource.ChangeColumnForReference("Table");
+                _tableDataSource.ChangeColumnForReference("TableColumn1");
             }            
             RebuildTableString();
         }

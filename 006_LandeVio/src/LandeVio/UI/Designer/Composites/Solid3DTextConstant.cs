@@ -182,7 +182,21 @@ namespace LandeVio.UI.Designer.Composites
             _text.Changed += (s, e) => PlaceCamera();
             PlaceCamera();
 
-            InitializeComponent(_viewport, origin, context);
+            InitializeComponent(CreateRectangle(), origin, context);
+        }
+
+        /// <summary>
+        /// The viewport goes over the shape drawn while creating, as the text shapes do.
+        /// </summary>
+        public override void FinishCreatingShape()
+        {
+            base.FinishCreatingShape();
+
+            var grid = new Grid();
+            ContentControl.Content = grid;
+            grid.Children.Add(Shape);
+            grid.Children.Add(_viewport);
+            ((WordArtTextProperties)Properties).LineThickness = 0;
         }
 
         /// <summary>
@@ -202,6 +216,7 @@ namespace LandeVio.UI.Designer.Composites
             var properties = Properties as WordArtTextProperties;
             if (properties != null)
             {
+                properties.SetupShapeBindings(_viewport);
                 properties.SetupShapeBindings(_text);
             }
         }

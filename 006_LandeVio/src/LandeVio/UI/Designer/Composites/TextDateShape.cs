@@ -29,7 +29,10 @@ namespace LandeVio.UI.Designer.Composites
             if (e.PropertyName.Equals("IsDateDefaultFormat") ||
                 e.PropertyName.Equals("DateFormat") ||
                 e.PropertyName.Equals("IsDateFormatString") ||
-                e.PropertyName.Equals("UserDateFormat"))
+                e.PropertyName.Equals("UserDateFormat") ||
+                e.PropertyName.Equals("DayOffset") ||
+                e.PropertyName.Equals("MonthOffset") ||
+                e.PropertyName.Equals("YearOffset"))
             {
                 RebuildTextValue();
             }

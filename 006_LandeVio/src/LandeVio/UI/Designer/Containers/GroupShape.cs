@@ -25,7 +25,16 @@ namespace LandeVio.UI.Designer.Containers
             : base(SimpleRectangleBehaviors.Move)
         {
             _panel = new Canvas();
-            InitializeComponent(_panel, origin, context);
+            InitializeComponent(CreateRectangle(), origin, context);
+        }
+
+        /// <summary>
+        /// The rectangle drawn while creating makes way for the members' canvas.
+        /// </summary>
+        public override void FinishCreatingShape()
+        {
+            base.FinishCreatingShape();
+            ContentControl.Content = _panel;
         }
 
         public IEnumerable<IDesignerElement> ChildElements

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Media;
-using System.Windows.Media.Imaging;
 
 namespace ShaderEffects
 {
@@ -10,15 +8,14 @@ namespace ShaderEffects
     /// </summary>
     public enum Effects
     {
-        None,
-        Grayscale
+        None
     }
 }
 
 namespace LandeVio.UI.Designer
 {
     /// <summary>
-    /// The image of image elements: an Image that can draw its bitmap with a colour effect.
+    /// The image of image elements: an Image with the element's colour effect.
     /// </summary>
     public sealed class LandeVioImage : Image
     {
@@ -30,19 +27,6 @@ namespace LandeVio.UI.Designer
         {
             get { return (ShaderEffects.Effects)GetValue(EffectsProperty); }
             set { SetValue(EffectsProperty, value); }
-        }
-
-        protected override void OnRender(DrawingContext drawingContext)
-        {
-            var bitmap = Source as BitmapSource;
-            if (Effects == ShaderEffects.Effects.Grayscale && bitmap != null)
-            {
-                var gray = new FormatConvertedBitmap(bitmap, PixelFormats.Gray8, null, 0);
-                drawingContext.DrawImage(gray, new Rect(RenderSize));
-                return;
-            }
-
-            base.OnRender(drawingContext);
         }
     }
 }

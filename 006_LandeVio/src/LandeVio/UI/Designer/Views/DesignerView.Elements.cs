@@ -36,7 +36,8 @@ namespace LandeVio.UI.Modules.Core.Views
 
         public void SelectElement(IDesignerElement element, bool clearSelection)
         {
-            if (clearSelection)
+            // Pressing one of several selected elements keeps the others (to move them together).
+            if (clearSelection && !_selectedElements.Contains(element))
             {
                 foreach (var selected in _selectedElements.Where(e => e != element).ToList())
                 {
@@ -69,17 +70,6 @@ namespace LandeVio.UI.Modules.Core.Views
                     element.Select();
                     _selectedElements.Add(element);
                 }
-            }
-
-            RaiseSelectionChanged();
-        }
-
-        public void SelectAllElements()
-        {
-            foreach (var element in _elements.Where(e => e.IsSelectable && !_selectedElements.Contains(e)))
-            {
-                element.Select();
-                _selectedElements.Add(element);
             }
 
             RaiseSelectionChanged();
@@ -279,6 +269,7 @@ namespace LandeVio.UI.Modules.Core.Views
             foreach (var element in _selectedElements.Where(e => e.IsTransformable).ToList())
             {
                 element.ScaleTransform(orientation);
+                element.Complete();
                 element.IsDirty = true;
             }
             SetDirty();
@@ -296,8 +287,8 @@ namespace LandeVio.UI.Modules.Core.Views
         }
 
         /// <summary>
-        /// Spaces three or more selected elements evenly between the outermost ones
-        /// (AutoAlign: along the axis in which the selection is wider).
+        /// Spaces three or more selected elements evenly between the outermost ones, along the
+        /// axis in which the selection is wider (AutoAlign).
         /// </summary>
         public void DistributeDrawingElement(DistributionOptions option)
         {
@@ -306,13 +297,9 @@ namespace LandeVio.UI.Modules.Core.Views
                 return;
             }
 
-            var horizontal = option == DistributionOptions.Horizontal;
-            if (option == DistributionOptions.AutoAlign)
-            {
-                var width = _selectedElements.Max(e => e.RightEdge) - _selectedElements.Min(e => e.LeftEdge);
-                var height = _selectedElements.Max(e => e.BottomEdge) - _selectedElements.Min(e => e.TopEdge);
-                horizontal = width >= height;
-            }
+            var width = _selectedElements.Max(e => e.RightEdge) - _selectedElements.Min(e => e.LeftEdge);
+            var height = _selectedElements.Max(e => e.BottomEdge) - _selectedElements.Min(e => e.TopEdge);
+            var horizontal = width >= height;
 
             var ordered = horizontal
                 ? _selectedElements.OrderBy(e => e.LeftEdge).ToList()
@@ -519,8 +506,8 @@ namespace LandeVio.UI.Modules.Core.Views
         /// </summary>
         public void CreateInitialElements(IList<WizardElement> elements, bool showBorder, bool isSideBySide)
         {
-            var width = Math.Max(_labelControl.ActualWidth, 1d);
-            var height = Math.Max(_labelControl.ActualHeight, 1d);
+            var width = Math.Max(ViewModel.LabelTemplate.LabelData.Width.UomToDip(), 1d);
+            var height = Math.Max(ViewModel.LabelTemplate.LabelData.Height.UomToDip(), 1d);
             var margin = Math.Min(width, height) * 0.05;
             var items = elements.Where(e => e.ElementType != LabelWizardElements.Border).ToList();
 
@@ -563,14 +550,14 @@ namespace LandeVio.UI.Modules.Core.Views
 
         /// <summary>
         /// A grid of table text fields (rows x columns) for a streamlined design; a double sided
-        /// design gets the same grid mirrored for its reverse side when rotated.
+        /// design may print its reverse side rotated.
         /// </summary>
         public void CreateStreamlinedDoubleSidedDesign(int rows, int columns, bool doubleSided, bool rotateReverseSide)
         {
             rows = Math.Max(rows, 1);
             columns = Math.Max(columns, 1);
-            var width = Math.Max(_labelControl.ActualWidth, 1d);
-            var height = Math.Max(_labelControl.ActualHeight, 1d);
+            var width = Math.Max(ViewModel.LabelTemplate.LabelData.Width.UomToDip(), 1d);
+            var height = Math.Max(ViewModel.LabelTemplate.LabelData.Height.UomToDip(), 1d);
             var cellWidth = width / columns;
             var cellHeight = height / rows;
 
@@ -591,6 +578,7 @@ namespace LandeVio.UI.Modules.Core.Views
             if (doubleSided)
             {
                 DoubleSidedLabelType.LabelType = LabelType.DoubleSided;
+                DoubleSidedLabelType.RotateDuplexPrint = rotateReverseSide ? ReverseSide.Rotated : ReverseSide.Normal;
             }
 
             SetDirty();

@@ -81,7 +81,6 @@ namespace LandeVio.UI.Modules.Core.Views
             CommandBindings.Add(new CommandBinding(ApplicationCommands.Cut, (s, e) => { Copy(); DeleteSelectedElements(); }, (s, e) => e.CanExecute = _selectedElements.Count > 0 && !IsReadOnly));
             CommandBindings.Add(new CommandBinding(ApplicationCommands.Paste, (s, e) => Paste(), (s, e) => e.CanExecute = Clipboard.ContainsData(ClipboardFormat) && !IsReadOnly));
             CommandBindings.Add(new CommandBinding(ApplicationCommands.Delete, (s, e) => DeleteSelectedElements(), (s, e) => e.CanExecute = _selectedElements.Count > 0 && !IsReadOnly));
-            CommandBindings.Add(new CommandBinding(ApplicationCommands.SelectAll, (s, e) => SelectAllElements()));
         }
 
         #region Properties
@@ -380,7 +379,9 @@ namespace LandeVio.UI.Modules.Core.Views
                 var element = _drawingElement;
                 _drawingElement = null;
                 _canvas.ReleaseMouseCapture();
+                _suppressUndo = true;
                 element.Delete();
+                _suppressUndo = false;
                 Mode = DrawingModes.None;
                 e.Handled = true;
             }
@@ -401,6 +402,7 @@ namespace LandeVio.UI.Modules.Core.Views
 
             _container.RegisterInstance<IDesignerViewModel>(viewModel);
             SetBinding(TitleProperty, new Binding("Title") { Source = viewModel });
+            _labelControl.SetBinding(LabelControl.LabelTemplateProperty, new Binding("LabelTemplate") { Source = viewModel });
             var scale = new ScaleTransform();
             BindingOperations.SetBinding(scale, ScaleTransform.ScaleXProperty, new Binding("Scale") { Source = viewModel });
             BindingOperations.SetBinding(scale, ScaleTransform.ScaleYProperty, new Binding("Scale") { Source = viewModel });
@@ -461,12 +463,29 @@ namespace LandeVio.UI.Modules.Core.Views
             _undoRedo.Do(new SnapshotMemento(_elements, _container));
         }
 
+        /// <summary>
+        /// A drag of a handle moves, resizes or rotates all selected elements as one user action:
+        /// the state before it is its one undo step, the elements' own undo points are left out
+        /// until EndUndoStep.
+        /// </summary>
+        public void BeginUndoStep()
+        {
+            AddUndoPoint();
+            _suppressUndo = true;
+        }
+
+        public void EndUndoStep()
+        {
+            _suppressUndo = false;
+        }
+
         public void Undo()
         {
             UnselectAllElements();
             _suppressUndo = true;
             try { _undoRedo.Undo(); }
             finally { _suppressUndo = false; }
+            RestoreElementOrder();
             SetDirty();
         }
 
@@ -476,7 +495,20 @@ namespace LandeVio.UI.Modules.Core.Views
             _suppressUndo = true;
             try { _undoRedo.Redo(); }
             finally { _suppressUndo = false; }
+            RestoreElementOrder();
             SetDirty();
+        }
+
+        /// <summary>
+        /// An element put back by an undo step joins the canvas on top; the canvas takes the
+        /// design's element order again.
+        /// </summary>
+        private void RestoreElementOrder()
+        {
+            foreach (var element in _elements)
+            {
+                element.Shape.BringToFront();
+            }
         }
 
         #endregion

@@ -68,7 +68,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         ///     Instancenumber of this view
         /// </summary>
-        private readonly int instanceNumber;
+        private readonly int instanceNumber = instanceCount++;
 
         /// <summary>
         ///     The event aggregator.
@@ -144,7 +144,6 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         internal DesignerViewModel(IUnityContainer unityContainer, IDockSiteViewModel dockSiteViewModel, Application app)
             :base(unityContainer, new DesignerView(unityContainer, dockSiteViewModel.View, app)) 
         {
-            instanceNumber = instanceCount++;
             eventAggregator = unityContainer.Resolve<IEventAggregator>();
             if (eventAggregator == null) {
                 throw new NullReferenceException("IEventAggregator could not resolve");
@@ -518,8 +517,16 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                     if (!this.IsReadOnly) {
                         if (!this.protectData.IsProtected) {
                             // dirty flag set, lets warn user..
-                            this.ConfirmCanCloseDirtyView = true;
-                            e.Cancel = true;
+                            switch (this.AskUserCanCloseDirtyView()) {
+                                case SaveCloseCancel.Save:
+                                    // A cancelled Save As (or a failed save) keeps the design open.
+                                    this.Save();
+                                    e.Cancel = this.IsDirty || this.View.IsDirty;
+                                    break;
+                                case SaveCloseCancel.Cancel:
+                                    e.Cancel = true;
+                                    break;
+                            }
                         }
                     }
                 }
@@ -695,6 +702,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// </summary>
         public override void EndEdit() {
             base.EndEdit();
+            IsDirty = false;
             View.IsDirty = IsDirty;
         }
 

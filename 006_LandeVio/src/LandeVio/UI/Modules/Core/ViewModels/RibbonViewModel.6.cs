@@ -188,6 +188,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
             private set { autoAlignElementCommand = value; }
         }
 
+        public ICommand AlignElementCommand { get; private set; }
+
         public ICommand MoreColorCommand {
             get { return moreColorCommand; }
             private set { moreColorCommand = value; }
@@ -239,6 +241,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
 
         private void PublishAutoAlign() {
             Container.Resolve<IEventAggregator>().GetEvent<DistributeDrawingElementEvent>().Publish(DistributionOptions.AutoAlign);
+        }
+
+        private void PublishAlign(Nullable<AlignmentOptions> alignment) {
+            Container.Resolve<IEventAggregator>().GetEvent<AlignDrawingElementEvent>().Publish(alignment.Value);
         }
 
         /// <summary>
