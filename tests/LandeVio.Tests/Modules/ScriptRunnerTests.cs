@@ -38,12 +38,28 @@ namespace LandeVio.Tests.Modules
             Assert.Equal("yes", container.Resolve<string>("ran"));
         }
 
-        [Theory]
-        [InlineData("public static class Macro { public static void Main() { undefined(); } }")]
-        [InlineData("public static class Macro { public static void Other() { } }")]
-        public void ABrokenScriptOrOneWithoutEntryPointFails(string script)
+        // The Macros dialog runs the saved macro and reports what the runner throws: a compile
+        // error must come as an exception that names the compiler's error.
+        [Fact]
+        public void ASavedMacroWithACompileErrorThrowsTheCompilerError()
         {
-            Assert.Throws<InvalidOperationException>(() => new ScriptRunner(new UnityContainer()).RunRaw(script));
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cs");
+            File.WriteAllText(path, "public static class Macro { public static void Main() { undefined(); } }");
+            try
+            {
+                var error = Assert.Throws<InvalidOperationException>(() => new ScriptRunner(new UnityContainer()).Run(new MacroDefinition("Broken", path, string.Empty, false)));
+                Assert.Contains("CS0103", error.Message);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void AScriptWithoutEntryPointFails()
+        {
+            Assert.Throws<InvalidOperationException>(() => new ScriptRunner(new UnityContainer()).RunRaw("public static class Macro { public static void Other() { } }"));
         }
     }
 }

@@ -59,7 +59,7 @@ namespace App.Printing
             // Every command that acts on a selection is disabled while CurrentMacro is null, so
             // the handlers below can use it without a null check.
             RunMacroCommand = 
-                new RelayCommand(x => _scriptRunner.Run(CurrentMacro), x => CurrentMacro != null);
+                new RelayCommand(x => RunCurrentMacro(), x => CurrentMacro != null);
 
             NewMacroCommand =
                 new RelayCommand(x => CreateNewMacro());
@@ -107,6 +107,21 @@ namespace App.Printing
         #endregion
 
         #region [Private Methods] =====================================================
+
+        void RunCurrentMacro()
+        {
+            // A macro that fails to compile or throws is reported, as the editor and the startup
+            // run do, and the program goes on.
+            try
+            {
+                _scriptRunner.Run(CurrentMacro);
+            }
+            catch (Exception e)
+            {
+                _container.Resolve<IApplicationServices>().ShowMessageBox(
+                    Strings.General.ScriptExecutionError + e.Message, MessageBoxButton.OK);
+            }
+        }
 
         void CreateNewMacro()
         {

@@ -184,7 +184,7 @@ namespace App.Printing
                 // non-null here, or this line throws.
                 if (SelectedItem.MarkerType == MarkerType.UserDefined)
                 {
-                    _services.OpenFile(SelectedItem.Marker);
+                    _services.OpenFile(SelectedItem.Marker, true);
                 }
             }
         }
@@ -202,7 +202,7 @@ namespace App.Printing
 
                 foreach (var xmtJob in jobs.Where(j => j.MarkerType == MarkerType.UserDefined))
                 {
-                    _services.OpenFile(xmtJob.Marker);
+                    _services.OpenFile(xmtJob.Marker, true);
                 }
             }
         }

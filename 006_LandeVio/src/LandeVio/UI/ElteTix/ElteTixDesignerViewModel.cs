@@ -29,7 +29,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
         private static int instanceCount = 1;
 
-        private readonly int instanceNumber;
+        // Field initializers run before the base constructor gives the view its data context, so
+        // the view's first reads of Title and AvailableTags see the number and the tags.
+        private readonly int instanceNumber = instanceCount++;
         private string fileName = string.Empty;
         private ElteTixTag selectedTag;
         private bool isPrinting;
@@ -37,8 +39,6 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         public ElteTixDesignerViewModel(IUnityContainer container, IDockSiteViewModel dockSiteViewModel)
             : base(container, new ElteTixDesignerView(container, dockSiteViewModel.View))
         {
-            instanceNumber = instanceCount++;
-            AvailableTags = new ObservableCollection<ElteTixTag>(LoadTags());
             SelectedTag = AvailableTags.FirstOrDefault();
 
             View.DockSite.WindowClosing += OnWindowClosing;
@@ -66,7 +66,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             get { return string.IsNullOrEmpty(FileName) ? ViewName : Path.GetFileName(FileName); }
         }
 
-        public ObservableCollection<ElteTixTag> AvailableTags { get; private set; }
+        public ObservableCollection<ElteTixTag> AvailableTags { get; } = new ObservableCollection<ElteTixTag>(LoadTags());
 
         public ElteTixTag SelectedTag
         {
@@ -213,6 +213,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                 {
                     case SaveCloseCancel.Save:
                         Save();
+                        // A cancelled Save As leaves the design unsaved: the window stays open.
+                        e.Cancel = View.IsDirty;
                         break;
                     case SaveCloseCancel.Cancel:
                         e.Cancel = true;

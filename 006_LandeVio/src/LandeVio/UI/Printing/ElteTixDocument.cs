@@ -3,7 +3,7 @@
  * the per-row copy counter, and then each PrintPage call picks a template for the current row,
  * builds one label's commands from the template's tag and elements, and reports whether another
  * call is needed. Rows advance only after the number of copies for the row has been produced. In
- * import mode each label's text is added to printStrings. EndPrinting sends all of it in one print
+ * print mode each label's text is added to printStrings. EndPrinting sends all of it in one print
  * job unless the context aborted the job, using the line count of the last tag handled.
  */
 using System;

@@ -44,7 +44,9 @@ namespace LandeVio.UI.ElteTix.Properties
             set { origin = value; }
         }
 
-        [Browsable(false)]
+        [LocalizedDescription("PropertiesDictionary.DescOffsetX")]
+        [LocalizedDisplayName("PropertiesDictionary.NameOffsetX")]
+        [LocalizedCategory("PropertiesDictionary.CategoryGeneral")]
         public int HorizontalOffset
         {
             get { return horizontalOffset; }
@@ -56,7 +58,9 @@ namespace LandeVio.UI.ElteTix.Properties
             }
         }
 
-        [Browsable(false)]
+        [LocalizedDescription("PropertiesDictionary.DescOffsetY")]
+        [LocalizedDisplayName("PropertiesDictionary.NameOffsetY")]
+        [LocalizedCategory("PropertiesDictionary.CategoryGeneral")]
         public int VerticalOffset
         {
             get { return verticalOffset; }

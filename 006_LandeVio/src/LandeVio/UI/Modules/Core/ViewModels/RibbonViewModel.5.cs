@@ -36,9 +36,12 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             FileNewLabelDesignCommand = new RelayCommand(OnFileNewLabelDesignExecute);
             FileNewDoubleSidedDesignCommand = new RelayCommand(OnFileNewDoubleSidedDesignExecute);
             FileNewDataTableCommand = new RelayCommand(OnFileNewDataTableExecute);
-            // File-open and ODBC-open supply CanExecute handlers, so the ribbon can disable them.
-            // The other file commands can always run.
+            // File-open, save, save-as and ODBC-open supply CanExecute handlers, so the ribbon can
+            // disable them (save only runs on an active design, table or ElteTix design). The other
+            // file commands can always run.
             FileOpenFileCommand = new RelayCommand(OnFileOpenFileExecute, CanFileOpenFileExecute);
+            FileSaveCommand = new RelayCommand(OnFileSaveExecute, CanFileSaveExecute);
+            FileSaveAsCommand = new RelayCommand(OnFileSaveAsExecute, CanFileSaveExecute);
             FileOpenOdbcCommand = new RelayCommand(OnFileOpenOdbcExecute, CanFileOpenOdbcExecute);
             FileNewElteTixDesignCommand = new RelayCommand(OnNewElteTixDesignerExecute);
             FileExitCommand = new RelayCommand(OnFileExitCommand);
@@ -109,6 +112,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             ScaleTransformElementCommand = new RelayCommand<System.Windows.Controls.Orientation?>(PublishScale, CanScaleTransformElementExecute);
             RotateElementCommand = new RelayCommand<RotationOptions?>(PublishRotation, CanRotateElementExecute);
             AutoAlignElementCommand = new RelayCommand(OnAutoAlignElementExecute, CanAutoAlignElementExecute);
+            AlignElementCommand = new RelayCommand<AlignmentOptions?>(PublishAlign, CanAlignElementExecute);
             MoreColorCommand = new RelayCommand<FormatOptions>(PickAndApplyColor, CanMoreColorExecute);
             AlignTextLeftCommand = new RelayCommand(OnAlignTextLeftExecute, GetUnderlineState);
             AlignTextCenterCommand = new RelayCommand(OnAlignTextCenterExecute, GetStrikethroughState);
@@ -203,6 +207,29 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         }
 
         /// <summary>
+        /// Saves the active label design, data table or ElteTix design; with saveAs under a new
+        /// name.
+        /// </summary>
+        private void SaveActiveDocument(bool saveAs)
+        {
+            var designer = dockSite.ActiveWindow as DesignerView;
+            var table = dockSite.ActiveWindow as TableView;
+            var elteTix = dockSite.ActiveWindow as ElteTixDesignerView;
+            if (designer != null)
+            {
+                if (saveAs) designer.ViewModel.SaveAs(); else designer.ViewModel.Save();
+            }
+            else if (table != null)
+            {
+                if (saveAs) table.ViewModel.SaveAs(); else table.ViewModel.Save();
+            }
+            else if (elteTix != null)
+            {
+                if (saveAs) elteTix.ViewModel.SaveAs(); else elteTix.ViewModel.Save();
+            }
+        }
+
+        /// <summary>
         /// Closes the shell window
         /// </summary>
         private void CloseShellWindow()
@@ -250,6 +277,26 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         {
             get { return fileOpenFileCommand; }
             private set { fileOpenFileCommand = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets a command to save the active document
+        /// </summary>
+        /// <value>The Save command.</value>
+        public ICommand FileSaveCommand
+        {
+            get { return fileSaveCommand; }
+            private set { fileSaveCommand = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets a command to save the active document under a new name
+        /// </summary>
+        /// <value>The SaveAs command.</value>
+        public ICommand FileSaveAsCommand
+        {
+            get { return fileSaveAsCommand; }
+            private set { fileSaveAsCommand = value; }
         }
 
         /// <summary>

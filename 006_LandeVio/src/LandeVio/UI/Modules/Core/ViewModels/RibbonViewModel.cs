@@ -108,6 +108,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         private ICommand enterLicenseKeyStore;
         private ICommand networkSettingsStore;
         private ICommand fileOpenFileCommand;
+        private ICommand fileSaveCommand;
+        private ICommand fileSaveAsCommand;
         private ICommand fileOpenOdbcCommand;
         private ICommand fileNewLabelDesignCommand;
         private ICommand fileNewDoubleSidedDesignCommand;

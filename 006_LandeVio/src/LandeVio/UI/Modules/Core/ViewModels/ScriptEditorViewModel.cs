@@ -12,16 +12,16 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 {
     public sealed class ScriptEditorViewModel : DockingWindowViewModelBase<ScriptEditorView>, IScriptEditorViewModel
     {
-        private readonly int _index;
+        // The static counter is read then incremented, so editors get 1, 2, 3… in creation order;
+        // numbers are never reused after a window closes. Taken in the field initializer, before
+        // the base constructor gives the view its data context and the view reads the title.
+        private readonly int _index = _curIndex++;
         private string _fileName;
 
 
 
         public ScriptEditorViewModel(IUnityContainer container, IDockSiteViewModel dockSiteViewModel) : base(container, new ScriptEditorView(container, dockSiteViewModel.View))
         {
-            // The static counter is read then incremented, so editors get 1, 2, 3… in creation
-            // order; numbers are never reused after a window closes.
-            _index = _curIndex++;
             RunMacroCommand = new RelayCommand(new Action<object>(OnRunMacro), new Predicate<object>(CanRunMacro));
             // The handler is attached to the whole dock site, so it runs when any docking window
             // closes and must leave the other windows alone.

@@ -22,7 +22,12 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             var element = view as FrameworkElement;
             if (element != null)
             {
+                // The view binds here, before the derived constructor runs: what its first
+                // bindings read (window numbers, tag lists) the derived classes set in field
+                // initializers; what the constructor sets after (commands) the view reads again
+                // once the constructor is done.
                 element.DataContext = this;
+                element.Dispatcher.BeginInvoke(new Action(() => OnPropertyChanged(string.Empty)));
             }
         }
 

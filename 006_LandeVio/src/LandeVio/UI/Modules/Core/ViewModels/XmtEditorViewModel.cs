@@ -28,7 +28,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// </summary>
         private static int ViewIdCounter = 1;
 
-        private readonly int _id;
+        // Taken in the field initializer, before the base constructor gives the view its data
+        // context and anything reads ViewName, so an untitled editor's title is fixed for the life
+        // of the instance.
+        private readonly int _id = ViewIdCounter++;
         private string _fileName;
         private bool _popupOpen;
 
@@ -51,10 +54,6 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         public XmtEditorViewModel(IUnityContainer container, IDockSiteViewModel dockSiteViewModel)
             : base(container, new XmtEditorView(container, dockSiteViewModel.View))
         {
-            // Taken before anything reads ViewName, so an untitled editor's title is fixed for the
-            // life of the instance.
-            _id = ViewIdCounter++;
-
             // The handler fires for every window in the dock site, so it must filter out windows
             // other than this view.
             View.DockSite.WindowClosing += OnDockSiteWindowClosing;
@@ -224,9 +223,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             var byteArray = Encoding.UTF8.GetBytes(View.Editor.Text);
             MemoryStream stream = new MemoryStream(byteArray);
             var model = Container.Resolve<XmtJobListViewModel>();
-            // The job list is given the display title, not the full path, so an untitled editor
-            // shows its generated name.
-            model.FilePath = this.Title;
+            // The job list is given the file's path, which its editor command opens; an untitled
+            // editor has none.
+            model.FilePath = FileName;
             using (var reader = new StreamReader(stream)) {
                 model.LoadJobs(reader);
             }

@@ -22,6 +22,7 @@ using App.Printing;
 using Microsoft.Practices.Unity;
 
 using LandeVio.UI.Dialogs;
+using LandeVio.UI.Modules.Core.ViewModels;
 
 namespace LandeVio.UI.Modules.Core.Views
 {
@@ -98,7 +99,8 @@ namespace LandeVio.UI.Modules.Core.Views
         }
         else
         {
-          editorView.editor.Document.LoadFile(ofd.FileName);
+          // Through the view model, so the window's title follows the opened file.
+          ((ScriptEditorViewModel)editorView.DataContext).LoadFile(ofd.FileName);
         }
       }
     }
@@ -130,6 +132,7 @@ namespace LandeVio.UI.Modules.Core.Views
             var path = GetFullScriptPath(vm.Name);
             editorView.editor.Document.SaveFile(path, LineTerminator.CarriageReturnNewline);
             editorView.editor.Document.IsModified = false;
+            ((ScriptEditorViewModel)editorView.DataContext).FileName = path;
           }
 
           vm.Dispose();

@@ -8,7 +8,8 @@ using LandeVio.UI.Modules.Core.Views.Ribbon.MenuItems;
 namespace LandeVio.UI.Modules.Core.Views.Ribbon
 {
     /// <summary>
-    /// The ribbon's application menu: new, open, options and exit, then the recent files.
+    /// The ribbon's application menu: new, open, save, save as, options and exit, then the recent
+    /// files.
     /// </summary>
     public sealed class ApplicationMenu : QuaneniaSoftware.Windows.Controls.Ribbon.Controls.ApplicationMenu
     {
@@ -20,6 +21,8 @@ namespace LandeVio.UI.Modules.Core.Views.Ribbon
             SecondButton = MenuButton("Open...", "FileOpenFileCommand");
             Items.Add(FirstButton);
             Items.Add(SecondButton);
+            Items.Add(MenuButton("Save", "FileSaveCommand"));
+            Items.Add(MenuButton("Save As...", "FileSaveAsCommand"));
             Items.Add(MenuButton("Options", "ApplicationOptionsCommand"));
             Items.Add(MenuButton("Exit", "FileExitCommand"));
             Items.Add(new Separator());
