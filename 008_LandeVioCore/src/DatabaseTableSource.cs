@@ -1,11 +1,14 @@
 namespace LandeVio.Core
 {
+	using System;
 	using System.Collections.Generic;
+	using System.Data.Common;
+	using System.Data.Odbc;
 	using System.Data.OleDb;
 	using System.Linq;
 
 	/// <summary>
-	/// Reads chosen columns of a database table over OLE DB. Each query returns the rows numbered
+	/// Reads chosen columns of a database table over OLE DB or ODBC. Each query returns the rows numbered
 	/// from 0, each row as the text of its cells in column order (null cells give empty text).
 	/// </summary>
 	public sealed class DatabaseTableSource
@@ -28,11 +31,12 @@ namespace LandeVio.Core
 			string columnList = columns.Count == 0 ? "*" : string.Join(", ", columns.Select(QuoteName));
 			string query = "SELECT " + columnList + " FROM " + QuoteName(table);
 
-			using (var connection = new OleDbConnection(connectionString))
-			using (var command = new OleDbCommand(query, connection))
+			using (DbConnection connection = CreateConnection(connectionString))
+			using (DbCommand command = connection.CreateCommand())
 			{
+				command.CommandText = query;
 				connection.Open();
-				using (OleDbDataReader reader = command.ExecuteReader())
+				using (DbDataReader reader = command.ExecuteReader())
 				{
 					int row = 0;
 					while (reader.Read())
@@ -47,6 +51,26 @@ namespace LandeVio.Core
 				}
 			}
 			return results;
+		}
+
+		// The rule of the Data Links dialog's ADODB connection: a Provider other than MSDASQL opens
+		// through OLE DB; an ODBC string (DSN=/Driver=, or MSDASQL with the ODBC string in Extended
+		// Properties or beside Provider) opens through ODBC.
+		private static DbConnection CreateConnection(string connectionString)
+		{
+			var builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
+			object provider, extended;
+			if (!builder.TryGetValue("Provider", out provider))
+				return new OdbcConnection(connectionString);
+			if (!provider.ToString().StartsWith("MSDASQL", StringComparison.OrdinalIgnoreCase))
+				return new OleDbConnection(connectionString);
+			if (builder.TryGetValue("Extended Properties", out extended))
+				return new OdbcConnection(extended.ToString());
+			var odbc = new OdbcConnectionStringBuilder();
+			foreach (string key in builder.Keys)
+				if (!string.Equals(key, "Provider", StringComparison.OrdinalIgnoreCase))
+					odbc[key] = builder[key];
+			return new OdbcConnection(odbc.ConnectionString);
 		}
 
 		private static string QuoteName(string name)

@@ -173,13 +173,13 @@ namespace LandeVio.Core.Sequences
 		/// <returns>列挙子。</returns>
 		public IEnumerable<object> Generate()
 		{
-			if (IsInitialized)
+			// An increment of 0 would never move i, so it is refused and yields nothing, as a start
+			// or stop that does not parse does.
+			if (IsInitialized && m_increment != 0)
 			{
 				// Zero or negative Sets, or Repeat, yields an empty sequence.
 				for (int sets = 0; sets < m_sets; sets++)
 				{
-					// An increment of 0 never moves i, so the loop does not end while the
-					// condition holds.
 					for (int i = m_start; CheckCondition(i); i += m_increment)
 					{
 						for (int j = 0; j < m_repeat; j++)

@@ -53,6 +53,12 @@ namespace LandeVio.Tests.Core
         }
 
         [Fact]
+        public void ZeroIncrementIsRefused()
+        {
+            Assert.Empty(new Base10Sequence(Parameters("1", "5", increment: 0)).Generate().Take(1));
+        }
+
+        [Fact]
         public void SetsStartAgainAfterStopAndRepeatDuplicates()
         {
             Assert.Equal(new[] { "1", "1", "2", "2", "1", "1", "2", "2" }, Run(10, Parameters("1", "2", repeat: 2, sets: 2)));

@@ -48,6 +48,18 @@ namespace LandeVio.Tests.Designer
             Assert.Equal(expected, source.GetText(codes));
         }
 
+        [Theory]
+        [InlineData(Delimiter.Comma, "active:A,active:c")]
+        [InlineData(Delimiter.Tab, "active:A\tactive:c")]
+        public void TableTextJoinsColumnsWithTheChosenDelimiter(Delimiter delimiter, string expected)
+        {
+            var source = new TableDataSource(new RowProvider()) { Delimiter = delimiter };
+            source.TableColumn2 = "c";
+            source.ChangeColumnForReference("TableColumn2");
+
+            Assert.Equal(expected, source.GetText(DrawCodes.None));
+        }
+
         [Fact]
         public void NewReferencesTakeTheLowestFreeColumnAtOrAboveTheMinimum()
         {

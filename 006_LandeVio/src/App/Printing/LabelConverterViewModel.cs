@@ -209,9 +209,9 @@ namespace App.Printing
             string queryString = string.Format("SELECT * FROM [{0}]",
                                                GetShortName(file.DirectoryName, file.Name));
 
-            // With ClearCollection every label returned by GetAll is deleted and saved before the
+            // With ClearAll every label returned by GetAll is deleted and saved before the
             // import starts, not only those in the chosen collection.
-            if (_importOptions == ImportOptions.ClearCollection)
+            if (_importOptions == ImportOptions.ClearAll)
             {
                 var labelsToDelete = _labelRepository.GetAll();
                 foreach (var label in labelsToDelete)
@@ -225,8 +225,8 @@ namespace App.Printing
             // below never matches labels from other collections.
             var labels = new EfObservableCollection<Label>(_labelRepository.Find(p => p.CollectionName.Equals(this.CollectionName)), _labelRepository);
 
-            // The collection built above after that deletion is cleared and persisted again, so
-            // the import always starts from an empty collection under this option.
+            // With ClearCollection only the chosen collection is cleared and persisted, so the
+            // import starts from an empty collection.
             if (_importOptions == ImportOptions.ClearCollection)
             {
                 labels.Clear();

@@ -283,7 +283,7 @@ namespace App.Printing
             _cancelCommand = new RelayCommand(param => this.CloseAction(false), param => true);
             TestPrintCommand = new RelayCommand(param => this.TestPrintAction());
 
-            var label = container.Resolve<Label>("DefaultLabel");
+            var label = container.Resolve<Label>("AddOnLabel");
 
             // A resolved label without a name is treated as new and gets default values before the
             // dialog binds to it.
@@ -335,7 +335,7 @@ namespace App.Printing
             // right margins, so those two stay derived rather than typed. Setting them raises
             // PropertyChanged again, but their names are not in this list, so the handler does not
             // loop.
-            if (e.PropertyName == "Width" || e.PropertyName == "Height" || e.PropertyName == "Rows" || e.PropertyName == "Columns" || e.PropertyName == "HGap" || e.PropertyName == "VGap" || e.PropertyName == "MarginLeft" || e.PropertyName == "MarginTop" || e.PropertyName == "PaperSize" || e.PropertyName == "PaperWidth" || e.PropertyName == "PaperLength")
+            if (e.PropertyName == "Width" || e.PropertyName == "Height" || e.PropertyName == "Rows" || e.PropertyName == "Columns" || e.PropertyName == "ColumnGap" || e.PropertyName == "RowGap" || e.PropertyName == "MarginLeft" || e.PropertyName == "MarginTop" || e.PropertyName == "PaperSize" || e.PropertyName == "PaperWidth" || e.PropertyName == "PaperLength")
             {
                 // Bottom is computed before right; nothing shown makes the order matter, but both
                 // must follow every listed change.

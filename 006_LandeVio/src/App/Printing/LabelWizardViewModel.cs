@@ -290,7 +290,7 @@ namespace App.Printing
             {
                 // The selector reports its choice through the container registration, so the label
                 // is read back from there only when the dialog result is true.
-                CurrentLabel = _unityContainer.Resolve<Label>("SelectedLabel");
+                CurrentLabel = _unityContainer.Resolve<Label>("CurrentLabel");
             }
         }
 
@@ -309,6 +309,8 @@ namespace App.Printing
         private void RegisterSelectedLabel()
         {
             _unityContainer.RegisterInstance("SelectedLabel", CurrentLabel);
+            // The new design takes its template from here when it opens.
+            _unityContainer.RegisterInstance("CurrentLabelTemplate", CurrentLabel);
         }
 
 

@@ -81,7 +81,7 @@ namespace LandeVio.UI
 
 		public string GetTableFileFilter()
 		{
-			return Strings.General.TableFilter + "|*.tpt6;*.tpt;*.xls;*.xlsx;*.dat";
+			return Strings.General.TableFilter + "|*.tpt6;*.tpt;*.dat";
 		}
 
 		private static string XmtFilter()
@@ -154,12 +154,10 @@ namespace LandeVio.UI
 				case ".csv":
 				case ".tpt":
 				case ".tpt6":
-				case ".xls":
-				case ".xlsx":
 					var table = (ITableViewModel)OpenViewModel(typeof(ITableViewModel));
 					viewModel = table;
 					loaded = extension == ".dat" ? table.LoadFromLegacyDataFile(path)
-						: extension == ".tpt" || extension == ".tpt6" || extension.StartsWith(".xls") ? table.LoadFromFile(path)
+						: extension == ".tpt" || extension == ".tpt6" ? table.LoadFromFile(path)
 						: table.LoadFromTextFile(path);
 					break;
 				default:
@@ -184,6 +182,11 @@ namespace LandeVio.UI
 			if (editor.LoadFile(path))
 			{
 				AddFileToMruList(path);
+			}
+			else
+			{
+				editor.Close();
+				ShowMessageBox(Strings.General.FileOpenError + path, MessageBoxButton.OK);
 			}
 		}
 

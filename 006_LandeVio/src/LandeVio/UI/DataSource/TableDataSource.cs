@@ -302,6 +302,14 @@ namespace LandeVio.UI.DataSource
                     userDelimiter = @" ";
                     break;
 
+                case Delimiter.Comma:
+                    userDelimiter = @",";
+                    break;
+
+                case Delimiter.Tab:
+                    userDelimiter = "\t";
+                    break;
+
                 case Delimiter.LineBreak:
                     // Verbatim string: these are the two literal characters backslash and
                     // ampersand, not an escape sequence.

@@ -299,8 +299,8 @@ namespace LandeVio.UI.Printing
         /// <summary>
         /// An XMT standard marker's label carries the row's texts: on the front its element columns
         /// (the first ones of the row, as many as the element count column says), on the back its
-        /// reverse-side columns (LoadFromXmtJob writes the column they start at in the reverse-side
-        /// element count column and their number in the reverse-side data column), one line each,
+        /// reverse-side columns (their number in the reverse-side element count column, the column
+        /// they start at in the reverse-side data start column), one line each,
         /// in the font of the row's font family (with BOLD and Underline) and size (points) columns.
         /// </summary>
         private void AddXmtTexts(LabelPrintData data, int row, bool reverseSide, double left, double top)
@@ -309,8 +309,8 @@ namespace LandeVio.UI.Printing
             int start = 0, count;
             if (reverseSide)
             {
-                int.TryParse(table.GetRowValueForColumnAddress(row, table.XmtReverseSideElementCountColumnAddress), out start);
-                int.TryParse(table.GetRowValueForColumnAddress(row, table.XmtReverseSideDataColumnAddress), out count);
+                int.TryParse(table.GetRowValueForColumnAddress(row, table.XmtReverseSideDataColumnAddress), out start);
+                int.TryParse(table.GetRowValueForColumnAddress(row, table.XmtReverseSideElementCountColumnAddress), out count);
             }
             else
             {

@@ -606,9 +606,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 			this.SetTextColumnCommand = new RelayCommand((object o) => this.CmdSetTextColumn(), (object o) => this.CanCmdSetTextColumn());
 			this.SetImageColumnCommand = new RelayCommand((object o) => this.CmdSetImageColumn(), (object o) => this.CanCmdSetImageColumn());
 			this.SetTemplateColumnCommand = new RelayCommand((object o) => this.CmdSetTemplateColumn(), (object o) => this.CanCmdSetTemplateColumn());
-			// The RFID column command cannot run when its parameter is a Table; any other
-			// parameter, including null, enables it.
-			this.SetRfidColumnCommand = new RelayCommand((object o) => this.CmdSetRfidColumn(), (object o) => !(o is System.Windows.Documents.Table));
+			this.SetRfidColumnCommand = new RelayCommand((object o) => this.CmdSetRfidColumn(), (object o) => this.IsSingleColumnSelected);
 			this.SetCountColumnCommand = new RelayCommand((object o) => this.CmdSetCountColumn(), (object o) => this.CanCmdSetCountColumn());
 			this.SetCutColumnCommand = new RelayCommand((object o) => this.CmdSetCutColumn(), (object o) => this.CanCmdSetCutColumn());
 			this.ImportToolCommand = new RelayCommand((object o) => this.CmdImportTool(), (object o) => this.CanCmdImportTool());

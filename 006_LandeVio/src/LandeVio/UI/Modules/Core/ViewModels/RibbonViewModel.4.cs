@@ -608,7 +608,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             using (var model = Container.Resolve<LabelSelectorViewModel>())
             {
                 var dialogService = Container.Resolve<IModalDialogService>();
-                dialogService.ShowDialog(model);
+                dialogService.ShowDialog(model, new DialogCompletedHandler { dialog = model, owner = this }.OnConfirmDialogClosed);
             }
         }
 

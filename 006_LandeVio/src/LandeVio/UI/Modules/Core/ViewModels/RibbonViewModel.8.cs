@@ -221,9 +221,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
             public void OnDatabaseDialogClosed(ImportDataDialog sender)
             {
-                // A null DialogResult is treated like OK here, so the load runs when the result is
-                // true or unset and is skipped only on an explicit false.
-                if ((this.dialog.DialogResult != true) && (this.dialog.DialogResult != null))
+                // The load runs only on OK; a dialog closed with its window's X leaves no result.
+                if (this.dialog.DialogResult != true)
                 {
                     return;
                 }

@@ -55,6 +55,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		private void OnNewElteTixDesignerExecute(object parameter) { OpenElteTixDesignerViewModel(); }
 		private void OnFileOpenFileExecute(object parameter) { OpenFileFromDialog(); }
 		private bool CanFileOpenFileExecute(object parameter) { return true; }
+		private void OnFileSaveExecute(object parameter) { SaveActiveDocument(false); }
+		private void OnFileSaveAsExecute(object parameter) { SaveActiveDocument(true); }
+		private bool CanFileSaveExecute(object parameter) { return dockSite.ActiveWindow is DesignerView || dockSite.ActiveWindow is TableView || dockSite.ActiveWindow is ElteTixDesignerView; }
 		private void OnFileOpenOdbcExecute(object parameter) { ShowConnectionStringDialog(true); }
 		private bool CanFileOpenOdbcExecute(object parameter) { return true; }
 		private void OnFileExitCommand(object parameter) { CloseShellWindow(); }
@@ -165,7 +168,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		private bool CanScaleTransformElementExecute(Orientation? orientation) { return orientation != null && CanEditSelection(); }
 		private bool CanRotateElementExecute(RotationOptions? rotation) { return rotation != null && CanEditSelection(); }
 		private void OnAutoAlignElementExecute(object parameter) { PublishAutoAlign(); }
-		private bool CanAutoAlignElementExecute(object parameter) { return CanEditDesigner() && AreMultipleElementsSelectedOnActiveDesignerView; }
+		private bool CanAutoAlignElementExecute(object parameter) { return CanEditDesigner() && AreMultipleElementsSelectedOnActiveDesignerView && designerViewEvaluator.GetActiveDesignerView().SelectedElements.Count > 2; }
+		private bool CanAlignElementExecute(AlignmentOptions? alignment) { return alignment != null && CanEditSelection(); }
 		private bool CanMoreColorExecute(FormatOptions option) { return CanEditSelection(); }
 		private void OnAlignTextLeftExecute(object parameter) { PublishFormat(FormatOptions.AlignLeft); }
 		private void OnAlignTextCenterExecute(object parameter) { PublishFormat(FormatOptions.AlignCenter); }
@@ -262,9 +266,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		private void CmdSetCutColumn() { PublishSetColumnType(ColumnTypes.Cut); }
 		private bool CanCmdSetCutColumn() { return CanSetCutColumn; }
 		private void CmdImportTool() { ShowConnectionStringDialog(false); }
-		private bool CanCmdImportTool() { return IsTableEditable; }
+		private bool CanCmdImportTool() { return tableViewEvaluator.IsActiveAndUnlocked; }
 		private void CmdImportText() { ImportTextFile(); }
-		private bool CanCmdImportText() { return IsTableEditable; }
+		private bool CanCmdImportText() { return tableViewEvaluator.IsActiveAndUnlocked; }
 		private void CmdLockTable() { ShowModalDialog(); }
 		private bool CanCmdLockTable() { return CanLockTable; }
 		private void CmdUnlockTable() { ShowSecondModalDialog(); }

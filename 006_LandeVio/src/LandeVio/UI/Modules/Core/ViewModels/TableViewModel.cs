@@ -430,7 +430,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             {
                 if (activeView == View)
                 {
-                    View.UnlockTable(contents);
+                    if (!View.UnlockTable(contents))
+                    {
+                        MessageBox.Show(Strings.General.InvalidPassword, Strings.General.ApplicationName, MessageBoxButton.OK);
+                        return;
+                    }
                     IsDirty = true;
                 }
 
@@ -459,11 +463,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                 if (activeView == View)
                 {
                     View.SetSelectedColumnType(contents);
+                    IsDirty = true;
                 }
             }
-            // Unlike the other handlers, this one sets the dirty flag even when this table is not
-            // the active one.
-            IsDirty = true;
         }
 
         private void OnActivationRequest(object sender, DockingWindowEventArgs e)
@@ -521,9 +523,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                             case SaveCloseCancel.DoNotSave:
                                 break;
                             case SaveCloseCancel.Save:
-                                // Save can open a Save As dialog; cancelling that dialog does not
-                                // cancel the close.
+                                // Save can open a Save As dialog; when that is cancelled (or the
+                                // save fails) the table stays dirty and the window stays open.
                                 Save();
+                                e.Cancel = IsDirty;
                                 break;
                             case SaveCloseCancel.Cancel:
                                 e.Cancel = true;
@@ -926,6 +929,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                         View.CustomControl.FillRow(row++, items, col);
                     }
                 }
+                IsDirty = true;
             }
             catch (Exception)
             {
@@ -972,8 +976,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                                        }
                                        catch (Exception)
                                        {
-                                           Container.Resolve<IApplicationServices>()
-                                                    .ShowMessageBox(Strings.General.DatabaseRefreshErrorMessage, MessageBoxButton.OK);
+                                           View.CustomControl.Dispatch(() => Container.Resolve<IApplicationServices>()
+                                                    .ShowMessageBox(Strings.General.DatabaseRefreshErrorMessage, MessageBoxButton.OK));
                                            return;
                                        }
 
@@ -1073,9 +1077,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                         cells.Add(string.Empty);
                     }
 
-                    // Cells are added in sequence with no gaps, so the optional cells shift left
-                    // when a value is skipped. A standard product without a font puts its reverse
-                    // counts in the font columns.
+                    // Cells are added in sequence; a standard product without a font leaves the
+                    // font columns empty, so its reverse-side values stay in their columns.
                     cells.Add(string.Format("{0:D}", row.Copies));
                     cells.Add(job.Marker.Trim());
                     if (job.MarkerType == MarkerType.StandardProduct)
@@ -1099,11 +1102,16 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                             cells.Add(fontName);
                             cells.Add(string.Format("{0:D}", job.FontSize));
                         }
+                        else if (job.IsDoubleSided)
+                        {
+                            cells.Add(string.Empty);
+                            cells.Add(string.Empty);
+                        }
 
                         if (job.IsDoubleSided)
                         {
-                            cells.Add(string.Format("{0:D}", maxColCount));
                             cells.Add(string.Format("{0:D}", row.ReverseSideColumns.Count));
+                            cells.Add(string.Format("{0:D}", maxColCount));
                         }
                     }
 
@@ -1171,9 +1179,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
             try
             {
-                // A missing extension or a template extension is changed to the table extension,
-                // so a table is never saved under a template name.
-                if (String.IsNullOrEmpty(Path.GetExtension(path)) || Path.GetExtension(path).Equals(Strings.General.TemplateExt))
+                // A missing extension, a template extension or the legacy grid's .dat (read back only
+                // by the legacy binary reader) is changed to the table extension, so a table is
+                // never saved under a name it is not read from.
+                if (String.IsNullOrEmpty(Path.GetExtension(path)) || Path.GetExtension(path).Equals(Strings.General.TemplateExt)
+                    || Path.GetExtension(path).Equals(".dat", StringComparison.OrdinalIgnoreCase))
                 {
                     path = Path.ChangeExtension(path, Strings.General.TemplateTableExt);
                 }
@@ -1229,7 +1239,6 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             var sb = new StringBuilder();
 
             sb.AppendFormat("{0}|*.tpt6;*.tpt|", Strings.General.TableFilter);
-            sb.AppendFormat("{0}|*.xls;*.xlsx|", Strings.General.ExcelFilter);
             sb.AppendFormat("{0}|*.txt;*.csv|", Strings.General.TextFileFilter);
             sb.AppendFormat("{0}|*.*", Strings.General.AnyFileFilter);
             return sb.ToString();

@@ -37,9 +37,10 @@ namespace LandeVio.UI.Modules.Core.Views
       CustomControl.Protect(parameters.Password);
     }
 
-    public void UnlockTable(LockUnlockEventParameters parameters)
+    /// <summary>False when the password is not the one the table was locked with.</summary>
+    public bool UnlockTable(LockUnlockEventParameters parameters)
     {
-      CustomControl.Unprotect(parameters.Password);
+      return CustomControl.Unprotect(parameters.Password);
     }
 
     public void SetSelectedColumnType(ColumnTypes type)
