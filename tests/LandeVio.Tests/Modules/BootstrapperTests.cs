@@ -46,16 +46,19 @@ namespace LandeVio.Tests.Modules
             var defaults = Configure(new NameValueCollection());
 
             Assert.Equal(Path.Combine(documents, "Images"), defaults.Resolve<string>("ImagePath"));
+            Assert.Equal(documents, defaults.Resolve<string>("logRootName"));
             Assert.Equal(Environment.ExpandEnvironmentVariables("%TEMP%"), configured.Resolve<string>("ImagePath"));
         }
 
         // The options dialog registers a new script or working folder; the script editor
-        // (BasePath), the macro dialog (DataPath) and the file dialogs must use it from then on.
+        // (BasePath), the macro dialog (DataPath) and the file dialogs must use it from then on;
+        // print-later files are archived in its print-later folder.
         [Theory]
         [InlineData("ScriptPath", "BasePath")]
         [InlineData("ScriptPath", "DataPath")]
         [InlineData("WorkingPath", "StartPath")]
         [InlineData("WorkingPath", "StartupDirectory")]
+        [InlineData("PrintLaterPath", "ArchiveDirectory")]
         public void FoldersFollowWhatTheOptionsDialogSets(string setName, string readName)
         {
             var container = Configure(new NameValueCollection());
