@@ -55,7 +55,11 @@ namespace LandeVio.Core
 
 		// The rule of the Data Links dialog's ADODB connection: a Provider other than MSDASQL opens
 		// through OLE DB; an ODBC string (DSN=/Driver=, or MSDASQL with the ODBC string in Extended
-		// Properties or beside Provider) opens through ODBC.
+		// Properties or beside Provider) opens through ODBC. Beside MSDASQL the Data Links dialog
+		// writes the OLE DB names, which MSDASQL passes to ODBC under these keywords.
+		private static readonly Dictionary<string, string> OdbcKeywords = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+			{ { "Data Source", "DSN" }, { "User ID", "UID" }, { "Password", "PWD" }, { "Initial Catalog", "DATABASE" } };
+
 		private static DbConnection CreateConnection(string connectionString)
 		{
 			var builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
@@ -69,7 +73,7 @@ namespace LandeVio.Core
 			var odbc = new OdbcConnectionStringBuilder();
 			foreach (string key in builder.Keys)
 				if (!string.Equals(key, "Provider", StringComparison.OrdinalIgnoreCase))
-					odbc[key] = builder[key];
+					odbc[OdbcKeywords.ContainsKey(key) ? OdbcKeywords[key] : key] = builder[key];
 			return new OdbcConnection(odbc.ConnectionString);
 		}
 

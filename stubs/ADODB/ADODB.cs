@@ -4,6 +4,7 @@
 // the MSDASQL provider) opens through Odbc. Schema rowsets keep ADO's column order (TABLE_NAME is
 // field 2 of the tables rowset, COLUMN_NAME field 3 of the columns rowset).
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Data.Odbc;
@@ -59,6 +60,11 @@ namespace ADODB
 			return new Recordset(connection.GetSchema(collection, values));
 		}
 
+		// Beside MSDASQL the Data Links dialog writes the OLE DB names, which MSDASQL passes to ODBC
+		// under these keywords.
+		private static readonly Dictionary<string, string> OdbcKeywords = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+			{ { "Data Source", "DSN" }, { "User ID", "UID" }, { "Password", "PWD" }, { "Initial Catalog", "DATABASE" } };
+
 		private static DbConnection CreateConnection(string connectionString, string userId, string password)
 		{
 			var builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
@@ -82,7 +88,7 @@ namespace ADODB
 			else
 			{
 				foreach (string key in builder.Keys.Cast<string>().Where(k => !string.Equals(k, "Provider", StringComparison.OrdinalIgnoreCase)))
-					odbc[key] = builder[key];
+					odbc[OdbcKeywords.ContainsKey(key) ? OdbcKeywords[key] : key] = builder[key];
 			}
 			if (!string.IsNullOrEmpty(userId))
 				odbc["UID"] = userId;

@@ -338,6 +338,9 @@ namespace App.Printing
                         else Labels.Add(CurrentLabel);
 
                         Labels.PersistToDataStore();
+                        // An edited copy has updated the listed label, which stays the current one,
+                        // so Delete finds it.
+                        CurrentLabel = Labels.FirstOrDefault(l => l.Id == CurrentLabel.Id) ?? CurrentLabel;
                         UpdateToolSettings();
                         PopulateFamiles();
 

@@ -57,6 +57,7 @@ namespace LandeVio.UI.Extensions
                                     RowGroups = label.RowGroups,
                                     RowGroupGap = label.RowGroupGap,
                                     EvrinixTT = label.EvrinixTT,
+                                    TytonTT = label.TytonTT,
                                     TTMedia = label.TTMedia,
                                     TTGapWidth = label.TTGapWidth,
                                     TTGapOffset = label.TTGapOffset,
