@@ -182,7 +182,10 @@ namespace LandeVio.UI.Printing
             var cell = LabelLayout.Cell(labelPosition, this.Template.SheetData.Columns);
             var left = this.GetColumnOffset(cell.Item2);
             var top = this.GetRowOffset(cell.Item1);
-            this.AddLabel(template.DesignerView, isTable, row, left, top, lastCopy);
+            // A back drawn from the front's own design shows the front's numbers: they advance
+            // after the back.
+            var backside = template.BacksideTemplateData != null ? template.BacksideTemplateData.DesignerView : template.DesignerView;
+            this.AddLabel(template.DesignerView, isTable, row, left, top, lastCopy, !this.doubleSided || backside != template.DesignerView);
             if (isTable && data.Flags.Has(PrintDataFlags.XmtElementsColumn))
             {
                 this.AddXmtTexts(data, row, false, left, top);
@@ -192,10 +195,9 @@ namespace LandeVio.UI.Printing
             {
                 // The back is mirrored across the sheet so it lands behind its front when the
                 // sheet is turned over, whatever the margins.
-                var backside = template.BacksideTemplateData != null ? template.BacksideTemplateData.DesignerView : template.DesignerView;
                 var pageWidth = this.GetPageWidthDip(this.Template);
                 var backLeft = pageWidth + pageWidth - left - this.GetLabelWidthDip();
-                this.AddLabel(backside, isTable, row, backLeft, top, lastCopy);
+                this.AddLabel(backside, isTable, row, backLeft, top, lastCopy, true);
                 if (isTable && data.Flags.Has(PrintDataFlags.XmtDoubleSided))
                 {
                     this.AddXmtTexts(data, row, true, backLeft, top);
@@ -208,7 +210,7 @@ namespace LandeVio.UI.Printing
             }
         }
 
-        private void AddLabel(DesignerView view, bool isTable, int row, double left, double top, bool lastCopy)
+        private void AddLabel(DesignerView view, bool isTable, int row, double left, double top, bool lastCopy, bool advance)
         {
             var elements = view.Elements.ToList();
             if (isTable)
@@ -237,7 +239,7 @@ namespace LandeVio.UI.Printing
 
             // Serial numbers advance per printed label, sequences after a label's last copy; a
             // preview leaves them as they are.
-            if (!this.isPreview)
+            if (!this.isPreview && advance)
             {
                 foreach (var element in elements.Where(e => e.Shape.IsIncremental || (e.Shape.IsSequence && lastCopy)))
                 {

@@ -97,7 +97,8 @@ namespace LandeVio.UI.Modules.Core.Views
 
         /// <summary>
         /// Hands the label with its elements (the surface: label control and canvas, at the label's
-        /// size) to the printing's drawing, with the grid and the guide lines hidden meanwhile.
+        /// size) to the printing's drawing, with the grid, the guide lines and the elements marked
+        /// not to print hidden meanwhile.
         /// </summary>
         public T DrawPrintSurface<T>(Func<FrameworkElement, T> draw)
         {
@@ -106,6 +107,8 @@ namespace LandeVio.UI.Modules.Core.Views
             {
                 guideLine.Visibility = Visibility.Collapsed;
             }
+            var notPrinted = _canvas.Children.OfType<Decorator>().Where(d => d.Child is Designer.Controls.DesignerElementContentControl control && control.Element != null && control.Element.DoNotPrint).ToList();
+            notPrinted.ForEach(d => d.Visibility = Visibility.Hidden);
 
             try
             {
@@ -113,6 +116,7 @@ namespace LandeVio.UI.Modules.Core.Views
             }
             finally
             {
+                notPrinted.ForEach(d => d.Visibility = Visibility.Visible);
                 if (ViewModel != null)
                 {
                     ShowGridAndGuideLines(ViewModel);

@@ -1019,8 +1019,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
         /// <summary>
         /// Column layout, with W = widest front side + widest reverse side: data in columns 0..W-1,
-        /// then W+1 copies, W+2 marker, W+3 font name, W+4 font size, W+5 reverse count, W+6
-        /// reverse data. Example: front 3 and reverse 2 give W = 5, copies in 6, marker in 7.
+        /// then W copies, W+1 marker, W+2 element count, W+3 font name, W+4 font size, W+5 reverse
+        /// count, W+6 reverse data start. Example: front 3 and reverse 2 give W = 5, copies in 5,
+        /// marker in 6.
         /// </summary>
         public bool LoadFromXmtJob(IEnumerable<XmtJob> jobs)
         {
@@ -1122,8 +1123,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                     colCount = 0;
                 }
 
-                // Column W is typed Count, but rows write nothing there; W is an empty padding
-                // cell.
+                // Column W holds the copies.
                 View.CustomControl.SetColumnType(colWidth, ColumnTypes.Count);
                 View.CustomControl.SetColumnType(copiesCol, job.MarkerType == MarkerType.UserDefined ? ColumnTypes.XmtUserDefinedProduct : ColumnTypes.XmtStandardProduct);
 
