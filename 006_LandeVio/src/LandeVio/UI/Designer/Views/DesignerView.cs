@@ -97,8 +97,8 @@ namespace LandeVio.UI.Modules.Core.Views
 
         /// <summary>
         /// Hands the label with its elements (the surface: label control and canvas, at the label's
-        /// size) to the printing's drawing, with the grid, the guide lines and the elements marked
-        /// not to print hidden meanwhile.
+        /// size) to the printing's drawing, with the grid, the guide lines, the label's outline, the
+        /// field contours and the elements marked not to print hidden meanwhile.
         /// </summary>
         public T DrawPrintSurface<T>(Func<FrameworkElement, T> draw)
         {
@@ -109,6 +109,11 @@ namespace LandeVio.UI.Modules.Core.Views
             }
             var notPrinted = _canvas.Children.OfType<Decorator>().Where(d => d.Child is Designer.Controls.DesignerElementContentControl control && control.Element != null && control.Element.DoNotPrint).ToList();
             notPrinted.ForEach(d => d.Visibility = Visibility.Hidden);
+            var contours = _canvas.Children.OfType<Decorator>().Select(d => d.Child as Designer.Controls.DesignerElementContentControl)
+                .Where(c => c != null && c.Template != null).Select(c => c.Template.FindName("Contour", c) as UIElement).Where(c => c != null).ToList();
+            contours.ForEach(c => c.Visibility = Visibility.Collapsed);
+            var outline = _labelControl.BorderBrush;
+            _labelControl.BorderBrush = Brushes.Transparent;
 
             try
             {
@@ -117,6 +122,8 @@ namespace LandeVio.UI.Modules.Core.Views
             finally
             {
                 notPrinted.ForEach(d => d.Visibility = Visibility.Visible);
+                contours.ForEach(c => c.ClearValue(UIElement.VisibilityProperty));
+                _labelControl.BorderBrush = outline;
                 if (ViewModel != null)
                 {
                     ShowGridAndGuideLines(ViewModel);
