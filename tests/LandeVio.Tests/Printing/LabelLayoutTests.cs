@@ -26,5 +26,19 @@ namespace LandeVio.Tests.Printing
 
             Assert.Equal(expected, LabelLayout.UnitCount(data, perSheet));
         }
+
+        // The engine's worker waits for the page that says it is the last; a static design's one
+        // page per set must say so.
+        [Theory]
+        [InlineData(PrintDataFlags.Direct, true, 0, 1, true)]
+        [InlineData(PrintDataFlags.Direct | PrintDataFlags.StaticTemplate, true, 0, 1, false)]
+        [InlineData(PrintDataFlags.Direct | PrintDataFlags.StaticTemplate, true, 0, 2, true)]
+        [InlineData(PrintDataFlags.Direct, false, 1, 2, false)]
+        public void LastPageOfTheLastSetEndsTheJob(PrintDataFlags flags, bool unitsLeft, int currentSet, int sets, bool expected)
+        {
+            var data = new LabelPrintData { Flags = flags, CurrentSet = currentSet, Sets = sets };
+
+            Assert.Equal(expected, LabelLayout.MorePages(data, unitsLeft));
+        }
     }
 }

@@ -122,9 +122,7 @@ namespace LandeVio.UI.Printing
 
             var more = data.Current < units && !this.context.AbortJob;
             this.labelsAvailable = this.position < perSheet;
-            // A static template prints one page per set (the printer repeats it), so that page is
-            // the set's last.
-            data.MorePages = (more && !data.Flags.Has(PrintDataFlags.StaticTemplate)) || data.CurrentSet < data.Sets - 1;
+            data.MorePages = LabelLayout.MorePages(data, more);
 
             return more;
         }
@@ -462,6 +460,15 @@ namespace LandeVio.UI.Printing
             }
 
             return Math.Max(data.Labels * labelsPerSheet - data.SkipCount, 1);
+        }
+
+        /// <summary>
+        /// Whether a page follows: units left in this set, or another set. A static template
+        /// prints one page per set (the printer repeats it), so that page is the set's last.
+        /// </summary>
+        public static bool MorePages(LabelPrintData data, bool unitsLeft)
+        {
+            return (unitsLeft && !data.Flags.Has(PrintDataFlags.StaticTemplate)) || data.CurrentSet < data.Sets - 1;
         }
     }
 }
