@@ -12,7 +12,6 @@ using LandeVio.UI.Designer;
 using LandeVio.UI.Designer.Controls;
 using LandeVio.UI.Extensions;
 using LandeVio.Core.Extensions;
-using LandeVio.UI.Modules.Core.Views;
 
 namespace LandeVio.UI.Thumbs {
     public sealed class MoveThumb : Thumb {
@@ -21,11 +20,6 @@ namespace LandeVio.UI.Thumbs {
         /// elements a running drag moves.
         /// </summary>
         private List<IDesignerElement> _selectedElements;
-
-        /// <summary>
-        /// The designer whose undo step the running drag holds (set by the first delta).
-        /// </summary>
-        private DesignerView _undoStepDesigner;
 
         public MoveThumb() {
             Loaded += OnLoaded;
@@ -74,10 +68,7 @@ namespace LandeVio.UI.Thumbs {
                     return;
                 }
 
-                if (_undoStepDesigner == null) {
-                    _undoStepDesigner = item.Designer;
-                    _undoStepDesigner.BeginUndoStep();
-                }
+                item.Designer.BeginUndoStep();
 
                 var deltaElement = delta.SetAngle(item.Element.RotationAngle);
                 _selectedElements.ForEach(i => i.MouseMove(deltaElement));
@@ -88,10 +79,7 @@ namespace LandeVio.UI.Thumbs {
 
         private void MoveThumbDragCompleted(object sender, DragCompletedEventArgs e) {
             _selectedElements.ForEach(i => i.Complete());
-            if (_undoStepDesigner != null) {
-                _undoStepDesigner.EndUndoStep();
-                _undoStepDesigner = null;
-            }
+            (DataContext as DesignerElementContentControl)?.Designer?.EndUndoStep();
             e.Handled = true;
         }
     }

@@ -33,7 +33,6 @@ namespace LandeVio.UI.Thumbs {
         /// Kept from drag start so each delta can ask the same designer for the mouse position.
         /// </summary>
         private DesignerView _designer;
-        private bool _isUndoStepBegun;
         private List<IDesignerElement> _selectedElements;
         private DesignerElementContentControl _selectedDesignerElementControl;
         public ResizeThumb() {
@@ -80,10 +79,7 @@ namespace LandeVio.UI.Thumbs {
             var handled = _selectedElements.IsNotEmpty();
 
             if (handled) {
-                if (!_isUndoStepBegun) {
-                    _isUndoStepBegun = true;
-                    _designer.BeginUndoStep();
-                }
+                _designer.BeginUndoStep();
 
                 var delta = new Point(e.HorizontalChange, e.VerticalChange);
                 var currentMousePosition = _designer.GetCurrentMousePosition();
@@ -97,10 +93,7 @@ namespace LandeVio.UI.Thumbs {
 
         private void ResizeThumbDragCompleted(object sender, DragCompletedEventArgs e) {
             _selectedElements.ForEach(i => i.Complete());
-            if (_isUndoStepBegun) {
-                _isUndoStepBegun = false;
-                _designer.EndUndoStep();
-            }
+            _designer?.EndUndoStep();
             e.Handled = true;
         }
     }

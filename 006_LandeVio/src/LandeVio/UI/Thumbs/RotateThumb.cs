@@ -14,7 +14,6 @@ namespace LandeVio.UI.Thumbs {
     public sealed class RotateThumb : Thumb {
         private DesignerElementContentControl _selectedDesignerElementControl;
         private List<IDesignerElement> _selectedElements;
-        private bool _isUndoStepBegun;
 
         public RotateThumb() {
             DragStarted += RotateThumbDragStarted;
@@ -37,10 +36,7 @@ namespace LandeVio.UI.Thumbs {
 
         private void RotateThumbDragDelta(object sender, DragDeltaEventArgs e) {
             if (_selectedElements.IsNotEmpty()) {
-                if (!_isUndoStepBegun) {
-                    _isUndoStepBegun = true;
-                    _selectedDesignerElementControl.Designer.BeginUndoStep();
-                }
+                _selectedDesignerElementControl.Designer.BeginUndoStep();
 
                 // The angle comes only from the element under this handle, so every selected
                 // element receives the identical value rather than one of its own.
@@ -54,10 +50,7 @@ namespace LandeVio.UI.Thumbs {
 
         private void RotateThumbDragCompleted(object sender, DragCompletedEventArgs e) {
             _selectedElements.ForEach(i => i.Complete());
-            if (_isUndoStepBegun) {
-                _isUndoStepBegun = false;
-                _selectedDesignerElementControl.Designer.EndUndoStep();
-            }
+            _selectedDesignerElementControl?.Designer?.EndUndoStep();
             e.Handled = true;
         }
     }

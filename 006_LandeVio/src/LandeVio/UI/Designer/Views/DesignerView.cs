@@ -107,10 +107,11 @@ namespace LandeVio.UI.Modules.Core.Views
             {
                 guideLine.Visibility = Visibility.Collapsed;
             }
-            var notPrinted = _canvas.Children.OfType<Decorator>().Where(d => d.Child is Designer.Controls.DesignerElementContentControl control && control.Element != null && control.Element.DoNotPrint).ToList();
+            var hosts = _canvas.Children.OfType<Decorator>().Where(d => d.Child is Designer.Controls.DesignerElementContentControl).ToList();
+            var notPrinted = hosts.Where(d => ((Designer.Controls.DesignerElementContentControl)d.Child).Element?.DoNotPrint == true).ToList();
             notPrinted.ForEach(d => d.Visibility = Visibility.Hidden);
-            var contours = _canvas.Children.OfType<Decorator>().Select(d => d.Child as Designer.Controls.DesignerElementContentControl)
-                .Where(c => c != null && c.Template != null).Select(c => c.Template.FindName("Contour", c) as UIElement).Where(c => c != null).ToList();
+            var contours = hosts.Select(d => (Designer.Controls.DesignerElementContentControl)d.Child).Where(c => c.Template != null)
+                .Select(c => c.Template.FindName("Contour", c) as UIElement).Where(c => c != null).ToList();
             contours.ForEach(c => c.Visibility = Visibility.Collapsed);
             var outline = _labelControl.BorderBrush;
             _labelControl.BorderBrush = Brushes.Transparent;
@@ -477,7 +478,8 @@ namespace LandeVio.UI.Modules.Core.Views
         /// <summary>
         /// A drag of a handle moves, resizes or rotates all selected elements as one user action:
         /// the state before it is its one undo step, the elements' own undo points are left out
-        /// until EndUndoStep.
+        /// until EndUndoStep. Each move of the drag calls it: once the step is begun, AddUndoPoint
+        /// adds nothing more.
         /// </summary>
         public void BeginUndoStep()
         {
