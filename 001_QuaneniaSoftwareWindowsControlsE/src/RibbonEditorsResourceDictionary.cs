@@ -13,7 +13,7 @@ namespace QuaneniaSoftware.Windows.Controls.Editors.Interop.Ribbon {
     /// </summary>
     private RibbonEditorsResourceDictionary() {
       // Set source
-      this.Source = QuaneniaSoftware.Windows.Themes.ThemedResourceDictionary.GetLocationUri(System.Reflection.Assembly.GetExecutingAssembly(), "RELATIVE_SOURCE_FILE");
+      this.Source = QuaneniaSoftware.Windows.Themes.ThemedResourceDictionary.GetLocationUri(System.Reflection.Assembly.GetExecutingAssembly(), "Themes/RibbonEditors.xaml");
     }
 
 

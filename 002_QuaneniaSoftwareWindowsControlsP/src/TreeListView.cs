@@ -240,6 +240,9 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
 			this.AddHandler(TreeListView.LoadedEvent, new RoutedEventHandler(this.OnLoaded));
 			this.AddHandler(TreeListView.UnloadedEvent, new RoutedEventHandler(this.OnUnloaded));
 
+			// Prime the coercion so that Columns holds a collection before columns are added to it
+			this.CoerceValue(TreeListView.ColumnsProperty);
+
 			// Register a themed resource dictionary registrar for XBAPs
 			if (BrowserInteropHelper.IsBrowserHosted) {
 				var themedGenerics = new PropertyGridAssemblyThemedResourceDictionaryRegistrar();

@@ -9,7 +9,7 @@ namespace LandeVio.UI
         public const string StartupDirectory = "StartupDirectory";
 
         public const string PropertyGrid_DateFormat = "UserDateFormat";
-        public const string PropertyGrid_File = "FileName";
+        public const string PropertyGrid_File = "AttachedTemplate";
         public const string PropertyGrid_CsvFile = "CsvFile";
         public const string PropertyGrid_TableFile = "TableFile";
         public const string PropertyGrid_WatermarkAngle = "WatermarkAngle";

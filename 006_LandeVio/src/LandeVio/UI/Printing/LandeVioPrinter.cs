@@ -562,11 +562,12 @@ namespace LandeVio.UI.Printing
                 isDoubleSided = true;
             }
 
-            // Double-sided or backside labels double the page width so both faces fit on one page.
-            // ElteTix jobs print on the printer's own paper; their built-in template has no size.
+            // Continuous and XMT double-sided labels double the page width so both faces fit on one
+            // page; a double-sided design's back has a page of its own. ElteTix jobs print on the
+            // printer's own paper; their built-in template has no size.
             if (!labelPrintData.Flags.Has(PrintDataFlags.ElteTixPrinting))
             {
-                SetPageSize(printTicket, labelTemplate, (firstTemplate.BacksideTemplateData != null || isDoubleSided) ? 2.0d : 1.0d);
+                SetPageSize(printTicket, labelTemplate, isDoubleSided ? 2.0d : 1.0d);
             }
 
             PrintJobInfo printJob = null;

@@ -23,7 +23,8 @@ namespace LandeVio.UI.Printing
     /// of one sheet (after the skipped positions on the first sheet) with rendered labels, each
     /// table row repeated for its copies; EndPage lays the page out, adds it to the document and
     /// hands its visual to the page action (the print engine). Labels printed on both faces put
-    /// the back side on the right half of a double-width page.
+    /// the back side on the right half of a double-width page; a double-sided design printed
+    /// duplex puts it on the next page, the sheet's back.
     /// </summary>
     internal sealed class PrintDocument : LabelPageBuilder, IPrintDocument
     {
@@ -40,6 +41,8 @@ namespace LandeVio.UI.Printing
         private int copiesPlaced;
         private bool firstPage = true;
         private bool labelsAvailable;
+        private FixedPage backPage;
+        private LabelPrintData printData;
 
         public PrintDocument(PrintTemplateContext context, IUnityContainer container, Action<Visual> pageAction, bool isPreview)
             : base(context.Templates.Values.First().DesignerView.ViewModel.LabelTemplate)
@@ -49,7 +52,7 @@ namespace LandeVio.UI.Printing
             this.isPreview = isPreview;
             this.defaultTemplate = context.Templates.Values.First();
 
-            this.doubleSided = this.defaultTemplate.BacksideTemplateData != null || context.XmtDoubleSided
+            this.doubleSided = context.XmtDoubleSided
                 || this.defaultTemplate.DesignerView.DoubleSidedLabelType.LabelType == LabelType.Continuous;
 
             if (this.doubleSided)
@@ -81,6 +84,7 @@ namespace LandeVio.UI.Printing
             data.Current = 0;
             this.copiesPlaced = 0;
             this.labelsAvailable = true;
+            this.printData = data;
             this.SetPrinting(true);
         }
 
@@ -90,6 +94,13 @@ namespace LandeVio.UI.Printing
 
             if (this.CurrentPage == null)
             {
+                // A double-sided design printed duplex has its backs on a page of their own.
+                if (data.Flags.Has(PrintDataFlags.DuplexPrinting) && this.defaultTemplate.DesignerView.DoubleSidedLabelType.LabelType == LabelType.DoubleSided)
+                {
+                    this.CreateFixedPage();
+                    this.backPage = this.CurrentPage;
+                }
+
                 this.CreateFixedPage();
                 this.position = this.firstPage ? LabelLayout.FirstPosition(data.SkipCount, data.MaxSkip, perSheet) : 0;
                 data.PrintCutOperation = PrintCutOperation.Ignore;
@@ -141,7 +152,21 @@ namespace LandeVio.UI.Printing
             this.position = 0;
             this.labelsAvailable = false;
 
+            var back = this.backPage;
+            this.backPage = null;
+            if (back == null || this.context.AbortJob)
+            {
+                this.pageAction(page);
+                return;
+            }
+
+            // The sheet's back page follows its front, so the front always has more to come.
+            this.Document.Pages.Add(this.LayoutPage(back));
+            var more = this.printData.MorePages;
+            this.printData.MorePages = true;
             this.pageAction(page);
+            this.printData.MorePages = more;
+            this.pageAction(back);
         }
 
         public void EndPrinting()
@@ -183,23 +208,33 @@ namespace LandeVio.UI.Printing
             // A back drawn from the front's own design shows the front's numbers: they advance
             // after the back.
             var backside = template.BacksideTemplateData != null ? template.BacksideTemplateData.DesignerView : template.DesignerView;
-            this.AddLabel(template.DesignerView, isTable, row, left, top, lastCopy, !this.doubleSided || backside != template.DesignerView);
+            this.AddLabel(template.DesignerView, isTable, row, left, top, lastCopy, !(this.doubleSided || this.backPage != null) || backside != template.DesignerView);
             if (isTable && data.Flags.Has(PrintDataFlags.XmtElementsColumn))
             {
                 this.AddXmtTexts(data, row, false, left, top);
             }
 
-            if (this.doubleSided)
+            if (this.doubleSided || this.backPage != null)
             {
                 // The back is mirrored across the sheet so it lands behind its front when the
-                // sheet is turned over, whatever the margins.
+                // sheet is turned over, whatever the margins: on the right half of the page, or on
+                // the back page, there turned when the design asks.
                 var pageWidth = this.GetPageWidthDip(this.Template);
-                var backLeft = pageWidth + pageWidth - left - this.GetLabelWidthDip();
+                var backLeft = (this.backPage != null ? 0 : pageWidth) + pageWidth - left - this.GetLabelWidthDip();
+                var front = this.CurrentPage;
+                this.CurrentPage = this.backPage ?? front;
                 this.AddLabel(backside, isTable, row, backLeft, top, lastCopy, true);
+                if (this.backPage != null && template.DesignerView.DoubleSidedLabelType.RotateDuplexPrint == ReverseSide.Rotated)
+                {
+                    this.backPage.Children[this.backPage.Children.Count - 1].RenderTransform = new RotateTransform(180, this.GetLabelWidthDip() / 2, this.GetLabelHeightDip() / 2);
+                }
+
                 if (isTable && data.Flags.Has(PrintDataFlags.XmtDoubleSided))
                 {
                     this.AddXmtTexts(data, row, true, backLeft, top);
                 }
+
+                this.CurrentPage = front;
             }
 
             if (isTable && data.Table.CutRows != null && data.Table.CutRows.Contains(row))
@@ -210,7 +245,7 @@ namespace LandeVio.UI.Printing
 
         private void AddLabel(DesignerView view, bool isTable, int row, double left, double top, bool lastCopy, bool advance)
         {
-            var elements = view.Elements.ToList();
+            var elements = view.AllElements().ToList();
             if (isTable)
             {
                 foreach (var element in elements)
@@ -411,7 +446,7 @@ namespace LandeVio.UI.Printing
                 }
             }
 
-            foreach (var element in views.Distinct().SelectMany(v => v.Elements))
+            foreach (var element in views.Distinct().SelectMany(v => v.AllElements()))
             {
                 element.Shape.IsPrinting = printing;
             }

@@ -56,8 +56,8 @@ namespace LandeVio.UI.Printing
 
         /// <summary>
         /// Deselects the elements of every designer so no selection marks are printed, and gives a
-        /// continuous label the other side's design as its back; false when a template has no
-        /// label to print.
+        /// continuous or double-sided label the other side's design as its back; false when a
+        /// template has no label to print.
         /// </summary>
         public bool PrepareLabelsForPrint()
         {
@@ -87,12 +87,13 @@ namespace LandeVio.UI.Printing
         }
 
         /// <summary>
-        /// The back of a continuous label is the open design its DoubleSidedLabelType's
-        /// AttachedTemplatePath names (opening a design opens that one too); null for other labels.
+        /// The back of a continuous or double-sided label is the open design its
+        /// DoubleSidedLabelType's AttachedTemplatePath names (opening a design opens that one too);
+        /// null for other labels.
         /// </summary>
         private static LandeVio.UI.Modules.Core.Views.DesignerView GetBackside(LandeVio.UI.Modules.Core.Views.DesignerView designer)
         {
-            if (designer.IsSingleSided || designer.DoubleSidedLabelType.LabelType != LabelType.Continuous)
+            if (designer.IsSingleSided || (designer.DoubleSidedLabelType.LabelType != LabelType.Continuous && designer.DoubleSidedLabelType.LabelType != LabelType.DoubleSided))
             {
                 return null;
             }

@@ -29,8 +29,8 @@ namespace LandeVio.UI.Printing
         public IUnityContainer Container { get; private set; }
 
         /// <summary>
-        /// Template printed on the back face, beside the front on a double-width page; null for
-        /// one-sided labels.
+        /// Template printed on the back face, beside the front on a double-width page (a
+        /// double-sided design printed duplex: on the sheet's back page); null for one-sided labels.
         /// </summary>
         public PrintTemplateData BacksideTemplateData { get; set; }
 

@@ -588,19 +588,33 @@ namespace LandeVio.UI.Modules.Core.Views
 
         #region Queries
 
+        /// <summary>
+        /// The design's elements with the members of its groups (and of groups within them).
+        /// </summary>
+        public IEnumerable<IDesignerElement> AllElements()
+        {
+            return _elements.SelectMany(WithMembers);
+        }
+
+        private static IEnumerable<IDesignerElement> WithMembers(IDesignerElement element)
+        {
+            var group = element.Shape as IGroupShape;
+            return group == null ? new[] { element } : new[] { element }.Concat(group.ChildElements.SelectMany(WithMembers));
+        }
+
         public bool AnyElementsRequireTable()
         {
-            return _elements.Any(e => e.Shape.IsTableElement);
+            return AllElements().Any(e => e.Shape.IsTableElement);
         }
 
         public bool AnyElementsIncremental()
         {
-            return _elements.Any(e => e.Shape.IsIncremental);
+            return AllElements().Any(e => e.Shape.IsIncremental);
         }
 
         public bool AnyElementsSequential()
         {
-            return _elements.Any(e => e.Shape.IsSequence);
+            return AllElements().Any(e => e.Shape.IsSequence);
         }
 
         public IEnumerable<TextConstantShape> GetDynamicElements()

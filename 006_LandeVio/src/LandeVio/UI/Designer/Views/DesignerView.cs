@@ -115,6 +115,7 @@ namespace LandeVio.UI.Modules.Core.Views
             contours.ForEach(c => c.Visibility = Visibility.Collapsed);
             var outline = _labelControl.BorderBrush;
             _labelControl.BorderBrush = Brushes.Transparent;
+            _labelControl.InvalidateVisual();
 
             try
             {
@@ -125,6 +126,7 @@ namespace LandeVio.UI.Modules.Core.Views
                 notPrinted.ForEach(d => d.Visibility = Visibility.Visible);
                 contours.ForEach(c => c.ClearValue(UIElement.VisibilityProperty));
                 _labelControl.BorderBrush = outline;
+                _labelControl.InvalidateVisual();
                 if (ViewModel != null)
                 {
                     ShowGridAndGuideLines(ViewModel);

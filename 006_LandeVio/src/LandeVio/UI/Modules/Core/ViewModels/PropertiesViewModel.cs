@@ -102,7 +102,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                 }
                 else if (selectedDesignerElement.Shape != null)
                 {
-                    View.propertyGrid.SelectedObject = selectedDesignerElement.Shape.Properties;
+                    // A new one-item list, so the grid takes it even when the element was the first
+                    // of a multi-selection it still holds as SelectedObject.
+                    View.propertyGrid.SelectedObjects = new[] { selectedDesignerElement.Shape.Properties };
                 }
             }
         }
