@@ -1,7 +1,8 @@
 // Stands in for the AppLimit.NetSparkle update checker: only the members LandeVio calls
 // (ctor(appcast url), checkLoopFinished, TrustEverySSLConnection, StartLoop, StopLoop).
 // A check downloads the appcast and compares its newest item version with the running program's
-// version; the outcome is written to the trace.
+// version; the outcome is written to the trace, and a newer version is shown to the user (the newest
+// and the running version) before checkLoopFinished is raised.
 using System;
 using System.Diagnostics;
 using System.Linq;
@@ -9,6 +10,7 @@ using System.Net;
 using System.Net.Security;
 using System.Reflection;
 using System.Threading;
+using System.Windows;
 using System.Xml.Linq;
 
 namespace AppLimit.NetSparkle
@@ -52,8 +54,11 @@ namespace AppLimit.NetSparkle
 				if (!string.IsNullOrEmpty(appcastUrl))
 				{
 					Version latest = ReadLatestVersion();
-					var current = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Version;
+					var program = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName();
+					var current = program.Version;
 					Trace.TraceInformation("Update check: latest {0}, running {1}, update available: {2}.", latest, current, latest != null && latest > current);
+					if (latest != null && latest > current && !stopped)
+						MessageBox.Show(string.Format("A newer version is available: {0}. The running version is {1}.", latest, current), program.Name, MessageBoxButton.OK, MessageBoxImage.Information);
 					canceled = stopped;
 				}
 			}

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using System.Windows.Markup;
 using QuaneniaSoftware.Windows.Controls.Ribbon.Controls;
 
@@ -84,11 +85,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon
 				var copy = new System.Windows.Controls.Button
 				{
 					Content = label is UIElement ? null : label,
-					Command = source.Command,
-					CommandParameter = source.CommandParameter,
 					CommandTarget = source.CommandTarget,
 					ToolTip = source.ToolTip
 				};
+				// The source's command may be bound after the toolbar is filled: the copy follows it.
+				copy.SetBinding(ButtonBase.CommandProperty, new Binding("Command") { Source = source });
+				copy.SetBinding(ButtonBase.CommandParameterProperty, new Binding("CommandParameter") { Source = source });
 				quickAccessToolBar.Items.Add(copy);
 			}
 			return failed;

@@ -15,6 +15,15 @@ namespace LandeVio.Tests.Printing
             }
         }
 
+        // The options dialog parses the culture setting; nothing sets it before the first open.
+        [Fact]
+        public void CultureSettingDefaultParses()
+        {
+            var culture = (string)LandeVio.UI.Properties.Settings.Default.Properties["Culture"].DefaultValue;
+
+            Assert.Equal(Cultures.EnglishUS, CultureNames.ParseCulture(culture));
+        }
+
         [Fact]
         public void NameInOtherCaseIsRejected()
         {

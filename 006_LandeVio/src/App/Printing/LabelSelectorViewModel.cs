@@ -55,6 +55,8 @@ namespace App.Printing
             var currLable = _unityContainer.Resolve<Label>("CurrentLabel");
 
             CurrentLabel = string.IsNullOrEmpty(currLable.Name) ? _appService.GetDefaultLabel() : currLable;
+            // The listed label with the same Id is the current one, so Delete finds it.
+            CurrentLabel = Labels.FirstOrDefault(l => l.Id == CurrentLabel.Id) ?? CurrentLabel;
             Family = CurrentLabel.Family;
 
             _closeCommand = new RelayCommand(o => WindowClose(true), o => CanClose());

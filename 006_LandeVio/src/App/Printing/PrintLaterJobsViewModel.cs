@@ -460,7 +460,7 @@ namespace App.Printing
 
             foreach (var job in parameter.OfType<GroupJob>())
             {
-                // Unlike ChangeJobs, a fresh view model is resolved for each entry, so disposing
+                // As in ChangeJobs, a fresh view model is resolved for each entry, so disposing
                 // it in the callback does not affect the next entry.
                 var viewModel = container.Resolve<PrintLaterGroupJobPropertiesViewModel>();
                 viewModel.Name = job.Name;

@@ -185,8 +185,8 @@ namespace App.Printing
             }
             var files = Directory.GetFiles(fullpath, MacrosFilter);
 
-            // The backing field is replaced directly with no change notice, so this only works
-            // before the view binds, as in the constructor.
+            // The backing field is replaced directly with no change notice; the view reads it
+            // again when the dialog is shown.
             _AvailableMacros = new ObservableCollection<MacroDefinition>();
 
             foreach (string file in files)

@@ -41,9 +41,9 @@ namespace App.Printing
 
             CloseCommand = new RelayCommand(p => Close(), p => true);
             PrintAllJobsCommand = new RelayCommand(p => DoPrint());
-            PrintSelectedJobCommand = new RelayCommand(p => DoPrint(PrintOperation.Print));
-            PreviewSelectedJobCommand = new RelayCommand(p => DoPrint(PrintOperation.PrintPreview));
-            OpenDesignForEditCommand = new RelayCommand(p => OpenDesign());
+            PrintSelectedJobCommand = new RelayCommand(p => DoPrint(PrintOperation.Print), p => SelectedItem != null);
+            PreviewSelectedJobCommand = new RelayCommand(p => DoPrint(PrintOperation.PrintPreview), p => SelectedItem != null);
+            OpenDesignForEditCommand = new RelayCommand(p => OpenDesign(), p => SelectedItem != null);
             OpenAllJobsCommand = new RelayCommand(p => OpenAllDesigns());
             ShowXmtEditorCommand = new RelayCommand(p => ShowXmtEditor());
             XmtJobs = new ObservableCollection<XmtJob>();
@@ -152,8 +152,8 @@ namespace App.Printing
             // The parser receives the fallback printer before parsing, so the default template
             // printer setting and the selected printer must be available before any load.
             _xmtFileParser.DoWork(fileStream, DefaultXmtPrinter);
-            // A new collection replaces the old one without raising a change notification, so a
-            // bound list shows it only if loading happens before the view binds.
+            // A new collection replaces the old one without raising a change notification; the
+            // view reads it again when the dialog is shown.
             XmtJobs = new ObservableCollection<XmtJob>(_xmtFileParser.Jobs);
         }
 
@@ -161,7 +161,7 @@ namespace App.Printing
         {
             FilePath = filePath;
             // Unlike the stream overload, this overload records the path, which the editor command
-            // needs; a stream load leaves the path empty and the editor does nothing.
+            // needs; for a stream load the caller sets the path.
             _xmtFileParser.DoWork(filePath, DefaultXmtPrinter);
             XmtJobs = new ObservableCollection<XmtJob>(_xmtFileParser.Jobs);
         }
@@ -180,8 +180,7 @@ namespace App.Printing
                 IList<XmtJob> oneItemList = new List<XmtJob> { SelectedItem };
                 vm.LoadFromXmtJob(oneItemList);
 
-                // Marker is opened as a file only for user-defined markers; SelectedItem must be
-                // non-null here, or this line throws.
+                // Marker is opened as a file only for user-defined markers.
                 if (SelectedItem.MarkerType == MarkerType.UserDefined)
                 {
                     _services.OpenFile(SelectedItem.Marker, true);
@@ -227,8 +226,6 @@ namespace App.Printing
 
             if (vm != null)
             {
-                // SelectedItem may be null when nothing is selected, in which case the list holds
-                // a null and the printer lookup below throws.
                 IList<XmtJob> oneItemList = new List<XmtJob> { SelectedItem };
                 vm.LoadFromXmtJob(oneItemList);
                 // The job's own printer is used, not the default printer.
@@ -238,7 +235,7 @@ namespace App.Printing
 
         private void ShowXmtEditor()
         {
-            // Empty until a file is loaded by path, so the editor opens only for path-based loads.
+            // Empty for an untitled editor's jobs: there is no file to open.
             if (string.IsNullOrEmpty(FilePath))
             {
                 return;

@@ -471,7 +471,7 @@ namespace LandeVio.UI
 
 		public string Culture { get { return settings.Culture; } set { settings.Culture = value; settings.Save(); } }
 		public int PrintPreviewLimit { get { return settings.PrintPreviewLimit; } set { settings.PrintPreviewLimit = value; settings.Save(); } }
-		public Unit Units { get { return settings.UseMetric ? Unit.Mm : Unit.Inch; } set { settings.UseMetric = value == Unit.Mm; settings.Save(); } }
+		public Unit Units { get { return settings.Units; } set { settings.Units = value; settings.UseMetric = value != Unit.Inch; settings.Save(); } }
 		public bool LogPrintJobs { get { return settings.LogPrintJobs; } set { settings.LogPrintJobs = value; settings.Save(); } }
 		public bool IgnorePrintErrors { get { return settings.IgnorePrintErrors; } set { settings.IgnorePrintErrors = value; settings.Save(); } }
 		public bool DocumentsReadOnly

@@ -128,13 +128,6 @@ namespace LandeVio.UI
             container.RegisterInstance<string>("StringImageFilter", appSettings["StringImageFilter"] ?? "Image");
             container.RegisterInstance<string>("AutomationTemplateSelect", appSettings["AutomationTemplateSelect"] ?? "Select template");
 
-            Guid clientId;
-            if (!Guid.TryParse(appSettings["ClientId"], out clientId))
-            {
-                clientId = Guid.Empty;
-            }
-            container.RegisterInstance<Guid>(StringLookup.GetString(954), clientId);
-
             // The label library and print later use the main connection, the automation
             // repositories their own.
             container.RegisterInstance<ConnectionStringSettings>(connection ?? new ConnectionStringSettings(ConnectionStringName, "Data Source=|DataDirectory|\\MediaFactory.db", "System.Data.SQLite"));

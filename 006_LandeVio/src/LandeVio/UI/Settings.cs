@@ -20,11 +20,14 @@ namespace LandeVio.UI.Properties
         [ApplicationScopedSetting, DefaultSettingValue("")]
         public string AutoUpdateUrl { get { return (string)this["AutoUpdateUrl"]; } }
 
-        [UserScopedSetting, DefaultSettingValue("")]
+        [UserScopedSetting, DefaultSettingValue("en-US")]
         public string Culture { get { return (string)this["Culture"]; } set { this["Culture"] = value; } }
 
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool UseMetric { get { return (bool)this["UseMetric"]; } set { this["UseMetric"] = value; } }
+
+        [UserScopedSetting, DefaultSettingValue("Inch")]
+        public LandeVio.Core.Unit Units { get { return (LandeVio.Core.Unit)this["Units"]; } set { this["Units"] = value; } }
 
         [UserScopedSetting, DefaultSettingValue("")]
         public string LabelCollection { get { return (string)this["LabelCollection"]; } set { this["LabelCollection"] = value; } }

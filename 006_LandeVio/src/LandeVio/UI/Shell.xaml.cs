@@ -1,5 +1,8 @@
+using System.ComponentModel;
+using System.Linq;
 using System.Windows;
 using Microsoft.Practices.Prism.Regions;
+using QuaneniaSoftware.Windows.Controls.Docking;
 
 namespace LandeVio.UI
 {
@@ -14,6 +17,17 @@ namespace LandeVio.UI
             RegionManager.SetRegionName(RibbonHost, InfragisticsAppLayout.Regions.Ribbon);
             RegionManager.SetRegionName(DockSiteHost, InfragisticsAppLayout.Regions.DockSite);
             RegionManager.SetRegionName(StatusBarHost, InfragisticsAppLayout.Regions.StatusBar);
+        }
+
+        /// <summary>
+        /// Closes the document windows as their own close does, so their save prompts run; a window
+        /// kept open (Cancel) keeps the shell open.
+        /// </summary>
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            var dockSite = DockSiteHost.Content as DockSite;
+            e.Cancel = dockSite != null && dockSite.DocumentWindows.ToList().Any(window => !window.Close());
+            base.OnClosing(e);
         }
     }
 }

@@ -511,7 +511,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                     }
                 }
                 if (this.IsPrinting) {
-                    this.ShowUnableToCloseMessage = true;
+                    MessageBox.Show(Strings.General.UnableToCloseWhilePrintingMessage, Strings.General.ApplicationName, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     e.Cancel = true;
                 } else if (this.IsDirty || this.View.IsDirty) {
                     if (!this.IsReadOnly) {
@@ -736,7 +736,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         public void SaveAs() {
             var dialogService = Container.Resolve<IFileDialogService>();
             string fileName = Path.GetFileName(this.FileName);
-            string filter = Strings.General.TemplateDesignFilter + "|" + Strings.General.JpegFileFilter;
+            string filter = Strings.General.TemplateDesignFilter + "|*.dsnx";
+            if (!string.IsNullOrEmpty(Strings.General.JpegFileFilter)) filter += "|" + Strings.General.JpegFileFilter;
             var requestedPath = dialogService.SaveFileDialog(fileName, ".dsnx", filter);
 
             if (string.IsNullOrEmpty(requestedPath)) {

@@ -390,6 +390,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                 dlgService.ShowDialog(model,
                     m =>
                     {
+                        if (m.DialogResult != true)
+                            return;
                         // The chosen name is matched against the offered list; if nothing matches,
                         // nothing is attached.
                         var designerView = items.FirstOrDefault(p => p.ViewModel.FileName == m.SelectedFile);
@@ -608,7 +610,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             using (var model = Container.Resolve<LabelSelectorViewModel>())
             {
                 var dialogService = Container.Resolve<IModalDialogService>();
-                dialogService.ShowDialog(model, new DialogCompletedHandler { dialog = model, owner = this }.OnConfirmDialogClosed);
+                dialogService.ShowDialog(model);
             }
         }
 

@@ -129,8 +129,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             // default text formatting
             FontFamily = new System.Windows.Media.FontFamily(StringLookup.Get(2286));
             // These defaults are assigned straight to the backing fields through private setters,
-            // so bound controls are not notified. They must be set before the view first reads
-            // them.
+            // so bound controls are not notified; the view reads them once the constructor is
+            // done.
             FontSize = 12d;
             FontColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Black);
             LineColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Black);
@@ -236,8 +236,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         {
             // retrieve shell view and close it
             var shell = Container.Resolve<Shell>();
-            // This guards against the container returning null for Shell. Closing the shell ends
-            // the main window.
+            // This guards against the container returning null for Shell. The shell closes its
+            // documents first, and stays open when one of them is kept.
             if (shell != null)
             {
                 shell.Close();

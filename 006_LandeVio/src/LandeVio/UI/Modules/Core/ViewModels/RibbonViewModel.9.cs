@@ -57,7 +57,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		private bool CanFileOpenFileExecute(object parameter) { return true; }
 		private void OnFileSaveExecute(object parameter) { SaveActiveDocument(false); }
 		private void OnFileSaveAsExecute(object parameter) { SaveActiveDocument(true); }
-		private bool CanFileSaveExecute(object parameter) { return dockSite.ActiveWindow is DesignerView || dockSite.ActiveWindow is TableView || dockSite.ActiveWindow is ElteTixDesignerView; }
+		private bool CanFileSaveExecute(object parameter) { return !applicationServices.DocumentsReadOnly && (dockSite.ActiveWindow is DesignerView || dockSite.ActiveWindow is TableView || dockSite.ActiveWindow is ElteTixDesignerView); }
 		private void OnFileOpenOdbcExecute(object parameter) { ShowConnectionStringDialog(true); }
 		private bool CanFileOpenOdbcExecute(object parameter) { return true; }
 		private void OnFileExitCommand(object parameter) { CloseShellWindow(); }
@@ -200,7 +200,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 			get
 			{
 				var model = ActiveTableViewModel;
-				return model != null && !model.IsReadOnly;
+				return model != null && !model.IsReadOnly && !model.IsTableProtected;
 			}
 		}
 

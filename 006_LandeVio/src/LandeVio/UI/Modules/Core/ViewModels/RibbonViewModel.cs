@@ -53,8 +53,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         private LandeVioPrinter printer;
 
         /// <summary>
-        /// Each ICommand field starts out null until it is assigned, so a binding that reads one
-        /// before then gets no command.
+        /// Each ICommand field starts out null until it is assigned; the view reads the commands
+        /// again once the constructor is done.
         /// </summary>
         private ICommand printCommand;
         private ICommand printPreviewCommand;

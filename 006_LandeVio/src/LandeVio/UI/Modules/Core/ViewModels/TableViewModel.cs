@@ -892,8 +892,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
         /// <summary>
         /// Text is written from the selected cell downward and rightward. The first FirstRow lines
-        /// are skipped, so FirstRow 2 begins at the third line. The file is read with
-        /// File.OpenText's default UTF-8, not with the Encoding option.
+        /// are skipped, so FirstRow 2 begins at the third line. The file is read with the Encoding
+        /// option, ANSI and OEM being the system's code pages (a byte order mark takes precedence).
         /// </summary>
         private bool LoadFromTextOptions(ImportTextOptions contents)
         {
@@ -901,10 +901,13 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
             var row = View.CustomControl.SelectedRowNumber;
             var col = View.CustomControl.SelectColumnNumber;
+            var encoding = contents.Encoding == LandeVio.Core.Encoding.ASCII ? System.Text.Encoding.ASCII
+                : contents.Encoding == LandeVio.Core.Encoding.OEM ? System.Text.Encoding.GetEncoding(System.Globalization.CultureInfo.CurrentCulture.TextInfo.OEMCodePage)
+                : System.Text.Encoding.Default;
 
             try
             {
-                using (var sr = File.OpenText(contents.Path))
+                using (var sr = new StreamReader(contents.Path, encoding))
                 {
                     string[] items;
                     string line;

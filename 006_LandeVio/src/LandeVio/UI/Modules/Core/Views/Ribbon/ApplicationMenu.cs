@@ -28,6 +28,8 @@ namespace LandeVio.UI.Modules.Core.Views.Ribbon
             Items.Add(new Separator());
             Items.Add(new TextBlock { Text = "Recent files", FontWeight = FontWeights.Bold, Margin = new Thickness(4) });
             Items.Add(recentFiles);
+            // Opens and saves add to the recent files: the menu lists them anew each time it opens.
+            IsVisibleChanged += (s, e) => { if (IsVisible) LoadMruList(); };
         }
 
         public Button FirstButton { get; private set; }
