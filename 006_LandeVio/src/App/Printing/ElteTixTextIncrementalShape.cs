@@ -23,7 +23,7 @@ namespace App.Printing
         public ElteTixTextIncrementalShape(Point origin, IMBossDesignerContext context)
             : base(origin, context)
         {
-            _dataSource = new IncrementalDataSource();
+            _dataSource = new IncrementalDataSource { Step = 1 };
             ((INotifyPropertyChanged)this.Properties).PropertyChanged+=OnProperties_PropertyChanged;
         }
 

@@ -465,8 +465,8 @@ namespace App.Printing
                 var viewModel = container.Resolve<PrintLaterGroupJobPropertiesViewModel>();
                 viewModel.Name = job.Name;
                 // The printer is not stored on the group entry, so it is read from the underlying
-                // job. If FetchJobById returns null for a removed job, this line throws.
-                viewModel.Printer = dataProvider.FetchJobById(job.JobId).Printer;
+                // job; an entry whose job was deleted shows no printer.
+                viewModel.Printer = dataProvider.FetchJobById(job.JobId)?.Printer;
                 viewModel.Type = job.Type;
                 viewModel.Sets = job.Sets;
                 viewModel.Prompt = job.Prompt;

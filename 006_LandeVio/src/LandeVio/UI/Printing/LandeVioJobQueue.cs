@@ -87,11 +87,13 @@ namespace LandeVio.UI.Printing
                             this.busyPrinters.Add(job.Printer);
 
                             // Start is deferred to the UI thread. Until it runs, IsStarted is
-                            // false, so a new pass would queue a print-later job again.
+                            // false; the reserved printer keeps a new pass from queuing it again.
                             Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Render, new Action(() => StartJob(job)));
                         }
                         else if (job.IsPrintLater)
                         {
+                            // Marked started when queued, so a new pass does not start it twice.
+                            job.IsStarted = true;
                             Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Render, new Action(() => StartJob(job)));
                         }
                     }
@@ -101,8 +103,8 @@ namespace LandeVio.UI.Printing
 
         private static void StartJob(LandeVioJob job)
         {
-            // Runs before IsStarted is set. If BeginPrint throws, the job stays unstarted and its
-            // printer stays reserved.
+            // Runs before IsStarted is set (a print-later job has it already). If BeginPrint
+            // throws, the job stays unstarted and its printer stays reserved.
             job.Context.BeginPrint();
             job.IsStarted = true;
 

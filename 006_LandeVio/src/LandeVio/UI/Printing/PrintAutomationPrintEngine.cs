@@ -135,8 +135,10 @@ namespace LandeVio.UI.Printing
                     if (designerViewModel != null)
                     {
                         // The second argument is true when the job also names a table, so the
-                        // template loads knowing a table will be attached.
-                        designerViewModel.LoadFromDsnxFile(job.TemplatePath,
+                        // template loads knowing a table will be attached. A template that fails
+                        // to load (its view is closed) cancels the job, so no other open design
+                        // is printed in its place.
+                        automationCancelled = !designerViewModel.LoadFromDsnxFile(job.TemplatePath,
                                 !string.IsNullOrEmpty(job.TablePath));
                     }
                 }

@@ -95,7 +95,7 @@ namespace LandeVio.UI.Printing
             if (this.CurrentPage == null)
             {
                 // A double-sided design printed duplex has its backs on a page of their own.
-                if (data.Flags.Has(PrintDataFlags.DuplexPrinting) && this.defaultTemplate.DesignerView.DoubleSidedLabelType.LabelType == LabelType.DoubleSided)
+                if (!this.doubleSided && data.Flags.Has(PrintDataFlags.DuplexPrinting) && this.defaultTemplate.DesignerView.DoubleSidedLabelType.LabelType == LabelType.DoubleSided)
                 {
                     this.CreateFixedPage();
                     this.backPage = this.CurrentPage;

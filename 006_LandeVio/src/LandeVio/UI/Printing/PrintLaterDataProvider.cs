@@ -107,7 +107,8 @@ namespace LandeVio.UI.Printing
 
         public PrintJob FetchJobById(int id)
         {
-            var job = _printJobRepository.First(x => x.Id == id);
+            // Null when the job was deleted while a group still names it.
+            var job = _printJobRepository.Find(x => x.Id == id).FirstOrDefault();
             return job;
         }
 

@@ -619,7 +619,7 @@ namespace LandeVio.UI.Modules.Core.Views
 
         public IEnumerable<TextConstantShape> GetDynamicElements()
         {
-            return _elements.Select(e => e.Shape).OfType<TextConstantShape>()
+            return AllElements().Select(e => e.Shape).OfType<TextConstantShape>()
                 .Where(s => s.TextBox != null && s.TextBox.Text != null && s.TextBox.Text.StartsWith(DynamicElementPrefix, StringComparison.Ordinal) && s.TextBox.Text.Length > 1)
                 .ToList();
         }
