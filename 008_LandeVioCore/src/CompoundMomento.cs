@@ -44,12 +44,13 @@ namespace LandeVio.Core
             // one step.
             var result = new CompoundMomento<T>();
 
-            // Children are restored in the order they were added. An empty composite changes
-            // nothing and returns an empty composite.
-            foreach (var restored in this.mementos)
+            // Children are restored in the reverse of the order they were added, since each was
+            // recorded on the state the earlier ones left. An empty composite changes nothing and
+            // returns an empty composite.
+            for (var i = this.mementos.Count - 1; i >= 0; i--)
             {
                 // Add the restored results to the composite undo/redo memento.
-                result.Add(restored.Restore(target));
+                result.Add(this.mementos[i].Restore(target));
             }
 
             return result;

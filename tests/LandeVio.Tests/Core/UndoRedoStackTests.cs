@@ -88,5 +88,59 @@ namespace LandeVio.Tests.Core
             Assert.Equal(new[] { 1, 2 }, list);
             Assert.Throws<InvalidOperationException>(() => stack.EndCompoundDo());
         }
+
+        /// <summary>Removes the entry at an index and, when restored, inserts it there again.</summary>
+        private sealed class RemoveAtMemento : IMemento<List<int>>
+        {
+            private readonly int index;
+
+            public RemoveAtMemento(int index)
+            {
+                this.index = index;
+            }
+
+            public IMemento<List<int>> Restore(List<int> target)
+            {
+                var value = target[index];
+                target.RemoveAt(index);
+                return new InsertMemento(index, value);
+            }
+        }
+
+        private sealed class InsertMemento : IMemento<List<int>>
+        {
+            private readonly int index;
+            private readonly int value;
+
+            public InsertMemento(int index, int value)
+            {
+                this.index = index;
+                this.value = value;
+            }
+
+            public IMemento<List<int>> Restore(List<int> target)
+            {
+                target.Insert(index, value);
+                return new RemoveAtMemento(index);
+            }
+        }
+
+        [Fact]
+        public void CompoundStepIsUndoneLastChangeFirst()
+        {
+            var list = new List<int> { 0 };
+            var stack = new UndoRedoStack<List<int>>(list);
+            stack.BeginCompoundDo();
+            list.Add(1);
+            stack.Do(new RemoveAtMemento(1));
+            list.Add(2);
+            stack.Do(new RemoveAtMemento(2));
+            stack.EndCompoundDo();
+
+            stack.Undo();
+            Assert.Equal(new[] { 0 }, list);
+            stack.Redo();
+            Assert.Equal(new[] { 0, 1, 2 }, list);
+        }
     }
 }

@@ -39,7 +39,7 @@ namespace App.Printing
             // list.
             _dict.Add(_element, new DesignerElementCollection(_groupElements));
 
-            UngroupMemento result = new UngroupMemento(_dict);
+            UngroupMemento result = new UngroupMemento(_dict, _element);
             int result2 = target.RemoveRange(_groupElements);
 
             // Indexes past the end append, since removing members may shorten the collection.

@@ -8,23 +8,24 @@ using Microsoft.Practices.Unity;
 namespace App.Printing
 {
     /// <summary>
-    /// Splits the group at the end of the collection back into its members, using the dictionary of
-    /// grouped elements.
+    /// Splits the given group (else the one at the end of the collection) back into its members,
+    /// using the dictionary of grouped elements.
     /// </summary>
     sealed class UngroupMemento : CollectionMemento
     {
         private DesignerElementGroupDictionary _dict;
+        private IDesignerElement _group;
 
-        public UngroupMemento(DesignerElementGroupDictionary dict)
+        public UngroupMemento(DesignerElementGroupDictionary dict, IDesignerElement group = null)
         {
             _dict = dict;
+            _group = group;
         }
 
         public override IMemento<DesignerElementCollection> Restore(DesignerElementCollection target)
         {
-            // Assumes the group is the last element; an empty collection makes this index -1 and
-            // the lookup fails.
-            int index = target.Count - 1;
+            // A group just made is the last element; a regrouped one is found where it was put back.
+            int index = _group == null ? target.Count - 1 : target.IndexOf(_group);
             IDesignerElement element = target[index];
             // Built before anything changes so it captures the group's members while the
             // dictionary entry still exists.

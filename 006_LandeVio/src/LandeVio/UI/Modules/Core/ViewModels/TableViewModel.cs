@@ -947,6 +947,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         {
             var row = View.CustomControl.SelectedRowNumber;
             var col = View.CustomControl.SelectColumnNumber;
+            IsDirty = true;
             return LoadFromConnectionParams(new ConnectionParams(row, col, connectionString, table, columnNames, 
                 includeColumnNames, autoRefresh, interval));
         }

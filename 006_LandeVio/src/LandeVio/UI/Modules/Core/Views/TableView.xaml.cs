@@ -43,9 +43,9 @@ namespace LandeVio.UI.Modules.Core.Views
       return CustomControl.Unprotect(parameters.Password);
     }
 
+    /// <summary>A column's type may change on a locked table too (the ribbon's rule); its cells stay locked.</summary>
     public void SetSelectedColumnType(ColumnTypes type)
     {
-      if (CustomControl.ProtectContents) return;
       CustomControl.SetColumnType(CustomControl.SelectColumnNumber, type);
     }
 
