@@ -40,11 +40,11 @@ namespace App.Printing
             _xmtFileParser = new XmtFileParser();
 
             CloseCommand = new RelayCommand(p => Close(), p => true);
-            PrintAllJobsCommand = new RelayCommand(p => DoPrint());
+            PrintAllJobsCommand = new RelayCommand(p => DoPrint(), p => XmtJobs.Count > 0);
             PrintSelectedJobCommand = new RelayCommand(p => DoPrint(PrintOperation.Print), p => SelectedItem != null);
             PreviewSelectedJobCommand = new RelayCommand(p => DoPrint(PrintOperation.PrintPreview), p => SelectedItem != null);
             OpenDesignForEditCommand = new RelayCommand(p => OpenDesign(), p => SelectedItem != null);
-            OpenAllJobsCommand = new RelayCommand(p => OpenAllDesigns());
+            OpenAllJobsCommand = new RelayCommand(p => OpenAllDesigns(), p => XmtJobs.Count > 0);
             ShowXmtEditorCommand = new RelayCommand(p => ShowXmtEditor());
             XmtJobs = new ObservableCollection<XmtJob>();
             LandeVioPrinter = container.Resolve<LandeVioPrinter>();

@@ -192,7 +192,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
         /// <summary>
         /// Parses the current editor text rather than the file on disk, so unsaved edits are
-        /// printed; nothing happens when no table view can be opened.
+        /// printed; nothing happens when the text holds no job or no table view can be opened.
         /// </summary>
         public void Print(PrintOperation operation)
         {
@@ -201,6 +201,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             using (var reader = new StreamReader(stream)) {
                 var parser = Container.Resolve<XmtFileParser>();
                 parser.DoWork(reader, string.Empty);
+                if (parser.Jobs.Count == 0) {
+                    return;
+                }
 
                 var appServices = Container.Resolve<IApplicationServices>();
                 var tableViewModel = appServices.OpenViewModel(typeof(ITableViewModel)) as ITableViewModel;
