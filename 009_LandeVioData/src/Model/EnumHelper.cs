@@ -12,10 +12,12 @@ namespace LandeVio.Data.Model
     }
 
     /// <summary>
-    /// Shape of a label as stored in <see cref="Label.Shape"/>.
+    /// Shape of a label as stored in <see cref="Label.Shape"/>: a round label is "Circle", as the
+    /// label shape converter writes and reads it.
     /// </summary>
     public enum LabelShapeType
     {
+        [Description("Circle")]
         Round
     }
 

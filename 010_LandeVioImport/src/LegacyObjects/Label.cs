@@ -103,7 +103,7 @@ namespace LandeVio.Import.LegacyObjects
 			"Envelope #9 3 7/8x8 7/8",
 			"Envelope #10 4 1/8x9 1/2",
 			"Envelope #11 4 1/2x10 3/8",
-			"Envelope #12 4\x2011/16x11",
+			"Envelope #12 4 11/16x11",
 			"Envelope #14 5x11 1/2",
 			"C size sheet",
 			"D size sheet",

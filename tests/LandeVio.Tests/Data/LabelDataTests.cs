@@ -39,7 +39,7 @@ namespace LandeVio.Tests.Data
 
         [Theory]
         [InlineData(OrientationType.Landscape, "Landscape")]
-        [InlineData(LabelShapeType.Round, "Round")]
+        [InlineData(LabelShapeType.Round, "Circle")]
         [InlineData(PrintDirection.Ttha, "Right-Left")]
         [InlineData(PrintDirection.Ttva, "Bottom-Top")]
         public void EnumHelperGivesTheTextALabelRowStores(object value, string expected)

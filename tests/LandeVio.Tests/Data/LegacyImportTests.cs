@@ -66,6 +66,7 @@ namespace LandeVio.Tests.Data
         [InlineData(256, "Custom Size")]
         [InlineData(32766, "Last Used Custom Size")]
         [InlineData(1, "Letter 8 1/2x11")]
+        [InlineData(22, "Envelope #12 4 11/16x11")]
         [InlineData(69, "")]
         [InlineData(-1, "")]
         public void PaperSizeNameCoversSpecialValuesAndTheTableRange(int paperSize, string expected)
