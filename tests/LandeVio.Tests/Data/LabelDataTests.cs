@@ -1,7 +1,9 @@
 using System;
 using System.Data;
 using LandeVio.Data.Converters;
+using LandeVio.Core.Label;
 using LandeVio.Data.Model;
+using LandeVio.UI.Extensions;
 using Xunit;
 
 namespace LandeVio.Tests.Data
@@ -45,6 +47,15 @@ namespace LandeVio.Tests.Data
         public void EnumHelperGivesTheTextALabelRowStores(object value, string expected)
         {
             Assert.Equal(expected, EnumHelper.GetFieldValue((Enum)value));
+        }
+
+        [Theory]
+        [InlineData("Circle", LabelShape.Ellipse)]
+        [InlineData("", LabelShape.Rectangle)]
+        public void StoredShapeGivesTheTemplateShape(string shape, LabelShape expected)
+        {
+            var label = new Label { Shape = shape, PaperSize = "User Set Size" };
+            Assert.Equal(expected, label.ModelToLabelTemplate().LabelData.Shape);
         }
     }
 }

@@ -12,13 +12,13 @@ namespace LandeVio.UI.Extensions
         /// </summary>
         public static LabelTemplate ModelToLabelTemplate(this Label label)
         {
-            // Only the exact value "Rect" gives Rectangle; null or any other text gives Round. The
-            // single Radius value is copied into both XRadius and YRadius.
+            // A round label is stored as "Circle" and gives Ellipse; null, empty or any other text
+            // gives Rectangle. The single Radius value is copied into both XRadius and YRadius.
             var newLabelData = new LabelData()
             {
                 Height = label.Height,
                 Width = label.Width,
-                Shape = label.Shape == "Rect" ? LabelShape.Rectangle : LabelShape.RoundedRectangle,
+                Shape = label.Shape == EnumHelper.GetFieldValue(LabelShapeType.Round) ? LabelShape.Ellipse : LabelShape.Rectangle,
                 XRadius = label.Radius,
                 YRadius = label.Radius
             };
