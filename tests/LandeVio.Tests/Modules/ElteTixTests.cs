@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml.Serialization;
 using LandeVio.Core.ElteTix;
 using LandeVio.UI.ElteTix.Properties;
+using LandeVio.UI.Printing;
 using Xunit;
 
 namespace LandeVio.Tests.Modules
@@ -36,6 +37,17 @@ namespace LandeVio.Tests.Modules
 
             Assert.True(properties[name].IsBrowsable);
             Assert.Equal(properties["DoNotPrint"].Category, properties[name].Category);
+        }
+
+        // A table printed in several sets: each set starts again at the first row.
+        [Fact]
+        public void EachSetStartsAtTheFirstRow()
+        {
+            var data = new LabelPrintData { Rows = new[] { 0, 1 }, Current = 2 };
+
+            new ElteTixDocument(new PrintTemplateContext(null, null), "printer").BeginPrinting(data);
+
+            Assert.Equal(0, data.Current);
         }
     }
 }

@@ -203,6 +203,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
             if (IsPrinting)
             {
+                MessageBox.Show(Strings.General.UnableToCloseWhilePrintingMessage, Strings.General.ApplicationName, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 e.Cancel = true;
                 return;
             }

@@ -1,10 +1,11 @@
 /*
- * Turns label rows into printer command text and sends it to a named printer. BeginPrinting resets
- * the per-row copy counter, and then each PrintPage call picks a template for the current row,
- * builds one label's commands from the template's tag and elements, and reports whether another
- * call is needed. Rows advance only after the number of copies for the row has been produced. In
- * print mode each label's text is added to printStrings. EndPrinting sends all of it in one print
- * job unless the context aborted the job, using the line count of the last tag handled.
+ * Turns label rows into printer command text and sends it to a named printer. BeginPrinting starts
+ * each set at the first row and resets the per-row copy counter, and then each PrintPage call picks
+ * a template for the current row, builds one label's commands from the template's tag and elements,
+ * and reports whether another call is needed. Rows advance only after the number of copies for the
+ * row has been produced. In print mode each label's text is added to printStrings. EndPrinting
+ * sends all of it in one print job unless the context aborted the job, using the line count of the
+ * last tag handled.
  */
 using System;
 using System.Collections.Generic;
@@ -89,6 +90,7 @@ namespace LandeVio.UI.Printing
 
     public void BeginPrinting(LabelPrintData printData)
     {
+      printData.Current = 0;
       this.currentLabelOnPage = 0;
       this.LabelsAvailable = true;
     }

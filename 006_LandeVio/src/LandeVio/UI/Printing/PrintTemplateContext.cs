@@ -153,6 +153,11 @@ namespace LandeVio.UI.Printing
             {
                 designer.ViewModel.IsPrinting = true;
             }
+
+            foreach (var template in this.Templates.Values.Where(t => t.IsElteTix))
+            {
+                template.ElteTixDesignerView.ViewModel.IsPrinting = true;
+            }
         }
 
         /// <summary>
@@ -175,6 +180,11 @@ namespace LandeVio.UI.Printing
             foreach (var designer in this.Designers())
             {
                 designer.ViewModel.IsPrinting = false;
+            }
+
+            foreach (var template in this.Templates.Values.Where(t => t.IsElteTix))
+            {
+                template.ElteTixDesignerView.ViewModel.IsPrinting = false;
             }
         }
 
