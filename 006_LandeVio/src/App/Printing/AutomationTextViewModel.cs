@@ -1,6 +1,7 @@
 using Microsoft.Practices.Unity;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 
@@ -111,9 +112,10 @@ namespace App.Printing
                     d = new LandeVio.Core.Sequences.Base36Sequence(sequenceParameters);
                     break;
             }
-            // An unknown type, a sequence that did not initialise from start and stop, or a skip
-            // of zero or less shows a message and keeps the previous Fill and Replace.
-            if (d == null || d.IsInitialized == false || parameters.Skip <= 0)
+            // An unknown type, a sequence that did not initialise from start and stop or yields
+            // no value (the printed text would have none to show), or a skip of zero or less
+            // shows a message and keeps the previous Fill and Replace.
+            if (d == null || d.IsInitialized == false || parameters.Skip <= 0 || !d.Generate().Any())
             {
                 var message = Strings.General.TableFillSequenceInvalidParameters;
                 var result = MessageBox.Show(message);

@@ -145,9 +145,8 @@ namespace LandeVio.UI.Interception
          if (source == null)
          {
             // A null source is logged and answered with the stored default, default(TValue) when
-            // none was given, instead of throwing. The format arguments go in source type name
-            // first, then property name.
-            _log.Warn(m => m("Attempted to get designer property '{0}' of null instance '{1}' - returning default value", m_sourceName, Name));
+            // none was given, instead of throwing.
+            _log.Warn(m => m("Attempted to get designer property '{0}' of null instance '{1}' - returning default value", Name, m_sourceName));
             return m_defaultValue;
          }
 
