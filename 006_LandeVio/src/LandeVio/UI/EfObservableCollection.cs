@@ -100,7 +100,8 @@ namespace LandeVio.UI
             if (FireChangingEvents(NotifyCollectionChangingAction.Add, null, new List<T> { item }))
                 return;
 
-            base.Add(item);
+            // The list's own InsertItem would announce and add it a second time.
+            base.InsertItem(Count, item);
             _repository.Add(item);
         }
         
@@ -132,7 +133,7 @@ namespace LandeVio.UI
             if (FireChangingEvents(NotifyCollectionChangingAction.Add, null, new List<T> { item }))
                 return;
 
-            base.Insert(index, item);
+            base.InsertItem(index, item);
             _repository.Add(item);
         }
         
