@@ -151,6 +151,8 @@ namespace App.Printing
                 if (File.Exists(CurrentMacro.Path))
                 {
                     File.Delete(CurrentMacro.Path);
+                    // A deleted macro no longer runs at startup (its entry would fail every start).
+                    appService.RemoveStartupScript(CurrentMacro.Path);
                     bool removed = _AvailableMacros.Remove(CurrentMacro);
                     // The selection is cleared so the commands that depend on it become disabled.
                     CurrentMacro = null;

@@ -27,8 +27,8 @@ namespace App.Printing
             : base(new ScriptSaveDialogView())
         {
             // Saving returns true and cancel returns false; the caller reads Name only on a true
-            // result.
-            CloseCommand = new RelayCommand(x => CloseWithResult(true));
+            // result, so saving needs a name (an empty one ended the program).
+            CloseCommand = new RelayCommand(x => CloseWithResult(true), x => !string.IsNullOrEmpty(Name));
             CancelCommand = new RelayCommand(x => CloseWithResult(false));
         }
 
