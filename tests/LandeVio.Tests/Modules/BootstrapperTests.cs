@@ -52,13 +52,14 @@ namespace LandeVio.Tests.Modules
 
         // The options dialog registers a new script or working folder; the script editor
         // (BasePath), the macro dialog (DataPath) and the file dialogs must use it from then on;
-        // print-later files are archived in its print-later folder.
+        // print-later files are archived in its print-later folder; images are browsed in its image folder.
         [Theory]
         [InlineData("ScriptPath", "BasePath")]
         [InlineData("ScriptPath", "DataPath")]
         [InlineData("WorkingPath", "StartPath")]
         [InlineData("WorkingPath", "StartupDirectory")]
         [InlineData("PrintLaterPath", "ArchiveDirectory")]
+        [InlineData("ImagePath", "BrowseDirectory")]
         public void FoldersFollowWhatTheOptionsDialogSets(string setName, string readName)
         {
             var container = Configure(new NameValueCollection());

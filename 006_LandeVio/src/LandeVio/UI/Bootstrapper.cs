@@ -116,7 +116,8 @@ namespace LandeVio.UI
             container.RegisterType<string>("DataPath", new InjectionFactory(c => c.Resolve<string>(PathNames.ScriptPath)));
             // Print-later jobs are archived in the print-later folder the options dialog sets.
             container.RegisterType<string>("ArchiveDirectory", new InjectionFactory(c => c.Resolve<string>(PathNames.PrintLaterPath)));
-            container.RegisterInstance<string>("BrowseDirectory", path("BrowseDirectory", "Labels"));
+            // The image file dialog starts in the image folder the options dialog sets.
+            container.RegisterType<string>("BrowseDirectory", new InjectionFactory(c => c.Resolve<string>(PathNames.ImagePath)));
             // The file dialogs start in the working folder, also once the options dialog or the
             // saved settings change it.
             container.RegisterType<string>(ResolverKeys.StartPathKey, new InjectionFactory(c => c.Resolve<string>(PathNames.WorkingPath)));
