@@ -264,8 +264,9 @@ namespace App.Printing
             // Clamps at zero; stepping down from 0 leaves 0.
             if (StartValue < 0) { StartValue = 0; }
 
-            // Writes the field directly to skip the StartDisplay setter and its parse.
-            startDisplay = StartValue.ToString();
+            // Writes the field directly to skip the StartDisplay setter and its parse; the value
+            // is written in the selected base, as the setter reads it.
+            startDisplay = sequence.ConvertValue(StartValue);
 
             OnPropertyChanged("StartDisplay");
             OnPropertyChanged("StartValue");
@@ -285,7 +286,7 @@ namespace App.Printing
 
             if (StopValue < 0) { StopValue = 0; }
 
-            stopDisplay = StopValue.ToString();
+            stopDisplay = sequence.ConvertValue(StopValue);
 
             OnPropertyChanged("StopDisplay");
             OnPropertyChanged("StopValue");

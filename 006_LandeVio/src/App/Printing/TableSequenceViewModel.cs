@@ -352,9 +352,8 @@ private static void DoHelp(){
                 StartValue = 0;
 
             // Writes the backing field instead of StartDisplay, so UpdateSequence is not run. The
-            // display becomes the decimal text of the value whatever base is selected, e.g. in hex
-            // a value of 15 shows as "15", not "F".
-            startDisplay = StartValue.ToString();
+            // display is the value written in the selected base, e.g. in hex 15 shows as "F".
+            startDisplay = sequence.ConvertValue(StartValue);
             OnPropertyChanged("StartDisplay");
             OnPropertyChanged("StartValue");
         }
@@ -380,9 +379,9 @@ private static void DoHelp(){
             if (StopValue < 0)
                 StopValue = 0;
 
-            // As with the start spin, the stop display is set to decimal text without rebuilding
-            // the sequence.
-            stopDisplay = StopValue.ToString();
+            // As with the start spin, the stop display is written in the selected base without
+            // rebuilding the sequence.
+            stopDisplay = sequence.ConvertValue(StopValue);
             OnPropertyChanged("StopDisplay");
             OnPropertyChanged("StopValue");
         }
