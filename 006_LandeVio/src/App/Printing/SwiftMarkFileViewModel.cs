@@ -67,8 +67,11 @@ namespace App.Printing
             }
             // The lengths come from the last path segment, so a folder part of any length is
             // allowed.
-            string filenameWithoutExtension = Path.GetFileNameWithoutExtension(FileName);
-            string extention = Path.GetExtension(FileName);
+            // A name with characters no path may hold is refused like a too long one; the path
+            // methods below throw on them.
+            bool isIllegal = FileName.IndexOfAny(Path.GetInvalidPathChars()) >= 0;
+            string filenameWithoutExtension = isIllegal ? string.Empty : Path.GetFileNameWithoutExtension(FileName);
+            string extention = isIllegal ? string.Empty : Path.GetExtension(FileName);
 
             if (filenameWithoutExtension == null)
             {
@@ -76,7 +79,6 @@ namespace App.Printing
                 return;
             }
 
-            bool isIllegal = false;
             // The base name may be up to 8 characters; "ABCDEFGHI.txt" is rejected.
             if (filenameWithoutExtension.Length > 8)
                 isIllegal = true;

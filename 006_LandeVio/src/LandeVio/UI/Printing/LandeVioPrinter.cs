@@ -315,10 +315,10 @@ namespace LandeVio.UI.Printing
                 printCompleteViewModel.Document = abortPrintDocument.DocumentPaginator;
                 modalDialogService.ShowDialog(printCompleteViewModel, result =>
                 {
-                    isPrintCompleted = true;
-
+                    // A preview closed without printing is ended below like an aborted one.
                     if (result.DialogResult.HasValue && result.DialogResult.Value)
                     {
+                        isPrintCompleted = true;
                         this.EndPrintJob(Core.Resources.Strings.General.PrintEndMessage, job.Id);
                         context.EndPrint();
                         // Accepting the preview starts a real print with the same context after
@@ -721,7 +721,7 @@ namespace LandeVio.UI.Printing
                 CutOffset1 = (int)(labelTemplate.CutOffset1 * 10),
                 CutOffset2 = (int)(labelTemplate.CutOffset2 * 10),
                 SensorType = (int)labelTemplate.SensorType,
-                GapHeight = (int)labelTemplate.GapHeight * 10,
+                GapHeight = (int)(labelTemplate.GapHeight * 10),
                 OffsetX = labelTemplate.OffsetX,
                 OffsetY = labelTemplate.OffsetY,
             };
@@ -742,7 +742,8 @@ namespace LandeVio.UI.Printing
             }
 
             IPrintEngine printEngine;
-            if (this.IsSwiftMark())
+            // The job's own printer decides, not the one selected since it was queued.
+            if (swiftMark.UseSwiftMark)
             {
                 // SwiftMark queues and deferred jobs use page engines; every other job uses the
                 // native engine with the physical printer settings.
