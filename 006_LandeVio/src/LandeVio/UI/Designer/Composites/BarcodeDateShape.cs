@@ -56,12 +56,13 @@ namespace LandeVio.UI.Designer.Composites
 			if (this.dateDataSource == null)
 				return;
 
-			// Only these four date settings refresh the code; other property changes are left to
-			// the base handler.
+			// Only these date settings (and the day, month and year offsets) refresh the code; other
+			// property changes are left to the base handler.
 			if (e.PropertyName.Equals(PropertyConsts.DisplayDate) 
 				|| e.PropertyName.Equals(PropertyConsts.DisplayTime) 
 				|| e.PropertyName.Equals(PropertyConsts.UserDateFormat) 
-				|| e.PropertyName.Equals(PropertyConsts.TimeDateFormat))
+				|| e.PropertyName.Equals(PropertyConsts.TimeDateFormat)
+				|| e.PropertyName.Equals("DayOffset") || e.PropertyName.Equals("MonthOffset") || e.PropertyName.Equals("YearOffset"))
 			{
 				UpdateFieldContent();
 			}

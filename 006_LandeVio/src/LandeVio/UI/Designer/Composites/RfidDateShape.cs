@@ -45,7 +45,8 @@ namespace LandeVio.UI.Designer.Composites {
             if (e.PropertyName.Equals("Text") ||
                 e.PropertyName.Equals("Date") ||
                 e.PropertyName.Equals("SpecialRule") ||
-                e.PropertyName.Equals("UserDateFormat"))
+                e.PropertyName.Equals("UserDateFormat") ||
+                e.PropertyName.Equals("DayOffset") || e.PropertyName.Equals("MonthOffset") || e.PropertyName.Equals("YearOffset"))
             {
                 this.DoShowFieldCodes();
             }
