@@ -33,13 +33,14 @@ namespace App.Printing
         public override IMemento<DesignerElementCollection> Restore(DesignerElementCollection target)
         {
             IGroupShape grpShape = _element.Shape as IGroupShape;
+            // Members rebuilt by an undo point in between are the last ones, where the ungroup put them.
+            if (!_groupElements.All(target.Contains)) _groupElements = new DesignerElementCollection(target.Skip(target.Count - _groupElements.Count));
             grpShape.AddToGroup(_groupElements);
 
             // A copy is stored so later changes to the dictionary entry do not touch the held
             // list.
             _dict.Add(_element, new DesignerElementCollection(_groupElements));
 
-            UngroupMemento result = new UngroupMemento(_dict, _element);
             int result2 = target.RemoveRange(_groupElements);
 
             // Indexes past the end append, since removing members may shorten the collection.
@@ -55,7 +56,7 @@ namespace App.Printing
             // Runs last, after the group element is back in the collection and undeleted.
             grpShape.ApplyChildren();
 
-            return result;
+            return new UngroupMemento(_dict, target.IndexOf(_element));
         }
     }
 }

@@ -75,8 +75,8 @@ namespace LandeVio.UI.Modules.Core.Views
             _canvas.MouseLeftButtonUp += OnCanvasMouseLeftButtonUp;
             PreviewKeyDown += OnPreviewKeyDown;
 
-            CommandBindings.Add(new CommandBinding(ApplicationCommands.Undo, (s, e) => Undo(), (s, e) => e.CanExecute = _undoRedo.CanUndo && !IsDrawing));
-            CommandBindings.Add(new CommandBinding(ApplicationCommands.Redo, (s, e) => Redo(), (s, e) => e.CanExecute = _undoRedo.CanRedo && !IsDrawing));
+            CommandBindings.Add(new CommandBinding(ApplicationCommands.Undo, (s, e) => Undo(), (s, e) => e.CanExecute = _undoRedo.CanUndo && !IsDrawing && !IsReadOnly));
+            CommandBindings.Add(new CommandBinding(ApplicationCommands.Redo, (s, e) => Redo(), (s, e) => e.CanExecute = _undoRedo.CanRedo && !IsDrawing && !IsReadOnly));
             CommandBindings.Add(new CommandBinding(ApplicationCommands.Copy, (s, e) => Copy(), (s, e) => e.CanExecute = _selectedElements.Count > 0));
             CommandBindings.Add(new CommandBinding(ApplicationCommands.Cut, (s, e) => { Copy(); DeleteSelectedElements(); }, (s, e) => e.CanExecute = _selectedElements.Count > 0 && !IsReadOnly));
             CommandBindings.Add(new CommandBinding(ApplicationCommands.Paste, (s, e) => Paste(), (s, e) => e.CanExecute = Clipboard.ContainsData(ClipboardFormat) && !IsReadOnly));
@@ -399,7 +399,7 @@ namespace LandeVio.UI.Modules.Core.Views
                 Mode = DrawingModes.None;
                 e.Handled = true;
             }
-            else if (e.Key == Key.Delete && _drawingElement == null && !IsReadOnly && _selectedElements.Count > 0)
+            else if (e.Key == Key.Delete && _drawingElement == null && !IsReadOnly && _selectedElements.Count > 0 && !(e.OriginalSource is System.Windows.Controls.Primitives.TextBoxBase))
             {
                 DeleteSelectedElements();
                 e.Handled = true;
