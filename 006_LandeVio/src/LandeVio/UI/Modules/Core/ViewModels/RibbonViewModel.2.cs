@@ -309,10 +309,12 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
          var currentDesigner = designerView as DesignerView;
          if (currentDesigner != null) {
             // For a double-sided design printed as one label, this may substitute the designer for
-            // the other side. The table lookup below then runs against that designer. It returns
-            // null when the side prompt is dismissed, and the dereferences that follow depend on
-            // that result.
+            // the other side. The table lookup below then runs against that designer. A dismissed
+            // side prompt prints nothing.
             currentDesigner = ResolveTopSideDesigner(currentDesigner);
+            if (currentDesigner == null) {
+               return null;
+            }
             try {
                ITableViewModel viewModel = GetTableViewModel(currentDesigner);
                // Binds the chosen table, or null when the design uses no table, to the designer
