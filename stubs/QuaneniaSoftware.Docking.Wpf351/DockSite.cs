@@ -299,10 +299,14 @@ namespace QuaneniaSoftware.Windows.Controls.Docking
 			currentMdiContainer = container;
 		}
 
-		/// <summary>Makes the window the active one, raising WindowDeactivated for the last and WindowActivated for it.</summary>
+		/// <summary>
+		/// Makes the window the active one, raising WindowDeactivated for the last and WindowActivated for it.
+		/// While the active window is closing (its tab removal reselects the group) nothing takes over:
+		/// Close hands over after WindowClosed.
+		/// </summary>
 		internal void SetActiveWindow(DockingWindow window)
 		{
-			if (ActiveWindow == window || isActivating)
+			if (ActiveWindow == window || isActivating || (ActiveWindow != null && !ActiveWindow.IsOpen))
 			{
 				return;
 			}
