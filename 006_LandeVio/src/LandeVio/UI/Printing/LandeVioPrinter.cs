@@ -690,10 +690,11 @@ namespace LandeVio.UI.Printing
             var printQueue = job.PrintQueue;
             var printJob = job.PrintJob;
 
-            // ElteTix jobs go to their own document and skip the engines and the printer settings.
+            // ElteTix jobs go to their own document, on the printer they were queued for, and skip
+            // the engines and the printer settings.
             if (context.Templates.Values.Any(t => t.IsElteTix))
             {
-                this.SetElteTixJobHeader(context, printData, this.selectedPrinter, job);
+                this.SetElteTixJobHeader(context, printData, job.Printer, job);
 
                 return;
             }
