@@ -7,7 +7,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives {
 	/// <summary>
 	/// Represents a base class for data accessor objects.
 	/// </summary>
-	public abstract class DataAccessorBase : IDataAccessor {
+	public abstract class DataAccessorBase : IDataAccessor, IDataAccessorNotifier, INotifyPropertyChanged {
 
 		private RoutedEventHandler notify = null;
 		private PropertyChangedEventHandler propertyChanged = null;
