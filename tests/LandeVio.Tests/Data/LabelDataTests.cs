@@ -57,5 +57,17 @@ namespace LandeVio.Tests.Data
             var label = new Label { Shape = shape, PaperSize = "User Set Size" };
             Assert.Equal(expected, label.ModelToLabelTemplate().LabelData.Shape);
         }
+
+        // The label manager stores the paper name it lists, which is not always the member's name.
+        [Theory]
+        [InlineData("Standard fanfold", 14.875 * 25400, 11 * 25400)]
+        [InlineData("Oficio8 5x13", 8.5 * 25400, 13 * 25400)]
+        [InlineData("A4", 210000.0, 297000.0)]
+        [InlineData("User defined", 25400.0, 12700.0)]
+        public void ListedPaperNameGivesItsSize(string paperSize, double width, double length)
+        {
+            var size = new LabelSheet { PaperSize = paperSize, PaperWidth = 254, PaperLength = 127 }.GetPaperSizeMetrics();
+            Assert.Equal(Tuple.Create(width, length), size);
+        }
     }
 }

@@ -1,7 +1,9 @@
 namespace LandeVio.UI.Extensions
 {
     using System;
+    using System.Linq;
     using LandeVio.Core.Label;
+    using LandeVio.UI.Core.Resources.Strings;
 
     // ReSharper disable once InconsistentNaming
     public static class LabelSheetExtension
@@ -25,12 +27,13 @@ namespace LandeVio.UI.Extensions
             const Double CM_TO_VALUE = 100.0;
             Double length, width;
 
-            // The literal "User Set Size" and any name that does not parse both fall back to User;
-            // a null PaperSize throws here.
+            // The literal "User Set Size" falls back to User. A name that does not parse is matched
+            // to the member whose shown name it is (the label manager stores the name it lists, e.g.
+            // "Standard fanfold"), and any other name falls back to User; a null PaperSize throws here.
             LabelPaperSizes currentSize = sheetData.PaperSize.Equals("User Set Size") ?
                                                       LabelPaperSizes.User :
                                                       !Enum.TryParse(sheetData.PaperSize, out currentSize) ?
-                                                      LabelPaperSizes.User :
+                                                      Enum.GetValues(typeof(LabelPaperSizes)).Cast<LabelPaperSizes>().Where(s => General.ResourceManager.GetString("Resource_LabelPaperSizes" + s) == sheetData.PaperSize).DefaultIfEmpty(LabelPaperSizes.User).First() :
                                                       currentSize;
 
             switch (currentSize)
