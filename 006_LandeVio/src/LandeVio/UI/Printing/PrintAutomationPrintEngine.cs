@@ -204,6 +204,9 @@ namespace LandeVio.UI.Printing
                 // The largest fill count sets how many sequence steps print. For example, with
                 // fills of 3 and 5 values, five steps print.
                 context.SequenceCount = sequenceRequired;
+                // The ribbon prints the active document, so the job's design (also one that was
+                // already open) is brought to the front first.
+                designerViewModel.View.Activate(true);
                 designerViewModel.RequestPrint(PrintOperation.QuickPrint, printer, context);
             }
             else if(tableViewModel != null) // Table only
@@ -214,7 +217,9 @@ namespace LandeVio.UI.Printing
                     return;
                 }
 
-                // A job with no template prints the table on its own.
+                // A job with no template prints the table on its own (the active one, so it is
+                // brought to the front first).
+                tableViewModel.View.Activate(true);
                 tableViewModel.RequestPrint(PrintOperation.Print, printer, false, true);                
             }
         }
