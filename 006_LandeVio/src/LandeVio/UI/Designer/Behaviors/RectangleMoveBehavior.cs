@@ -48,7 +48,7 @@ namespace LandeVio.UI.Designer.Behaviors
             this.position.X += dragDelta.X;
             this.position.Y += dragDelta.Y;
 
-            this.rectangle.AdjustTopLeft(this.view.SnapToGrid(this.position));
+            this.rectangle.AdjustTopLeft(this.position = this.view.SnapToGrid(this.position));
             this.rectangle.IsDirty = true;
         }
 

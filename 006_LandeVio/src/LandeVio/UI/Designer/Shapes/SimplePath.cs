@@ -74,10 +74,10 @@ namespace LandeVio.UI.Designer.Shapes
             // The 1-pixel margin leaves room for the stroke at the content edges.
             this.ContentControl.Margin = new Thickness(1.0d);
 
-            // At creation all four points are the origin, since the two empty Points are
-            // ignored... rather both control points are (0,0) here. The first draw update through
+            // At creation all four points are the origin, so the shape and the draw behaviour's
+            // jitter check start where the user clicked. The first draw update through
             // AdjustToWhileDrawing replaces the end points.
-            this.MoveTo(this.Origin, new Point(), new Point(), this.Origin);
+            this.MoveTo(this.Origin, this.Origin, this.Origin, this.Origin);
         }
 
         #endregion Initialization
