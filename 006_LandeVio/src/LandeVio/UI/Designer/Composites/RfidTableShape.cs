@@ -58,14 +58,28 @@ namespace LandeVio.UI.Designer.Composites {
                 return;
             }
 
-            // Any property whose name starts with "Column" is passed on as a column reference.
-            if (e.PropertyName.StartsWith("Column"))
+            // A table column property ("TableColumn1" ...) is passed on as a column reference.
+            if (e.PropertyName.StartsWith(PropertyPathConstants.ColumnPropertyPrefix))
             {
                 this._dataSource.ChangeColumnForReference(e.PropertyName);
             }
 
             // Every property change redraws the text, not just changes to column properties.
             this.DoShowFieldCodes();
+        }
+
+        protected override void InitializeShapeProperties()
+        {
+            // The base call binds the text box; the table properties then read and write this
+            // shape's table source, as the date and incremental RFID shapes do with theirs.
+            base.InitializeShapeProperties();
+
+            var basicProperties = this.Properties as ShapeBasicProperties;
+
+            if (basicProperties != null)
+            {
+                basicProperties.SetupShapeBindings(this._dataSource);
+            }
         }
 
         private void _tableDataProvider_ActiveRowColumnValueChanged(object sender, Core.ActiveRowColumnValueChangedEventArgs e)
