@@ -27,8 +27,10 @@ namespace App.Printing
             : base(new ScriptSaveDialogView())
         {
             // Saving returns true and cancel returns false; the caller reads Name only on a true
-            // result, so saving needs a name (an empty one ended the program).
-            CloseCommand = new RelayCommand(x => CloseWithResult(true), x => !string.IsNullOrEmpty(Name));
+            // result, so saving needs a name whose last part a file may have (an empty one, or one
+            // with a character Windows forbids, ended the program).
+            CloseCommand = new RelayCommand(x => CloseWithResult(true), x => !string.IsNullOrEmpty(Name)
+                && Name.IndexOfAny(System.IO.Path.GetInvalidPathChars()) < 0 && System.IO.Path.GetFileName(Name).IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0);
             CancelCommand = new RelayCommand(x => CloseWithResult(false));
         }
 
