@@ -149,15 +149,7 @@ namespace LandeVio.UI.Printing
                 this.TableViewModel.BeginPrint();
             }
 
-            foreach (var designer in this.Designers())
-            {
-                designer.ViewModel.IsPrinting = true;
-            }
-
-            foreach (var template in this.Templates.Values.Where(t => t.IsElteTix))
-            {
-                template.ElteTixDesignerView.ViewModel.IsPrinting = true;
-            }
+            this.SetDesignersPrinting(true);
         }
 
         /// <summary>
@@ -177,15 +169,7 @@ namespace LandeVio.UI.Printing
                 this.TableViewModel.EndPrint();
             }
 
-            foreach (var designer in this.Designers())
-            {
-                designer.ViewModel.IsPrinting = false;
-            }
-
-            foreach (var template in this.Templates.Values.Where(t => t.IsElteTix))
-            {
-                template.ElteTixDesignerView.ViewModel.IsPrinting = false;
-            }
+            this.SetDesignersPrinting(false);
         }
 
         /// <summary>
@@ -222,6 +206,22 @@ namespace LandeVio.UI.Printing
             this.Templates.Clear();
             this.PrintAutomationContext = null;
             this.PrintCutContext = null;
+        }
+
+        /// <summary>
+        /// Puts the label and ElteTix designers of the job in or out of print mode.
+        /// </summary>
+        private void SetDesignersPrinting(bool printing)
+        {
+            foreach (var designer in this.Designers())
+            {
+                designer.ViewModel.IsPrinting = printing;
+            }
+
+            foreach (var template in this.Templates.Values.Where(t => t.IsElteTix))
+            {
+                template.ElteTixDesignerView.ViewModel.IsPrinting = printing;
+            }
         }
 
         private IEnumerable<LandeVio.UI.Modules.Core.Views.DesignerView> Designers()

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
@@ -399,7 +400,7 @@ namespace LandeVio.UI.Modules.Core.Views
                 Mode = DrawingModes.None;
                 e.Handled = true;
             }
-            else if (e.Key == Key.Delete && _drawingElement == null && !IsReadOnly && _selectedElements.Count > 0 && !(e.OriginalSource is System.Windows.Controls.Primitives.TextBoxBase))
+            else if (e.Key == Key.Delete && _drawingElement == null && !IsReadOnly && _selectedElements.Count > 0 && !(e.OriginalSource is TextBoxBase))
             {
                 DeleteSelectedElements();
                 e.Handled = true;
