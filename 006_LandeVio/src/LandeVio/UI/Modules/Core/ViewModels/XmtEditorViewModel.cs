@@ -200,7 +200,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             MemoryStream stream = new MemoryStream(byteArray);
             using (var reader = new StreamReader(stream)) {
                 var parser = Container.Resolve<XmtFileParser>();
-                parser.DoWork(reader, string.Empty);
+                if (!TryParse(() => parser.DoWork(reader, string.Empty))) {
+                    return;
+                }
                 if (parser.Jobs.Count == 0) {
                     return;
                 }
@@ -230,7 +232,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             // editor has none.
             model.FilePath = FileName;
             using (var reader = new StreamReader(stream)) {
-                model.LoadJobs(reader);
+                if (!TryParse(() => model.LoadJobs(reader))) {
+                    _popupOpen = false;
+                    model.Dispose();
+                    return;
+                }
             }
 
             var d = Container.Resolve<IDialogService>();
@@ -239,6 +245,22 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                 _popupOpen = false;
                 model.Dispose();
             });
+        }
+
+        /// <summary>
+        /// Runs a parse of the editor text; a line the parser refuses is reported with the file
+        /// message, and the editor stays open.
+        /// </summary>
+        private static bool TryParse(Action parse)
+        {
+            try {
+                parse();
+                return true;
+            }
+            catch {
+                MessageBox.Show(Strings.General.FileOpenError, Strings.General.ApplicationName, MessageBoxButton.OK);
+                return false;
+            }
         }
 
         private static string GetFileFilterString()
