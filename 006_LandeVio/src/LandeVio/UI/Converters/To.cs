@@ -53,6 +53,10 @@ namespace LandeVio.UI.Converters
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
         {
+            // A text box hands back its text, which a multi-binding does not convert: it is read
+            // as TTo in the binding's culture.
+            if (value is string && typeof(TTo) != typeof(string))
+                value = System.Convert.ChangeType(value, typeof(TTo), culture);
             if (!(value is TTo))
                 throw new ArgumentException("Expected value to be of type " + typeof(TTo).Name, "value");
             var tuple = ConvertBack((TTo)value, culture);
