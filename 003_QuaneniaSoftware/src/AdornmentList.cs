@@ -98,12 +98,12 @@ internal class AdornmentList {
 		if (line.TextRange.StartOffset != offset) {
 			offset = line.TextRange.StartOffset;
 			// The new start is at or past the end of the line at index, so it moves forward past
-			// lines that start at or before it.
+			// lines that end at or before it.
 			if ((index < lines.Count) && (offset >= lines[index].TextRange.EndOffset)) {
-				for (int nextIndex = index + 1; nextIndex < lines.Count; nextIndex++) {
-					if (offset < lines[nextIndex].TextRange.StartOffset)
+				for (int nextIndex = index; nextIndex < lines.Count; nextIndex++) {
+					if (offset < lines[nextIndex].TextRange.EndOffset)
 						break;
-					index = nextIndex;
+					index = nextIndex + 1;
 				}
 			}
 			else {
@@ -205,10 +205,11 @@ internal class AdornmentList {
 	/// <param name="textRange">The <see cref="TextRange"/> to evaluate.</param>
 	/// <param name="index">The suggested index of the line to test.</param>
 	private void EnsureRenderedLineRemoved(TextRange textRange, int index) {
-		if (index < lines.Count) {
+		while (index < lines.Count) {
 			TextRange range = lines[index].TextRange;
-			if (range.OverlapsWith(textRange))
-				lines.RemoveAt(index);
+			if (!range.OverlapsWith(textRange))
+				break;
+			lines.RemoveAt(index);
 		}
 	}
 
@@ -269,7 +270,7 @@ internal class AdornmentList {
 		if (index < 0)
 			index = ~index;
 
-		// At most one line is removed, the one at index. If it is removed, index then points at
+		// Every line from index on that overlaps the range is removed. Index then points at
 		// the next line, which is the first one to shift.
 		EnsureRenderedLineRemoved(textRange, index);
 
