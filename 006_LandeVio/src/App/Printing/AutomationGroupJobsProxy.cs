@@ -88,8 +88,8 @@ namespace App.Printing
         /// The display attributes on this property and on Prompt are read by the grid as written;
         /// changing the keys changes what the user sees next to each editor.
         /// </summary>
-        [LocalizedDescription("PropertiesDictionary.DescPrompt")]
-        [LocalizedDisplayName("PropertiesDictionary.NamePrompt")]
+        [LocalizedDescription("PropertiesDictionary.DescPause")]
+        [LocalizedDisplayName("PropertiesDictionary.NamePause")]
         [LocalizedCategory("PropertiesDictionary.CategoryGeneral")]
         public bool Pause
         {
