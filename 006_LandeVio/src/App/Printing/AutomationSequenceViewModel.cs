@@ -163,17 +163,17 @@ namespace App.Printing
         public string StartDisplay
         {
             get { return startDisplay; }
-            // The display text is stored before parsing, so text that NormalizeValue rejects stays
-            // visible while StartValue keeps its previous number.
+            // The display text is stored after parsing, so for text that NormalizeValue rejects
+            // the old text and number are kept and the view is told to show the old text again.
             set
             {
                 try
                 {
-                    startDisplay = value;
                     // The new text goes in as the start value before NormalizeValue, so the
                     // sequence is built with the value being parsed.
                     UpdateSequence(value);
                     StartValue = sequence.NormalizeValue(value);
+                    startDisplay = value;
 
                     OnPropertyChanged("StartDisplay");
                     OnPropertyChanged("StartValue");
@@ -181,6 +181,8 @@ namespace App.Printing
                 catch (Exception x)
                 {
                     Log.Error(x);
+                    UpdateSequence();
+                    OnPropertyChanged("StartDisplay");
                 }
             }
         }
@@ -193,11 +195,11 @@ namespace App.Printing
             {
                 try
                 {
-                    stopDisplay = value;
                     // Null for start keeps the current start text while the new stop text is
                     // parsed.
                     UpdateSequence(null, value);
                     StopValue = sequence.NormalizeValue(value);
+                    stopDisplay = value;
 
                     OnPropertyChanged("StopDisplay");
                     OnPropertyChanged("StopValue");
@@ -205,6 +207,8 @@ namespace App.Printing
                 catch (Exception x)
                 {
                     Log.Error(x);
+                    UpdateSequence();
+                    OnPropertyChanged("StopDisplay");
                 }
             }
         }
@@ -214,15 +218,16 @@ namespace App.Printing
         public int FillType
         {
             get { return fillType; }
-            // Changing the base resets both numbers to 1, but the display strings are not reset,
-            // so UpdateSequence rebuilds with the old text read in the new base.
+            // Changing the base keeps the display strings, so UpdateSequence rebuilds with the old
+            // text read in the new base and both numbers are read from that text; text not valid
+            // in the new base resets its number and its text to 1.
             set
             {
                 fillType = value;
 
-                StartValue = 1;
-                StopValue = 1;
                 UpdateSequence();
+                StartValue = NormalizeOrOne(ref startDisplay);
+                StopValue = NormalizeOrOne(ref stopDisplay);
 
                 OnPropertyChanged("FillType");
 
@@ -231,6 +236,20 @@ namespace App.Printing
 
                 OnPropertyChanged("StopDisplay");
                 OnPropertyChanged("StopValue");
+            }
+        }
+
+        private int NormalizeOrOne(ref string text)
+        {
+            try
+            {
+                return sequence.NormalizeValue(text);
+            }
+            catch (Exception x)
+            {
+                Log.Error(x);
+                text = sequence.ConvertValue(1);
+                return 1;
             }
         }
 
@@ -302,6 +321,11 @@ namespace App.Printing
 
             Prefix = parameters.Prefix;
             Suffix = parameters.Suffix;
+
+            Increment = parameters.Increment;
+            Repeat = parameters.Repeat;
+            Sets = parameters.Sets;
+            Skip = parameters.Skip;
 
             StartDisplay = parameters.Start;
             StopDisplay = parameters.Stop;
