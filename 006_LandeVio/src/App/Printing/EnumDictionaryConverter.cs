@@ -285,14 +285,15 @@ namespace App.Printing
         {
             // Once any override entry exists, the shared enum string lookup is no longer used. A
             // member with a matching entry gets its DisplayString, or null when ExcludeFromDisplay
-            // is set. Every other member shows its plain name from Enum.GetName.
+            // is set. Every other member shows its plain name.
             if (_enumDisplayEntries != null && _enumDisplayEntries.Count > 0)
             {
                 var entry = _enumDisplayEntries.Find(c =>
                 {
-                    // Each entry's EnumValue text is parsed by member name or number as _type,
-                    // then compared by Equals with the member being looked up.
-                    var parsedEnumValue = Enum.Parse(_type, c.EnumValue);
+                    // Each entry's EnumValue text is parsed by member name or number as _type, or
+                    // by property name of _runtimeType, then compared by Equals with the member
+                    // being looked up.
+                    var parsedEnumValue = _runtimeType != null ? _runtimeType.GetProperty(c.EnumValue).GetValue(null, null) : Enum.Parse(_type, c.EnumValue);
                     return enumValue.Equals(parsedEnumValue);
                 });
                 if (entry != null)
@@ -303,7 +304,7 @@ namespace App.Printing
                     }
                     return entry.DisplayString;
                 }
-                return Enum.GetName(_type, enumValue);
+                return _runtimeType != null ? enumValue.ToString() : Enum.GetName(_type, enumValue);
             }
             var enumString = LandeVio.UI.EnumDictionary.GetEnumString(enumValue);
             // A lookup result that begins with "Enum_" is replaced by an empty string.
