@@ -237,18 +237,24 @@ namespace App.Printing
                 ADODB.Connection connection = new ADODB.Connection();
                 // -1 is adOptionUnspecified: a synchronous open.
                 connection.Open(ConnectionString, "", "", -1);
-                // The table schema rowset lists catalog, schema, then name; field 2 is TABLE_NAME.
-                Recordset recordSet = connection.OpenSchema(ADODB.SchemaEnum.adSchemaTables, Type.Missing, Type.Missing);
-
-
-                table = new List<string>();
-                while (!recordSet.EOF)
+                try
                 {
-                    table.Add(recordSet.Fields[2].Value);
-                    recordSet.MoveNext();
+                    // The table schema rowset lists catalog, schema, then name; field 2 is TABLE_NAME.
+                    Recordset recordSet = connection.OpenSchema(ADODB.SchemaEnum.adSchemaTables, Type.Missing, Type.Missing);
+
+
+                    table = new List<string>();
+                    while (!recordSet.EOF)
+                    {
+                        table.Add(recordSet.Fields[2].Value);
+                        recordSet.MoveNext();
+                    }
                 }
-                // An exception before this line leaves the connection open.
-                connection.Close();
+                finally
+                {
+                    // Once opened, the connection (and its recordset) is closed even when reading fails.
+                    connection.Close();
+                }
 
                 TableNames = new ObservableCollection<string>(table);
             }
@@ -278,19 +284,25 @@ namespace App.Printing
 
                 ADODB.Connection connection = new ADODB.Connection();
                 connection.Open(ConnectionString, "", "", -1);
-                // The restriction array is catalog, schema, table, column; only the table name
-                // filters here.
-                Recordset recordSet = connection.OpenSchema(SchemaEnum.adSchemaColumns, new object[] { null, null, Table, null }, Type.Missing);
-
-                column = new List<string>();
-
-                while (!recordSet.EOF)
+                try
                 {
-                    // In the column schema rowset field 3 is COLUMN_NAME.
-                    column.Add(recordSet.Fields[3].Value);
-                    recordSet.MoveNext();
+                    // The restriction array is catalog, schema, table, column; only the table name
+                    // filters here.
+                    Recordset recordSet = connection.OpenSchema(SchemaEnum.adSchemaColumns, new object[] { null, null, Table, null }, Type.Missing);
+
+                    column = new List<string>();
+
+                    while (!recordSet.EOF)
+                    {
+                        // In the column schema rowset field 3 is COLUMN_NAME.
+                        column.Add(recordSet.Fields[3].Value);
+                        recordSet.MoveNext();
+                    }
                 }
-                connection.Close();
+                finally
+                {
+                    connection.Close();
+                }
 
                 ColumnNames = new ObservableCollection<string>(column);
             }
