@@ -280,8 +280,8 @@ namespace App.Printing
         /// </summary>
         private void ReadFile()
         {
-            // A missing path is skipped quietly, so only IOException from opening or reading
-            // reaches the user.
+            // A missing path is skipped quietly, so only IOException or UnauthorizedAccessException
+            // from opening or reading reaches the user.
             if (File.Exists(Path))
             {
                 try
@@ -299,6 +299,12 @@ namespace App.Printing
                     Message = LandeVio.UI.Core.Resources.Strings.General.FileOpenError;
                     // Setting Trigger after Message lets the view show the message that was just
                     // set.
+                    this.Trigger = true;
+                }
+                catch (System.UnauthorizedAccessException exception)
+                {
+                    Logger.Warn(m => m(Strings.General.FileOpenError, exception.Message));
+                    Message = LandeVio.UI.Core.Resources.Strings.General.FileOpenError;
                     this.Trigger = true;
                 }
             }
