@@ -354,10 +354,16 @@ namespace App.Printing
             var label = CurrentLabel.ModelToLabelTemplate();
             var vm = new LabelPrintJob(label);
 
-            // The test print uses a template built from the unsaved current values, so nothing has
-            // to be stored first.
-            vm.PrintTest(_container.Resolve<PrinterDevice>());
-            vm.Dispose();
+            try
+            {
+                // The test print uses a template built from the unsaved current values, so nothing has
+                // to be stored first.
+                vm.PrintTest(_container.Resolve<PrinterDevice>());
+            }
+            finally
+            {
+                vm.Dispose();
+            }
         }
 
         private void CloseAction(bool finish)
