@@ -214,8 +214,11 @@ namespace App.Printing
 
             // Enqueue happens before Set. This way the print thread never wakes to an empty buffer
             // for a page that is already being added.
-            this.RunLocked(() => this.pageBuffer.Enqueue(new RenderedPage(imgBytes, morePages, headerBytes)));
-            var set = this.pageAvailable.Set();
+            this.RunLocked(() =>
+            {
+                this.pageBuffer.Enqueue(new RenderedPage(imgBytes, morePages, headerBytes));
+                this.pageAvailable.Set();
+            });
             Log.Debug(m => m("Exiting AddPage. Stopwatch: {0}ms", stopwatch.ElapsedMilliseconds));
             stopwatch.Stop();
         }
