@@ -148,7 +148,7 @@ namespace App.Printing
                     {
                         return;
                     }
-                    LOG.Debug(_ => _("Waiting for Print Queue to empty. Print Queue Count = ",
+                    LOG.Debug(_ => _("Waiting for Print Queue to empty. Print Queue Count = {0}",
                                      _printQueue.Count));
                     _pageEvent.Set();
                 });
