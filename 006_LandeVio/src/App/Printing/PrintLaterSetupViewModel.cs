@@ -110,15 +110,16 @@ namespace App.Printing
         /// </summary>
         private void FillPrintersCollection()
         {
-            var server = new LocalPrintServer();
+            using (var server = new LocalPrintServer())
             // Only local queues and connected network queues are listed, so the user sees both the
             // installed printers and the connected ones.
-            var queues = server.GetPrintQueues(new[] { EnumeratedPrintQueueTypes.Local, EnumeratedPrintQueueTypes.Connections });
-
-            // Only the queue names are kept. The selected entry is stored in Printer as a plain
-            // string.
-            var names = queues.Select(c => c.Name).ToList();
-            this.Printers = new ObservableCollection<string>(names);
+            using (var queues = server.GetPrintQueues(new[] { EnumeratedPrintQueueTypes.Local, EnumeratedPrintQueueTypes.Connections }))
+            {
+                // Only the queue names are kept. The selected entry is stored in Printer as a plain
+                // string.
+                var names = queues.Select(c => { using (c) { return c.Name; } }).ToList();
+                this.Printers = new ObservableCollection<string>(names);
+            }
         }
 
         /// <summary>
