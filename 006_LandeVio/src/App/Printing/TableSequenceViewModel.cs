@@ -230,18 +230,20 @@ namespace App.Printing
             set
             {
                 try {
-                     startDisplay = value;
                     // Rebuilds the sequence with the new start and the current stop display, so
                     // NormalizeValue below parses the text in the base currently selected. If
-                    // parsing throws, startDisplay already holds the new text but StartValue keeps
-                    // its old number and no change notification is raised.
+                    // parsing throws, the old text and number are kept and the view is told to
+                    // show the old text again.
                     UpdateSequence(value);
                     StartValue = sequence.NormalizeValue ( value);
+                     startDisplay = value;
                     OnPropertyChanged("StartDisplay");
                     OnPropertyChanged("StartValue");
                 }
                 catch (Exception ex) {
                     log.Error(ex);
+                    UpdateSequence();
+                    OnPropertyChanged("StartDisplay");
                 }
 
                 
@@ -257,20 +259,22 @@ namespace App.Printing
             set
             {
                 try{  
-                    stopDisplay = value;
          
                     // Passing null as start keeps the current StartDisplay, so only the stop end
                     // of the sequence changes.
                     UpdateSequence(null, value);
-                    // An exception here is logged and swallowed, leaving stopDisplay updated while
-                    // StopValue stays stale and the view is not notified.
+                    // An exception here is logged, and the old stop text and value are kept and
+                    // shown again in the view.
                     StopValue = sequence.NormalizeValue(value);
+                    stopDisplay = value;
                     OnPropertyChanged("StopDisplay");
                     OnPropertyChanged("StopValue");
 
                 }
                 catch (Exception ex){
                     log.Error(ex);
+                    UpdateSequence();
+                    OnPropertyChanged("StopDisplay");
                 }
             
             }
@@ -290,11 +294,12 @@ namespace App.Printing
             set
             {
                 fillType = value;
-                // Switching base resets the numeric values to 1 but leaves the display strings as
-                // typed, so the sequence is rebuilt from the old text read in the new base.
-                StartValue = 1;
-                StopValue = 1;
+                // Switching base leaves the display strings as typed, so the sequence is rebuilt
+                // from the old text read in the new base, and the numeric values are read from that
+                // text; text not valid in the new base resets its value and its text to 1.
                 UpdateSequence(null, null);
+                StartValue = NormalizeOrOne(ref startDisplay);
+                StopValue = NormalizeOrOne(ref stopDisplay);
                 OnPropertyChanged("FillType");
                 OnPropertyChanged("StartDisplay");
                 OnPropertyChanged("StopDisplay");
@@ -304,6 +309,20 @@ namespace App.Printing
             }
         }
 #endregion
+
+        private int NormalizeOrOne(ref string text)
+        {
+            try
+            {
+                return sequence.NormalizeValue(text);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                text = sequence.ConvertValue(1);
+                return 1;
+            }
+        }
 
 #region Help
 private static void DoHelp(){
