@@ -35,8 +35,9 @@ namespace App.Printing
             _container = container;
 
             // Sets the field directly, skipping the radio-button update, since the view's buttons
-            // carry their own initial state; scale stays 0 until Value or Scale is assigned.
+            // carry their own initial state; scale starts at the matching 1.0.
             _value = 100;
+            _scale = 1d;
             // Preset buttons pass a percentage such as 75; Value keeps the scale and the radio
             // buttons in step.
             SetZoomPercentCommand = new RelayCommand<int>(value => Value = value);
@@ -114,7 +115,7 @@ namespace App.Printing
                 _scale = value;
                 // Truncates toward zero: a scale of 0.755 gives 75, and Value then resets the
                 // scale to 0.75.
-                Value = (int)(_scale * 100d);
+                Value = (int)((decimal)_scale * 100m);
             }
         }
 
