@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
@@ -12,6 +13,7 @@ namespace LandeVio.UI
 	/// </summary>
 	public sealed class AutoRefreshCollectionViewSource : CollectionViewSource
 	{
+		private readonly List<INotifyPropertyChanged> subscribedItems = new List<INotifyPropertyChanged>();
 		/// <summary>
 		/// Initializes a new instance of the <see cref="AutoRefreshCollectionViewSource"/> class.
 		/// </summary>
@@ -86,15 +88,26 @@ namespace LandeVio.UI
 		/// <param name="e">Event data.</param>
 		private void SourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
-			// Only Add and Remove are handled; after a Replace or Reset, the items involved keep
-			// their subscriptions or go without them.
-			if (e.Action == NotifyCollectionChangedAction.Add)
+			// On a Reset every tracked item is unsubscribed and the current items are subscribed again.
+			if (e.Action == NotifyCollectionChangedAction.Reset)
 			{
-				this.UpdateItemsHandlers(e.NewItems, false);
+				foreach (var item in this.subscribedItems.ToArray())
+				{
+					this.UpdateItemHandlers(item, true);
+				}
+
+				this.UpdateItemsHandlers((IEnumerable)sender, false);
+				return;
 			}
-			else if (e.Action == NotifyCollectionChangedAction.Remove)
+
+			if (e.OldItems != null)
 			{
 				this.UpdateItemsHandlers(e.OldItems, true);
+			}
+
+			if (e.NewItems != null)
+			{
+				this.UpdateItemsHandlers(e.NewItems, false);
 			}
 		}
 
@@ -112,10 +125,12 @@ namespace LandeVio.UI
 				if (remove)
 				{
 					notifyPropertyChanged.PropertyChanged -= this.ItemPropertyChanged;
+					this.subscribedItems.Remove(notifyPropertyChanged);
 				}
 				else
 				{
 					notifyPropertyChanged.PropertyChanged += this.ItemPropertyChanged;
+					this.subscribedItems.Add(notifyPropertyChanged);
 				}
 			}
 		}
