@@ -970,7 +970,7 @@ namespace LandeVio.UI.Controls
             QuietZoneChanged(this, new DependencyPropertyChangedEventArgs());
 
             //Set the default visibility
-            if (!HumanReadableVisible)
+            if (!HumanReadableVisible || Symbology == Symbology.ITF14 || Symbology == Symbology.DataMatrix || Symbology == Symbology.QRCode)
             {
                 LeftTextBlock.Visibility = System.Windows.Visibility.Collapsed;
                 RightTextBlock.Visibility = System.Windows.Visibility.Collapsed;
