@@ -48,6 +48,25 @@ namespace LandeVio.UI.Controls
 
             // Ensure clean up on unloaded
             Unloaded += UnsubscribeEvents;
+            Loaded += SubscribeEvents;
+        }
+
+        /// <summary>
+        ///     Attach events again when the control is loaded.
+        /// </summary>
+        private void SubscribeEvents(object sender, RoutedEventArgs e)
+        {
+            Unloaded -= UnsubscribeEvents;
+            Unloaded += UnsubscribeEvents;
+
+            if (_label != null)
+            {
+                _label.PropertyChanged -= OnLabelPropertyChanged;
+                _label.PropertyChanged += OnLabelPropertyChanged;
+            }
+
+            UpdateLabelProperties();
+            this.InvalidateVisual();
         }
 
         /// <summary>Dependency property provider for <see cref="ShowIndicator"/></summary>
@@ -150,7 +169,7 @@ namespace LandeVio.UI.Controls
         private void UnsubscribeEvents(object sender, RoutedEventArgs e)
         {
             // Only the model assigned last is detached; the handler then removes itself so it runs
-            // at most once.
+            // at most once per load.
             if (_label != null)
             {
                 _label.PropertyChanged -= OnLabelPropertyChanged;
@@ -164,13 +183,12 @@ namespace LandeVio.UI.Controls
         /// <param name="drawingContext"></param>
         protected override void OnRender(DrawingContext drawingContext)
         {
+            // Shapes are rebuilt from scratch on every render so they never pile up; when
+            // LabelDefinition is null the canvas is left empty.
+            sheetCanvas.Children.Clear();
+
             if (LabelDefinition != null)
             {
-                // Shapes are rebuilt from scratch on every render so they never pile up; when
-                // LabelDefinition is null this is skipped and the previous shapes stay on the
-                // canvas.
-                sheetCanvas.Children.Clear();
-
                 // Shapes are added row by row; for example 3 rows and 2 columns give six shapes,
                 // each located by GetRowY and GetColumnX.
                 for (var row = 0; row < LabelDefinition.Rows; row++)
