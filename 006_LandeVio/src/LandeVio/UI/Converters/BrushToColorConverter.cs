@@ -1,5 +1,5 @@
 /*
- * Extracts the Color of a solid-colour brush for a binding, in both directions. Anything else
+ * Converts between a solid-colour brush and its Color for a binding, in both directions. Anything else
  * yields DependencyProperty.UnsetValue, so WPF uses the target's fallback or default value
  * instead.
  */
@@ -29,9 +29,9 @@ namespace LandeVio.UI.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (value is SolidColorBrush)
+            if (value is Color)
             {
-                return ((SolidColorBrush)value).Color;
+                return new SolidColorBrush((Color)value);
             }
 
             return DependencyProperty.UnsetValue;
