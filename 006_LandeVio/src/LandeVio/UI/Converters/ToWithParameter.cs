@@ -53,7 +53,7 @@ namespace LandeVio.UI.Converters
                 if (!(value is TFrom))
                     throw new ArgumentException("Expected value to be of type " + typeof(TFrom).Name,
                                                 "value");
-            return Convert((TFrom)value, (TParameter)parameter);
+            return Convert(value == null ? default(TFrom) : (TFrom)value, (TParameter)parameter);
         }
 
         /// <summary>
