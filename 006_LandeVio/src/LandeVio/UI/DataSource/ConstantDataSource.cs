@@ -36,7 +36,7 @@ namespace LandeVio.UI.DataSource
             }
 
             string text = Text;
-            if (flags.HasFlag(DrawCodes.ForceUpperCase))
+            if (flags.HasFlag(DrawCodes.ForceUpperCase) && text != null)
             {
                 // Invariant culture keeps upper-casing the same whatever the UI language is.
                 text = text.ToUpper(CultureInfo.InvariantCulture);
