@@ -63,7 +63,8 @@ namespace LandeVio.UI.DataSource
 
             if (this.UseLeadingZeros)
             {
-                var len = numValue.Length;
+                var sign = this.Value < 0 ? NumberFormatInfo.CurrentInfo.NegativeSign : string.Empty;
+                var len = numValue.Length - sign.Length;
                 // Padding only ever lengthens the text. A value with NumDigits or more digits is
                 // left as it is, for example 12345 with NumDigits 3 stays "12345", while 42 with
                 // NumDigits 5 becomes "00042".
@@ -72,7 +73,7 @@ namespace LandeVio.UI.DataSource
                     var diff = this.NumDigits - len;
                     for (int i = 0; i < diff; i++)
                     {
-                        numValue = "0" + Convert.ToString(numValue);
+                        numValue = numValue.Insert(sign.Length, "0");
                     }
                 }
             }
