@@ -27,6 +27,11 @@ namespace LandeVio.UI.DataSource
         {
             // The index wraps back to the first item once Increment runs past the end. With 3
             // items, the fourth call gives item 0. The output is wrapped in parentheses.
+            if (_itemsList.Count == 0)
+            {
+                return string.Empty;
+            }
+
             if (_index >= _itemsList.Count)
             {
                 _index = 0;
