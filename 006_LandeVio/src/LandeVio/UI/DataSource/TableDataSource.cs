@@ -223,7 +223,7 @@ namespace LandeVio.UI.DataSource
                 _ = result.Append(data4);
             }
 
-            _ = result.Append("<record ");
+            _ = result.Append("/>");
             _ = result.Append("</article-id>");
             return ReplaceFieldCodes(flags, result);
         }
