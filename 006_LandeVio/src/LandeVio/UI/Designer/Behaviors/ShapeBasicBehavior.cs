@@ -351,16 +351,16 @@ namespace LandeVio.UI.Designer.Behaviors
                     break;
 
                 case FormatOptions.FontSize:
-                    // NaN is guarded only for the barcode, so text and text-on-path shapes receive
-                    // whatever size the helper returns, NaN included.
+                    // A NaN size is skipped for every target, so an unparsable value keeps the
+                    // existing size.
                     var fontSize = FormatOptionsValueHelper.ExtractFontSize(formatValue);
 
-                    if (textCommonProp != null)
+                    if (textCommonProp != null && !double.IsNaN(fontSize))
                     {
                         textCommonProp.FontSize = fontSize;
                     }
 
-                    if (textOnPathProp != null)
+                    if (textOnPathProp != null && !double.IsNaN(fontSize))
                     {
                         textOnPathProp.FontSize = fontSize;
                     }
