@@ -20,5 +20,21 @@ namespace LandeVio.Tests.Designer
 
             Assert.Equal(new Point(10 + expectedX, 20 + expectedY), end);
         }
+
+        private sealed class TwoPointDraw : TwoPointDrawBehavior
+        {
+            public TwoPointDraw(Point origin) : base(origin) { }
+        }
+
+        [Fact]
+        public void ClickWithoutDragAwayFromTheCanvasCornerKeepsDrawing()
+        {
+            var draw = new TwoPointDraw(new Point(100, 50));
+            draw.DrawBegin();
+
+            draw.AddPoint();
+
+            Assert.Equal(DrawState.Continue, draw.DrawState);
+        }
     }
 }

@@ -42,10 +42,10 @@ namespace LandeVio.UI.Designer.Behaviors
         {
             DrawState = DrawState.Continue;
 
-            // A zero point is set as the end, so AddPoint before any DrawTo measures from (0,0).
+            // The origin is set as the end, so AddPoint before any DrawTo measures no movement.
             // Without mouse-down, the end stays null until the first move.
             if (RequireMouseDownForDraw)
-                _end = new Point();
+                _end = _origin;
         }
 
         public virtual void DrawTo(Point endPoint)
