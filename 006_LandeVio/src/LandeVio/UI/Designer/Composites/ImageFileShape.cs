@@ -184,6 +184,11 @@ namespace LandeVio.UI.Designer.Composites
 			catch (Exception ex)
             {
 				Logger.Error(m => m("Could not load image: {0}. Error: {1}", filename, ex.ToString()));
+				_imageFile = string.Empty;
+				if (_image != null)
+				{
+					_image.Source = null;
+				}
 			}
 		}
 
