@@ -39,8 +39,8 @@ namespace LandeVio.UI.Designer.Composites {
             this._tableDataProvider = tableDataFactory.GetDefaultTableDataProvider(parent);
             this._dataSource = new TableDataSource(this._tableDataProvider);
             this.Properties.PropertyChanged += this.Properties_PropertyChanged;
-            // The handler is removed in neither Dispose path shown, so the provider keeps a
-            // reference to this shape.
+            // The handler is removed in Dispose, so the provider no longer keeps a
+            // reference to this shape after that.
             this._tableDataProvider.ActiveRowColumnValueChanged += this._tableDataProvider_ActiveRowColumnValueChanged;
         }
 
@@ -119,6 +119,8 @@ namespace LandeVio.UI.Designer.Composites {
         /// </summary>
         public override void Dispose()
         {
+            this.Properties.PropertyChanged -= this.Properties_PropertyChanged;
+            this._tableDataProvider.ActiveRowColumnValueChanged -= this._tableDataProvider_ActiveRowColumnValueChanged;
             this._dataSource.Dispose();
             base.Dispose();
         }
