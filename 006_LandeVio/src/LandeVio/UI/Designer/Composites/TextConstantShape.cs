@@ -58,6 +58,7 @@ namespace LandeVio.UI.Designer.Composites
                 return;
             DataSource.Increment();            
             textBox.Text = DataSource.GetText(DrawCodes.None);
+            _isInfoTextSet = false;
         }
 
         public override bool IsSequence
