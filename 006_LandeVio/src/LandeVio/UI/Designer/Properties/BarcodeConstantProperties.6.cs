@@ -229,13 +229,17 @@ namespace LandeVio.UI.Designer.Properties
             bp.Extended = reader.ReadBoolean();
             bp.FontFamily = new FontFamily(reader.ReadString());
             bp.FontSize = reader.ReadDouble();
-            // Only Italic is recognised. A stored string equal to FontStyles.Italic's text gives
-            // Italic, and any other text, Oblique included, gives Normal.
+            // A stored string equal to FontStyles.Italic's or FontStyles.Oblique's text gives
+            // that style, and any other text gives Normal.
             FontStyle fontStyle = FontStyles.Normal;
             string fontStyleStr = reader.ReadString();
             if (fontStyleStr == FontStyles.Italic.ToString())
             {
                 fontStyle = FontStyles.Italic;
+            }
+            else if (fontStyleStr == FontStyles.Oblique.ToString())
+            {
+                fontStyle = FontStyles.Oblique;
             }
             bp.FontStyle = fontStyle;
             bp.FontWeight = FontWeight.FromOpenTypeWeight(reader.ReadInt32());
@@ -508,7 +512,7 @@ namespace LandeVio.UI.Designer.Properties
                     tmpType = Symbology.Industrial2of5;
                     break;
                 case 10: // EAN128
-                    tmpType = Symbology.MicroQRCode;
+                    tmpType = Symbology.GS1_128;
                     break;
                 case 11:
                     tmpType = Symbology.Code128A;
