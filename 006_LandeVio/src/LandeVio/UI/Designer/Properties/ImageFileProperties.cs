@@ -149,13 +149,13 @@ namespace LandeVio.UI.Designer.Properties
             // Only "DIB" is handled as a bitmap; any other type is read as a metafile.
             if (constantImage.ImageType.Equals("DIB"))
             {
-                var bmp = Dib.BitmapFromDib(new MemoryStream(constantImage.RawImage));
-                _landeVioImage.Source = bmp.CreateBitmapSourceFromBitmap();
+                using (var bmp = Dib.BitmapFromDib(new MemoryStream(constantImage.RawImage)))
+                    _landeVioImage.Source = bmp.CreateBitmapSourceFromBitmap();
             }
             else
             {
-                var img = new System.Drawing.Imaging.Metafile(new MemoryStream(constantImage.RawImage));
-                _landeVioImage.Source = Emf.BitmapFromEmf(img);
+                using (var img = new System.Drawing.Imaging.Metafile(new MemoryStream(constantImage.RawImage)))
+                    _landeVioImage.Source = Emf.BitmapFromEmf(img);
                 // Metafile images are always set to fill the element.
                 imageData.Stretch = Stretch.Fill;
             }
@@ -191,9 +191,9 @@ namespace LandeVio.UI.Designer.Properties
                 var forceStartFromBeginningStream = stream.Seek(position, SeekOrigin.Begin);
 
                 bitmapSource.BeginInit();
-                // The cast binds before the multiply, so a height of 12.7 gives (int)12.7*10 = 120
-                // pixels, not 127.
-                bitmapSource.DecodePixelHeight = (int) height*10;
+                // The multiply happens before the cast, so a height of 12.7 gives (int)(12.7*10) = 127
+                // pixels.
+                bitmapSource.DecodePixelHeight = (int) (height*10);
                 // OnLoad reads all pixels during EndInit, so the stream can be disposed when the
                 // using block ends.
                 bitmapSource.CacheOption = BitmapCacheOption.OnLoad;
