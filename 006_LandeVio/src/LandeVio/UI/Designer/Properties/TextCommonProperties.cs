@@ -404,6 +404,10 @@ namespace LandeVio.UI.Designer.Properties
                 {
                     fontStyle = FontStyles.Italic;
                 }
+                else if (fss == FontStyles.Oblique.ToString())
+                {
+                    fontStyle = FontStyles.Oblique;
+                }
                 tbProps.FontStyle = fontStyle;
                 tbProps.FontWeight = FontWeight.FromOpenTypeWeight(reader.ReadInt32());
                 tbProps.IsUnderline = reader.ReadBoolean(); // 207
@@ -469,7 +473,9 @@ namespace LandeVio.UI.Designer.Properties
             // and any other value leaves the current setting as it is. Italic is the exception: it
             // is always reset to Normal first.
             tbProps.HorizontalAlignment = TextAlignmentHelper.GetHorizontalAlignmentFromGdiEnum(grObject.TextAlignment);
-            tbProps.FontWeight = FontWeight.FromOpenTypeWeight(grObject.LfWeight);
+            tbProps.FontWeight = grObject.LfWeight == 0
+                ? FontWeights.Normal
+                : FontWeight.FromOpenTypeWeight(grObject.LfWeight);
             var fs = FontStyles.Normal;
             if (grObject.LfItalic == 1)
             {
