@@ -276,6 +276,8 @@ namespace LandeVio.UI.Designer.Properties
                 var fontStyleString = reader.ReadString();
                 if (fontStyleString == FontStyles.Italic.ToString())
                     fontStyle = FontStyles.Italic;
+                else if (fontStyleString == FontStyles.Oblique.ToString())
+                    fontStyle = FontStyles.Oblique;
 
                 constant.FontStyle = fontStyle;
                 constant.FontWeight = FontWeight.FromOpenTypeWeight(reader.ReadInt32());
