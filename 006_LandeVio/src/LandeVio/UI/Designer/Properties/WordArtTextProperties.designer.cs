@@ -347,6 +347,10 @@ namespace LandeVio.UI.Designer.Properties
                 {
                     fontStyle = System.Windows.FontStyles.Italic;
                 }
+                else if (fontStyleStr == System.Windows.FontStyles.Oblique.ToString())
+                {
+                    fontStyle = System.Windows.FontStyles.Oblique;
+                }
                 prop.FontStyle = fontStyle;
                 prop.FontWeight = System.Windows.FontWeight.FromOpenTypeWeight(reader.ReadInt32());
                 prop.FontSize = reader.ReadDouble();
