@@ -238,7 +238,7 @@ namespace LandeVio.UI.Designer.Shapes
 								startOffset.Y = 0.0;
 								endOffset.Y = 0.0;
 							}
-							if (startOffset.X == 0.0 && startOffset.Y == 0.0)
+							if (vector.X <= 0.0 && vector.Y <= 0.0)
 							{
 								endOffset.X = rect.Width;
 								endOffset.Y = rect.Height;
