@@ -99,7 +99,17 @@ namespace LandeVio.UI.Interception
 
          // Strips the four-character set_ prefix, so for example set_Width gives Width.
          var targetProperty = method.Name.Substring(4);
-         var property = method.ReflectedType.GetProperty(targetProperty);
+         // An indexer setter takes its index arguments first and the new value last.
+         var parameters = method.GetParameters();
+         var indexTypes = new Type[parameters.Length - 1];
+         var indexArguments = new object[parameters.Length - 1];
+         for (int i = 0; i < indexTypes.Length; i++)
+         {
+            indexTypes[i] = parameters[i].ParameterType;
+            indexArguments[i] = ((IParameterCollection)input.Arguments)[i];
+         }
+
+         var property = method.ReflectedType.GetProperty(targetProperty, parameters[parameters.Length - 1].ParameterType, indexTypes);
          var getter = property.GetGetMethod();
          // A write-only property has no old value to compare against, so it never notifies.
          if (getter == null)
@@ -107,8 +117,8 @@ namespace LandeVio.UI.Interception
             return false;
          }
 
-         var oldValue = getter.Invoke(input.Target, null);
-         var newValue = ((IParameterCollection)input.Arguments)[0];
+         var oldValue = getter.Invoke(input.Target, indexArguments);
+         var newValue = ((IParameterCollection)input.Arguments)[parameters.Length - 1];
          // Equals is called on the new value so that equal boxed value types compare equal.
          // Without it, reference comparison of two boxed 5s would always report a change.
          if (newValue != null)
