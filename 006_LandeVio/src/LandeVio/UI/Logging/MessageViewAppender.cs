@@ -49,7 +49,10 @@ namespace LandeVio.UI.Logging
          // consecutive messages run together.
          var renderedText = RenderLoggingEvent(loggingEvent);
          // The buffer only ever grows. Nothing in this class trims or clears it.
-         m_stringBuilder.Append(renderedText);
+         lock (m_stringBuilder)
+         {
+            m_stringBuilder.Append(renderedText);
+         }
          // Raised for every event, so a bound view re-reads the whole accumulated text on each
          // message.
          OnPropertyChanged("Messages");
@@ -85,7 +88,10 @@ namespace LandeVio.UI.Logging
          get
          {
             // Builds a new string from the entire buffer on every read.
-            return m_stringBuilder.ToString();
+            lock (m_stringBuilder)
+            {
+               return m_stringBuilder.ToString();
+            }
          }
       }
 
