@@ -96,7 +96,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                 var selectedDesignerElement = elements.First();
 
                 // A rubberband shape clears the grid instead of showing its properties.
-                if (selectedDesignerElement.Shape is SimpleRubberband)
+                if (selectedDesignerElement.Shape is SimpleRubberband || selectedDesignerElement.Shape == null)
                 {
                     View.propertyGrid.SelectedObject = null;
                 }
