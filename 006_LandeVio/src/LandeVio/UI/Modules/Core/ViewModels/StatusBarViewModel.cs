@@ -455,6 +455,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         protected override void OnDispose() {
             View.PrintStatus.StatusButtonClicked -= statusButton;
             View.ZoomSlider.ZoomButtonClicked -= BtnEditZoom_Click;
+            this._dockSiteView.DockSiteRoot.WindowActivated -= DockSite_Activated;
             base.OnDispose();
         }
     }
