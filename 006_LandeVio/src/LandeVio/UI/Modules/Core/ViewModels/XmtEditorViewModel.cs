@@ -291,6 +291,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                     e.Cancel = true;
                 }
             }
+
+            // Once this editor's window is really closing, stop listening to the shared dock site.
+            if (!e.Cancel) {
+                View.DockSite.WindowClosing -= OnDockSiteWindowClosing;
+            }
         }
     }
 }
