@@ -291,9 +291,9 @@ namespace LandeVio.UI.Printing
       _chkReverseOrder = new CheckBox {Text = Resources.PrintDialogStrings_ReverseOrder};
       _chkReverseOrder.CheckedChanged += (objectSender, eventArgs) => CheckReverseOrderChanged(objectSender);
 
-      // Starts checked before its handler is attached, so this initial state does not touch the
-      // LabelSaver flag.
-      _chkLabelSaver = new CheckBox {Text = Resources.PrintDialogStrings_LabelSaver, Checked = true};
+      // Starts as the LabelSaver flag says, before its handler is attached, so this initial state
+      // does not touch the LabelSaver flag.
+      _chkLabelSaver = new CheckBox {Text = Resources.PrintDialogStrings_LabelSaver, Checked = printData.Flags.Has(PrintDataFlags.LabelSaver)};
       _chkLabelSaver.CheckedChanged += (objectSender, eventArgs) => CheckLabelSaverChanged(objectSender);
 
       _radioAll = new RadioButton {Text = Resources.PrintDialogStrings_All};
@@ -971,15 +971,28 @@ namespace LandeVio.UI.Printing
     /// </summary>
     private static PrintQueue FindPrintQueue(string printerName)
     {
-      PrintQueueCollection lookup =
-        new LocalPrintServer().GetPrintQueues(
-          new[]
-          {
-            EnumeratedPrintQueueTypes.Local,
-            EnumeratedPrintQueueTypes.Connections
-          });
+      using (var server = new LocalPrintServer())
+      {
+        PrintQueueCollection lookup =
+          server.GetPrintQueues(
+            new[]
+            {
+              EnumeratedPrintQueueTypes.Local,
+              EnumeratedPrintQueueTypes.Connections
+            });
 
-      return lookup.First(pq => pq.FullName.Equals(printerName));
+        PrintQueue found = lookup.First(pq => pq.FullName.Equals(printerName));
+
+        foreach (PrintQueue queue in lookup)
+        {
+          if (!ReferenceEquals(queue, found))
+          {
+            queue.Dispose();
+          }
+        }
+
+        return found;
+      }
     }
 
     /// <summary>
@@ -1173,36 +1186,42 @@ namespace LandeVio.UI.Printing
     /// </summary>
     private void ShowPrinterProperties()
     {
-      var settings = new PrintTicketConverter(
+      using (var settings = new PrintTicketConverter(
         _printDialog.PrintQueue.FullName,
-        _printDialog.PrintQueue.ClientPrintSchemaVersion);
+        _printDialog.PrintQueue.ClientPrintSchemaVersion))
+      {
+        IntPtr windowHandle = new WindowInteropHelper(Application.Current.MainWindow).Handle;
 
-      IntPtr windowHandle = new WindowInteropHelper(Application.Current.MainWindow).Handle;
+        byte[] devMode = settings.ConvertPrintTicketToDevMode(
+          _printDialog.PrintTicket,
+          BaseDevModeType.UserDefault);
 
-      byte[] devMode = settings.ConvertPrintTicketToDevMode(
-        _printDialog.PrintTicket,
-        BaseDevModeType.UserDefault);
+        // Pinning keeps the array at a fixed address while the native call reads and writes through
+        // the pointer.
+        var handle = GCHandle.Alloc(devMode, GCHandleType.Pinned);
+        try
+        {
+          IntPtr buffer = handle.AddrOfPinnedObject();
 
-      // Pinning keeps the array at a fixed address while the native call reads and writes through
-      // the pointer.
-      var handle = GCHandle.Alloc(devMode, GCHandleType.Pinned);
-      IntPtr buffer = handle.AddrOfPinnedObject();
+          // The same buffer is passed as input and output, so the driver's changes land in devMode,
+          // which is then read below.
+          int result = DocumentProperties(
+            windowHandle,
+            IntPtr.Zero,
+            _printDialog.PrintQueue.FullName,
+            buffer,
+            buffer,
+            DM_IN_BUFFER | DM_IN_PROMPT | DM_OUT_BUFFER);
 
-      // The same buffer is passed as input and output, so the driver's changes land in devMode,
-      // which is then read below.
-      int result = DocumentProperties(
-        windowHandle,
-        IntPtr.Zero,
-        _printDialog.PrintQueue.FullName,
-        buffer,
-        buffer,
-        DM_IN_BUFFER | DM_IN_PROMPT | DM_OUT_BUFFER);
-
-      _printDialog.PrintTicket = settings.ConvertDevModeToPrintTicket(devMode);
-
-      // Released only after ConvertDevModeToPrintTicket, because the bytes must stay pinned until
-      // the native call has written them.
-      handle.Free();
+          _printDialog.PrintTicket = settings.ConvertDevModeToPrintTicket(devMode);
+        }
+        finally
+        {
+          // Released only after ConvertDevModeToPrintTicket, because the bytes must stay pinned until
+          // the native call has written them.
+          handle.Free();
+        }
+      }
     }
 
     /// <summary>
@@ -1243,10 +1262,26 @@ namespace LandeVio.UI.Printing
 
         throw new ApplicationException("Print failure", exception);
       }
+      finally
+      {
+        if (pdlg.DevModeHandle != IntPtr.Zero)
+        {
+          GlobalFree(pdlg.DevModeHandle);
+        }
+
+        if (pdlg.DevNamesHandle != IntPtr.Zero)
+        {
+          GlobalFree(pdlg.DevNamesHandle);
+        }
+      }
 
       if (!result)
       {
         long errorReturn = CommDlgExtendedError();
+        if (errorReturn != 0)
+        {
+          Logger.Error("PrintDlg failed with error code " + errorReturn);
+        }
       }
 
       // Both a cancel and a failed PrintDlg call map to Cancel.
@@ -1260,8 +1295,10 @@ namespace LandeVio.UI.Printing
     {
       float dpi;
 
-      Graphics graphics = CreateGraphics();
-      dpi = graphics.DpiX;
+      using (Graphics graphics = CreateGraphics())
+      {
+        dpi = graphics.DpiX;
+      }
 
       return dpi/96;
     }
@@ -1335,6 +1372,9 @@ namespace LandeVio.UI.Printing
 
     [DllImport("comdlg32.dll", CharSet = CharSet.Auto)]
     private static extern int CommDlgExtendedError();
+
+    [DllImport("kernel32.dll")]
+    private static extern IntPtr GlobalFree(IntPtr hMem);
 
     [DllImport("user32.dll", CharSet = CharSet.Auto)]
     private static extern IntPtr SetParent(IntPtr hWnd, IntPtr hWndNewParent);
