@@ -130,7 +130,7 @@ namespace LandeVio.UI.Printing
             m_printReverse = new CheckBox { Text = General.PrintDialogStrings_ReverseOrder };
             m_printReverse.CheckedChanged += OnPrintReverseCheckedChanged;
 
-            m_supportLabelSaver = new CheckBox { Text = General.PrintDialogStrings_LabelSaver, Checked = true };
+            m_supportLabelSaver = new CheckBox { Text = General.PrintDialogStrings_LabelSaver, Checked = printData.Flags.Has(PrintDataFlags.LabelSaver) };
             m_supportLabelSaver.CheckedChanged += OnLabelSaverCheckedChanged;
 
             m_useGroupAll = new RadioButton { Text = General.PrintDialogStrings_All };
@@ -258,10 +258,26 @@ namespace LandeVio.UI.Printing
                 }
                 throw new ApplicationException("PrintDlg() returned zero and called GetLastError for propper handling", exception);
             }
+            finally
+            {
+                if (data.DevMode != IntPtr.Zero)
+                {
+                    GlobalFree(data.DevMode);
+                }
+
+                if (data.DevNames != IntPtr.Zero)
+                {
+                    GlobalFree(data.DevNames);
+                }
+            }
 
             if (!out_value)
             {
                 int last_error = CommDlgExtendedError();
+                if (last_error != 0)
+                {
+                    Log.Error("PrintDlg failed with error code " + last_error);
+                }
             }
 
             return out_value;
@@ -425,6 +441,9 @@ namespace LandeVio.UI.Printing
 
         [DllImport("comdlg32.dll", CharSet = CharSet.Auto)]
         private static extern int CommDlgExtendedError();
+
+        [DllImport("kernel32.dll")]
+        private static extern IntPtr GlobalFree(IntPtr hMem);
 
         [DllImport("user32.dll")]
         private static extern bool ShowWindow(IntPtr hwnd, ShowWindowCommand nCmdShow);
@@ -684,16 +703,26 @@ namespace LandeVio.UI.Printing
 
         private static PrintQueue GetPrintQueue(string queueName)
         {
-            LocalPrintServer printServer = new LocalPrintServer();
-            EnumeratedPrintQueueTypes[] queueTypes = new[] { EnumeratedPrintQueueTypes.Local, EnumeratedPrintQueueTypes.Connections };
-            PrintQueueCollection searchScope = printServer.GetPrintQueues(queueTypes);
+            using (LocalPrintServer printServer = new LocalPrintServer())
+            {
+                EnumeratedPrintQueueTypes[] queueTypes = new[] { EnumeratedPrintQueueTypes.Local, EnumeratedPrintQueueTypes.Connections };
+                PrintQueueCollection searchScope = printServer.GetPrintQueues(queueTypes);
 
-            var selectedPrintQueue = searchScope.First(
-               (PrintQueue printQueue) =>
-               printQueue.FullName.Equals(queueName)
-               );
+                var selectedPrintQueue = searchScope.First(
+                   (PrintQueue printQueue) =>
+                   printQueue.FullName.Equals(queueName)
+                   );
 
-            return selectedPrintQueue;
+                foreach (PrintQueue queue in searchScope)
+                {
+                    if (!ReferenceEquals(queue, selectedPrintQueue))
+                    {
+                        queue.Dispose();
+                    }
+                }
+
+                return selectedPrintQueue;
+            }
         }
 
         private void EnableRangeSpinners(bool enable)
@@ -851,21 +880,29 @@ namespace LandeVio.UI.Printing
 
         private void ShowPropertiesDialog()
         {
-            PrintTicketConverter converter = new PrintTicketConverter(m_printDialog.PrintQueue.FullName, m_printDialog.PrintQueue.ClientPrintSchemaVersion);
-            IntPtr ownerHandle = new WindowInteropHelper(System.Windows.Application.Current.MainWindow).Handle;
+            using (PrintTicketConverter converter = new PrintTicketConverter(m_printDialog.PrintQueue.FullName, m_printDialog.PrintQueue.ClientPrintSchemaVersion))
+            {
+                IntPtr ownerHandle = new WindowInteropHelper(System.Windows.Application.Current.MainWindow).Handle;
 
-            var devmodeArray = converter.ConvertPrintTicketToDevMode(m_printDialog.PrintTicket, BaseDevModeType.UserDefault);
-            var hnd = GCHandle.Alloc(devmodeArray, GCHandleType.Pinned);
-            var hymDevice = hnd.AddrOfPinnedObject();
-            int returnValue = DocumentProperties(
-              ownerHandle,
-              IntPtr.Zero,
-              m_printDialog.PrintQueue.FullName,
-              hymDevice,
-              hymDevice,
-              DM_IN_BUFFER | DM_IN_PROMPT | DM_OUT_BUFFER);
-            m_printDialog.PrintTicket = converter.ConvertDevModeToPrintTicket(devmodeArray);
-            hnd.Free();
+                var devmodeArray = converter.ConvertPrintTicketToDevMode(m_printDialog.PrintTicket, BaseDevModeType.UserDefault);
+                var hnd = GCHandle.Alloc(devmodeArray, GCHandleType.Pinned);
+                try
+                {
+                    var hymDevice = hnd.AddrOfPinnedObject();
+                    int returnValue = DocumentProperties(
+                      ownerHandle,
+                      IntPtr.Zero,
+                      m_printDialog.PrintQueue.FullName,
+                      hymDevice,
+                      hymDevice,
+                      DM_IN_BUFFER | DM_IN_PROMPT | DM_OUT_BUFFER);
+                    m_printDialog.PrintTicket = converter.ConvertDevModeToPrintTicket(devmodeArray);
+                }
+                finally
+                {
+                    hnd.Free();
+                }
+            }
         }
 
         #endregion Methods
