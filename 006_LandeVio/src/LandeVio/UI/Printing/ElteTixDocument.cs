@@ -211,7 +211,7 @@ namespace LandeVio.UI.Printing
           var x = Math.Max(element.PosX, 0);
           var y = Math.Max(element.PosY, 0);
           y = Math.Min(y, tag.VerticalMax);
-          var vertical = string.Format(@"}}V{0:D}\r\n<{1}\r\n{{L{1}\r\n", y, x, tag.Characters);
+          var vertical = string.Format(@"}}V{0:D}\r\n<{1}\r\n{{L{2}\r\n", y, x, tag.Characters);
           printed.Append(vertical);
         }
 
@@ -343,12 +343,13 @@ namespace LandeVio.UI.Printing
           // Each stored label spans its tag lines plus two command lines, so the fitted line count
           // is divided by marginLines + 2. For example 24 lines with marginLines 4 allows 4 labels
           // per page.
-          onPage /= 2 + marginLines;
+          onPage = Math.Max(onPage / (2 + marginLines), 1);
           while (printedOnPage++ < onPage && lineIndex < lines.Count)
           {
             realSpoon += lines[lineIndex++];
           }
           e.Graphics.DrawString(realSpoon, font, System.Drawing.Brushes.Black, new System.Drawing.PointF(0, 0));
+          font.Dispose();
           // lineIndex is captured outside the handler, so each page continues where the previous
           // page stopped.
           e.HasMorePages = lineIndex < lines.Count;
