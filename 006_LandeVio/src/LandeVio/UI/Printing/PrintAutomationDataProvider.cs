@@ -174,8 +174,8 @@ namespace LandeVio.UI.Printing
 		}
 
 		/// <summary>
-		/// Any exception is swallowed, including when no link matches, so a missing link is not
-		/// reported.
+		/// Any exception is passed on to the caller, including when no link matches, so a missing
+		/// link is reported.
 		/// </summary>
 		public void DeleteJobFromGroup(int jobId, int groupId)
 		{
@@ -188,7 +188,7 @@ namespace LandeVio.UI.Printing
 			}
 			catch (Exception)
 			{
-				
+				throw;
 			}
 		}
 
