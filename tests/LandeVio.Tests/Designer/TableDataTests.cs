@@ -78,6 +78,16 @@ namespace LandeVio.Tests.Designer
             Assert.Null(provider.GetRegisteredColumnForReference(second));
         }
 
+        [Fact]
+        public void ARaisedMinimumIsTheFirstFreeColumnWhenAllReferencesLieBelowIt()
+        {
+            var provider = new DefaultTableDataProvider();
+            provider.GetNextColumnForReference(new object());
+            provider.SetMinColumn(2);
+
+            Assert.Equal("C", provider.GetNextColumnForReference(new object()).ColumnShortName);
+        }
+
         [Theory]
         [InlineData("A", 0)]
         [InlineData("Z", 25)]

@@ -132,9 +132,9 @@ namespace LandeVio.UI.Table
                 var maxUsedColumn = _minColumn;
                 // Picks the lowest column at or above the min column that no reference holds, so
                 // gaps left by removed references are reused. The range runs one past the highest
-                // used column, so it always holds a free number and First never throws. E.g. min
-                // 0, used {0,1,3}: range 0..4 minus used gives 2; used {0,1,2} gives 3.
-                firstFreeColumn = Enumerable.Range(maxUsedColumn, usedColumns.Max() - maxUsedColumn + 1 + 1).Except(usedColumns).First();
+                // used column (or the min column if higher), so it always holds a free number and
+                // First never throws. E.g. min 0, used {0,1,3}: range 0..4 minus used gives 2; used {0,1,2} gives 3.
+                firstFreeColumn = Enumerable.Range(maxUsedColumn, Math.Max(usedColumns.Max(), maxUsedColumn) - maxUsedColumn + 1 + 1).Except(usedColumns).First();
             }
 
             var result = new ColumnInfo(firstFreeColumn);
