@@ -29,7 +29,7 @@ namespace LandeVio.UI.Table
         private readonly Dictionary<object, ITableDataProvider> _viewToTableDataProviderMapping = new Dictionary<object, ITableDataProvider>();
         /// <summary>
         /// Kept in opening order; the last entry is used as the fallback when the active table
-        /// closes and as the initial link for new providers.
+        /// closes.
         /// </summary>
         private readonly List<ITableViewModel> _availableTableViewModel = new List<ITableViewModel>();
         private readonly Color _highlightColor = Colors.Green;
@@ -142,7 +142,7 @@ namespace LandeVio.UI.Table
 
         /// <summary>
         /// Returns the cached provider for the view, creating one on first request linked to the
-        /// last opened table, or an unlinked one when no table is open.
+        /// active table, or an unlinked one when no table is open.
         /// </summary>
         public ITableDataProvider GetDefaultTableDataProvider(object designerView)
         {
@@ -153,7 +153,7 @@ namespace LandeVio.UI.Table
             if (_availableTableViewModel.Count == 0)
                 tableDataProvider = new DefaultTableDataProvider();
             else
-                tableDataProvider = new DefaultTableDataProvider(_availableTableViewModel.Last());
+                tableDataProvider = new DefaultTableDataProvider(_activeTableViewModel ?? _availableTableViewModel.Last());
 
             _viewToTableDataProviderMapping[designerView] = tableDataProvider;
 
