@@ -78,7 +78,7 @@ namespace LandeVio.UI.Thumbs {
         }
 
         private void MoveThumbDragCompleted(object sender, DragCompletedEventArgs e) {
-            _selectedElements.ForEach(i => i.Complete());
+            _selectedElements?.ForEach(i => i.Complete());
             (DataContext as DesignerElementContentControl)?.Designer?.EndUndoStep();
             e.Handled = true;
         }
