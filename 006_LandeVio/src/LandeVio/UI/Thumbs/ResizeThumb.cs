@@ -92,7 +92,7 @@ namespace LandeVio.UI.Thumbs {
         }
 
         private void ResizeThumbDragCompleted(object sender, DragCompletedEventArgs e) {
-            _selectedElements.ForEach(i => i.Complete());
+            _selectedElements?.ForEach(i => i.Complete());
             _designer?.EndUndoStep();
             e.Handled = true;
         }
