@@ -149,7 +149,7 @@ namespace LandeVio.Controls
             // Moves the element to index 0, behind everything else. An element already there, or
             // one that is not a child (index -1), is left alone.
             int elementIndex = this.Children.IndexOf(element);
-            if (elementIndex > 0)
+            if (elementIndex > 0 && !(element is GuideLine))
             {
                 this.Children.Remove(element);
                 this.Children.Insert(0, element);
