@@ -14,7 +14,7 @@ namespace LandeVio.Controls
 	/// Ticks, numbers and the value bar are all placed as children of the canvas found in
 	/// OnApplyTemplate, so nothing is drawn until a template supplies that canvas.
 	/// </summary>
-	[TemplatePart(Name = "Ruler", Type = typeof (Canvas))]
+	[TemplatePart(Name = "PART_Ruler", Type = typeof (Canvas))]
 	public sealed class RulerControl : Control
 	{
 		private Line _valuebar;
@@ -254,6 +254,8 @@ namespace LandeVio.Controls
         /// </summary>
         private void DrawValueBar()
         {
+            if (_canvas == null)
+                return;
             _valuebar = new Line
                         {
                             Name = "PART_Valuebar",
@@ -331,7 +333,7 @@ namespace LandeVio.Controls
                     {
 						// Sixteenth ticks need a larger scale than eighth and quarter ticks, which
 						// appear from 0.3. The half-inch tick is drawn at every scale.
-						if(Scale>=0.5)
+						if(Scale>0.5)
 						{
                             double hloc = (i + 1.0/16.0).InchToDip() * Scale;
                             _canvas.Children.Add(AddLine(new Point(0, hloc), new Point(lineHeight / 3, hloc)));
