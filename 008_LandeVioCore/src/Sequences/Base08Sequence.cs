@@ -65,9 +65,9 @@ namespace LandeVio.Core.Sequences
 			// The octal digits are read back as a decimal int so that "D" padding can be applied:
 			// 15 gives "17", which "D4" turns into "0017".
 			var value = (string)GetSequenceValue(current);
-			// This round trip works only while the digit string fits in an int and contains no
+			// This round trip works only while the digit string fits in a long and contains no
 			// sign.
-			var val = int.Parse(value);
+			var val = long.Parse(value);
 
 			return prefix + val.ToString(m_format) + suffix;
 		}

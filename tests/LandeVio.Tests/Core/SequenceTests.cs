@@ -88,5 +88,11 @@ namespace LandeVio.Tests.Core
             Assert.Equal("0RS", Create(36, Parameters("000", "ZZZ", zeros: true)).ConvertValue(1000));
             Assert.Equal("1750", Create(8, Parameters("0", "7")).ConvertValue(1000));
         }
+
+        [Fact]
+        public void OctalValueBelowZeroIsWrittenAsTwosComplementDigits()
+        {
+            Assert.Equal("37777777777", Create(8, Parameters("0", "7")).ConvertValue(-1));
+        }
     }
 }
