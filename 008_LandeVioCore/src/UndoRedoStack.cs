@@ -59,17 +59,20 @@ namespace LandeVio.Core
 		/// <param name="memento">記録するメメント。</param>
 		public void Do(IMemento<T> memento)
 		{
-			// 連続動作中は、コンパウンドメメントに追加する。
-			if (IsCompound)
+			lock (m_SyncRoot)
 			{
-				// Inside a compound block, nothing reaches the undo stack and the redo stack is
-				// kept until EndCompoundDo.
-				m_compoundMemento.Add(memento);
-				return;
-			}
+				// 連続動作中は、コンパウンドメメントに追加する。
+				if (IsCompound)
+				{
+					// Inside a compound block, nothing reaches the undo stack and the redo stack is
+					// kept until EndCompoundDo.
+					m_compoundMemento.Add(memento);
+					return;
+				}
 
-			// 現状の操作から Undo スタックに積む。
-			Do_internal(memento);
+				// 現状の操作から Undo スタックに積む。
+				Do_internal(memento);
+			}
 		}
 
 		/// <summary>
@@ -126,15 +129,14 @@ namespace LandeVio.Core
 		/// </summary>
 		public void Undo()
 		{
-			// Checked outside the lock, so it is an early exit rather than a guarantee that a pop
-			// will succeed.
-			if (m_undos.Count <= 0)
-			{
-				return;
-			}
-
 			lock (m_SyncRoot)
 			{
+				// Checked inside the lock, so a pop after this check will succeed.
+				if (m_undos.Count <= 0)
+				{
+					return;
+				}
+
 				IMemento<T> memento = m_undos.Pop();
 				// Restore returns the inverse memento, which becomes the redo entry for this step.
 				m_redos.Push(memento.Restore(m_subject));
@@ -146,13 +148,13 @@ namespace LandeVio.Core
 		/// </summary>
 		public void Redo()
 		{
-			if (m_redos.Count <= 0)
-			{
-				return;
-			}
-
 			lock (m_SyncRoot)
 			{
+				if (m_redos.Count <= 0)
+				{
+					return;
+				}
+
 				IMemento<T> memento = m_redos.Pop();
 				// Mirror of Undo: the inverse memento returned by Restore goes back onto the undo
 				// stack.
@@ -185,8 +187,11 @@ namespace LandeVio.Core
 			}
 
 			// The whole block is recorded as one undo step, even when it holds no mementos.
-			Do_internal(m_compoundMemento);
-			m_compoundMemento = null;
+			lock (m_SyncRoot)
+			{
+				Do_internal(m_compoundMemento);
+				m_compoundMemento = null;
+			}
 		}
 
 		private bool IsCompound
