@@ -6,7 +6,7 @@ namespace LandeVio.Import.LegacyObjects
 	/// <summary>
     /// Instance of 'TGrConstImageObject'
     /// </summary>
-    [System.Xml.Serialization.XmlRootAttribute(ElementName="TGrConstImageObject", DataType="string", IsNullable=false)]
+    [System.Xml.Serialization.XmlRootAttribute(ElementName="TGrConstImageObject", IsNullable=false)]
     public sealed class ConstantImage : ImageBase
     {
         /// <summary>
