@@ -44,6 +44,8 @@ namespace LandeVio.UI.Core.Win32Interop
             Bitmap retVal = null;
             if (infoHeader.biBitCount == 8) // 8bpp
             {
+                try
+                {
                 if ((long) infoHeader.biSize + 256 * 4 > data.Length)
                 {
                     handle.Free();
@@ -52,14 +54,14 @@ namespace LandeVio.UI.Core.Win32Interop
                 var ptr = handle.AddrOfPinnedObject();
                 var colors = ptr.ToInt64() + infoHeader.biSize;
 
-                retVal = new Bitmap(infoHeader.biWidth, infoHeader.biHeight, PixelFormat.Format8bppIndexed);
+                retVal = new Bitmap(infoHeader.biWidth, Math.Abs(infoHeader.biHeight), PixelFormat.Format8bppIndexed);
                 if(infoHeader.biXPelsPerMeter <= 0 || infoHeader.biYPelsPerMeter <= 0)
                 {
                     retVal.SetResolution(39.37008F, 39.37008F);
                 }
                 else
                 {
-                    retVal.SetResolution((100F * infoHeader.biXPelsPerMeter) / 2.54F, (100F * infoHeader.biYPelsPerMeter) / 2.54F);
+                    retVal.SetResolution((infoHeader.biXPelsPerMeter * 2.54F) / 100F, (infoHeader.biYPelsPerMeter * 2.54F) / 100F);
                 }
                 var palette = retVal.Palette;
                 var intPtr = IntPtr.Zero;
@@ -91,6 +93,12 @@ namespace LandeVio.UI.Core.Win32Interop
                 System.Runtime.InteropServices.Marshal.Copy(data, (int) colors,
                     imageData.Scan0, imageData.Stride * imageData.Height);
                 retVal.UnlockBits(imageData);
+                }
+                catch
+                {
+                    handle.Free();
+                    throw;
+                }
             }
                 // Logic to check if the image is 16bpp and in 555 or 565 format
             else if (infoHeader.biBitCount == 16 && infoHeader.biCompression == 3)
@@ -112,6 +120,7 @@ namespace LandeVio.UI.Core.Win32Interop
             handle.Free();
             if (infoHeader.biPlanes != 1 || (infoHeader.biCompression != 0 && infoHeader.biCompression != 3))
             {
+                if (retVal != null) retVal.Dispose();
                 return null;
             }
             if (retVal == null)
@@ -131,17 +140,19 @@ namespace LandeVio.UI.Core.Win32Interop
                     default:
                         return null;
                 }
-                retVal = new Bitmap(infoHeader.biWidth, infoHeader.biHeight, format);
+                retVal = new Bitmap(infoHeader.biWidth, Math.Abs(infoHeader.biHeight), format);
 
                 BitmapData bmpData = retVal.LockBits(new Rectangle(0, 0, retVal.Width, retVal.Height),
                     ImageLockMode.WriteOnly, format);
-                if (Marshal.SizeOf(infoHeader) + (long) bmpData.Stride * bmpData.Height > data.Length)
+                long pixelOffset = (long) infoHeader.biSize + (long) infoHeader.biClrUsed * 4 +
+                    ((infoHeader.biCompression == 3 && infoHeader.biSize == Marshal.SizeOf(typeof(BITMAPINFOHEADER))) ? 3 * sizeof(uint) : 0);
+                if (pixelOffset + (long) bmpData.Stride * bmpData.Height > data.Length)
                 {
                     retVal.UnlockBits(bmpData);
                     retVal.Dispose();
                     return null;
                 }
-                Marshal.Copy(data, Marshal.SizeOf(infoHeader), bmpData.Scan0, bmpData.Stride * bmpData.Height);
+                Marshal.Copy(data, (int) pixelOffset, bmpData.Scan0, bmpData.Stride * bmpData.Height);
                 retVal.UnlockBits(bmpData);
             }
             if(infoHeader.biHeight > 0)
