@@ -37,7 +37,8 @@ namespace LandeVio.UI.Elements.Designer.Shapes
             // The box is kept in floats rather than truncated, so a width of 10.3 at scale 2 stays
             // 20.6 instead of becoming 20.
             var pict_point = new RectangleF((float) (origin.X*scale), (float) (origin.Y*scale), (float) (_properties.Size.Width*scale), (float) (_properties.Size.Height*scale));
-            Image image = Image.FromStream(new MemoryStream(_properties.ImageStream));
+            using (var stream = new MemoryStream(_properties.ImageStream))
+            using (Image image = Image.FromStream(stream))
             using (var matrix = new Matrix())
             {
                 matrix.RotateAt((float)_properties.Angle, new PointF(pict_point.Left + (pict_point.Width / 2), pict_point.Top + (pict_point.Height / 2)));
