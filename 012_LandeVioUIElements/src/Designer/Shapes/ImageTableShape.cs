@@ -44,7 +44,9 @@ namespace LandeVio.UI.Elements.Designer.Shapes
                 graphics.ResetTransform();
             }
 
-            graphics.DrawString(_properties.TableColumn, font, brush, rect);
+            pen.Dispose();
+            font.Dispose();
+            brush.Dispose();
         }
     }
 }
