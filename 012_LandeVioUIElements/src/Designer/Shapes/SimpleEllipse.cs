@@ -37,18 +37,18 @@ namespace LandeVio.UI.Elements.Designer.Shapes
             // 21.4, which is drawn as 21.
             var size = new Size((int)(_properties.Size.Width * scale), (int)(_properties.Size.Height * scale));
             var rect = new RectangleF((float)x, (float)y, size.Width, size.Height);
-            var pen = new Pen(System.Drawing.Color.Black, (float)(_properties.LineThickness * scale));
+            using (var pen = new Pen(System.Drawing.Color.Black, (float)(_properties.LineThickness * scale)))
             // The WPF brush is turned into its text form and parsed back as a GDI+ color, so the
             // brush needs a string form such as #AARRGGBB that the color converter accepts.
-            var brush = new SolidBrush((System.Drawing.Color)(new System.Drawing.ColorConverter().ConvertFromString(new System.Windows.Media.BrushConverter().ConvertToString(_properties.Fill))));
+            using (var brush = new SolidBrush((System.Drawing.Color)(new System.Drawing.ColorConverter().ConvertFromString(new System.Windows.Media.BrushConverter().ConvertToString(_properties.Fill)))))
             using (var matrix = new Matrix())
             {
                 matrix.RotateAt((float)_properties.Angle, new PointF(rect.Left + (rect.Width / 2), rect.Top + (rect.Height / 2)));
                 // Assigning the transform replaces any earlier one, and ResetTransform afterwards
                 // leaves the Graphics at identity for the next shape.
                 graphics.Transform = matrix;
-                graphics.DrawEllipse(pen, rect);
                 graphics.FillEllipse(brush, rect);
+                graphics.DrawEllipse(pen, rect);
                 graphics.ResetTransform();
             }
         }
