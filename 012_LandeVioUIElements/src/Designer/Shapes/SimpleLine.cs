@@ -35,7 +35,7 @@ namespace LandeVio.UI.Elements.Designer.Shapes
                 (float)((_properties.Origin.Y + _properties.Point1.Y) * scale));
             var to   = new PointF((float)((origin.X + _properties.Point2.X) * scale),
                 (float)((_properties.Origin.Y + _properties.Point2.Y) * scale));
-            var pen = new Pen((System.Drawing.Color)(new System.Drawing.ColorConverter().ConvertFromString(new System.Windows.Media.BrushConverter().ConvertToString(_properties.LineColor))), (float)(_properties.LineThickness * scale));
+            using (var pen = new Pen((System.Drawing.Color)(new System.Drawing.ColorConverter().ConvertFromString(new System.Windows.Media.BrushConverter().ConvertToString(_properties.LineColor))), (float)(_properties.LineThickness * scale)))
             using (var matrix = new Matrix())
             {
                 // An identity matrix is set, so the line is drawn without rotation and any
