@@ -36,16 +36,18 @@ namespace LandeVio.UI.Elements.Designer.Shapes
             pen.Alignment = PenAlignment.Center;
             pen.StartCap = pen.EndCap = LineCap.Round;
 
-            GraphicsPath path = new GraphicsPath();
-            path.AddArc(rect.X, rect.Y, radius, radius, 180, 90);
-            path.AddArc(rect.X + rect.Width - radius, rect.Y, radius, radius, 270, 90);
-            path.AddArc(rect.X + rect.Width - radius, rect.Y + rect.Height - radius, radius, radius, 0, 90);
-            path.AddArc(rect.X, rect.Y + rect.Height - radius, radius, radius, 90, 90);
-            path.CloseAllFigures();
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                path.AddArc(rect.X, rect.Y, radius, radius, 180, 90);
+                path.AddArc(rect.X + rect.Width - radius, rect.Y, radius, radius, 270, 90);
+                path.AddArc(rect.X + rect.Width - radius, rect.Y + rect.Height - radius, radius, radius, 0, 90);
+                path.AddArc(rect.X, rect.Y + rect.Height - radius, radius, radius, 90, 90);
+                path.CloseAllFigures();
 
-            // Filling before stroking keeps the centred outline visible on top of the fill.
-            graphics.FillPath(brush, path);
-            graphics.DrawPath(pen, path);
+                // Filling before stroking keeps the centred outline visible on top of the fill.
+                graphics.FillPath(brush, path);
+                graphics.DrawPath(pen, path);
+            }
         }
         public override void Draw(Graphics graphics, double scale)
         {
@@ -58,25 +60,26 @@ namespace LandeVio.UI.Elements.Designer.Shapes
             var size = new Size((int)(_properties.Size.Width * scale), (int)(_properties.Size.Height * scale));
             // The position is truncated to whole pixels as well, because Rectangle takes integers.
             var rect = new Rectangle((int)x, (int)y, size.Width, size.Height);
-            var pen = new Pen((System.Drawing.Color)(new System.Drawing.ColorConverter().ConvertFromString(new System.Windows.Media.BrushConverter().ConvertToString(_properties.LineColor))), (float)(_properties.LineThickness * scale));
-            var brush = new SolidBrush((System.Drawing.Color)(new System.Drawing.ColorConverter().ConvertFromString(new System.Windows.Media.BrushConverter().ConvertToString(_properties.Fill))));
-
-            // Only CornerRadiusX is used, truncated to an integer, for both directions of every
-            // corner.
-            var radius = (int)_properties.CornerRadiusX;
-
-            using (var matrix = new Matrix())
+            using (var pen = new Pen((System.Drawing.Color)(new System.Drawing.ColorConverter().ConvertFromString(new System.Windows.Media.BrushConverter().ConvertToString(_properties.LineColor))), (float)(_properties.LineThickness * scale)))
+            using (var brush = new SolidBrush((System.Drawing.Color)(new System.Drawing.ColorConverter().ConvertFromString(new System.Windows.Media.BrushConverter().ConvertToString(_properties.Fill)))))
             {
-                matrix.RotateAt((float)_properties.Angle, new PointF(rect.Left + (rect.Width / 2), rect.Top + (rect.Height / 2)));
-                graphics.Transform = matrix;
-                try { 
-                    DrawRoundedRectangle(graphics, rect, radius, pen, brush);
+                // Only CornerRadiusX is used, truncated to an integer, for both directions of every
+                // corner.
+                var radius = (int)_properties.CornerRadiusX;
+
+                using (var matrix = new Matrix())
+                {
+                    matrix.RotateAt((float)_properties.Angle, new PointF(rect.Left + (rect.Width / 2), rect.Top + (rect.Height / 2)));
+                    graphics.Transform = matrix;
+                    try { 
+                        DrawRoundedRectangle(graphics, rect, radius, pen, brush);
+                    }
+                    catch (Exception ) {
+                        graphics.FillRectangle(brush, rect);
+                        graphics.DrawRectangle(pen, rect);
+                    }
+                    graphics.ResetTransform();
                 }
-                catch (Exception ) {
-                    graphics.FillRectangle(brush, rect);
-                    graphics.DrawRectangle(pen, rect);
-                }
-                graphics.ResetTransform();
             }
 
         }
