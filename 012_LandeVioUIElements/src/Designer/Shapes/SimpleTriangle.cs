@@ -55,10 +55,12 @@ namespace LandeVio.UI.Elements.Designer.Shapes
                 // apex lands at the bottom centre of the same box.
                 matrix.RotateAt((float)_properties.Angle, new PointF(rect.Left + (rect.Width / 2), rect.Top + (rect.Height / 2)));
                 graphics.Transform = matrix;
-                graphics.DrawPolygon(pen, points.ToArray());
                 graphics.FillPolygon(brush, points.ToArray());
+                graphics.DrawPolygon(pen, points.ToArray());
                 graphics.ResetTransform();
             }
+            pen.Dispose();
+            brush.Dispose();
 
 
         }
