@@ -83,6 +83,7 @@ namespace LandeVio.UI.Elements.Designer.Shapes
 
             // Shrinking is linear, and the text is not measured again, so the smaller font is
             // trusted to fit without a second check.
+            font.Dispose();
             font = new System.Drawing.Font(_properties.FontFamily.Source, (float)(_properties.FontSize * fontSizeRatio), style);
 
 
@@ -93,6 +94,9 @@ namespace LandeVio.UI.Elements.Designer.Shapes
                 graphics.DrawString(_properties.Text, font, brush, rect, format);
                 graphics.ResetTransform();
             }
+            font.Dispose();
+            brush.Dispose();
+            format.Dispose();
         }
     }
 }
