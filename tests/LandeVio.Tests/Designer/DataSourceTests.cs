@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using LandeVio.UI;
 using LandeVio.UI.DataSource;
+using LandeVio.UI.Table;
 using Xunit;
 using General = LandeVio.UI.Core.Resources.Strings.General;
 
@@ -33,6 +34,7 @@ namespace LandeVio.Tests.Designer
         [InlineData(7, false, 5, "7")]
         [InlineData(7, true, 5, "00007")]
         [InlineData(12345, true, 3, "12345")]
+        [InlineData(-7, true, 3, "-007")]
         public void IncrementalTextPadsToDigits(int value, bool leadingZeros, int digits, string expected)
         {
             var source = new IncrementalDataSource { Value = value, UseLeadingZeros = leadingZeros, NumDigits = digits };
@@ -64,6 +66,22 @@ namespace LandeVio.Tests.Designer
             Assert.Equal("(A)", first);
             Assert.Equal("(B)", second);
             Assert.Equal("(A)", source.GetText(DrawCodes.None));
+        }
+
+        [Fact]
+        public void EmptySequenceGivesNoText()
+        {
+            var source = new SequenceDataSource(new object[0]);
+
+            Assert.Equal(string.Empty, source.GetText(DrawCodes.None));
+        }
+
+        [Fact]
+        public void UidRecordIsClosed()
+        {
+            var source = new TableDataSource(new DefaultTableDataProvider()) { Delimiter = Delimiter.Uid, TableColumn1 = "A" };
+
+            Assert.Equal("^FH^FD<article-id><record A/></article-id>^FS", source.GetText(DrawCodes.FieldCodes));
         }
 
         [Fact]
