@@ -85,8 +85,14 @@ namespace App.Printing
                                                           var template = CurrentLabel.ModelToLabelTemplate();
                                                           var printJob = new LabelPrintJob(template);
 
-                                                          printJob.PrintTest(_unityContainer.Resolve<PrinterDevice>());
-                                                          printJob.Dispose();
+                                                          try
+                                                          {
+                                                              printJob.PrintTest(_unityContainer.Resolve<PrinterDevice>());
+                                                          }
+                                                          finally
+                                                          {
+                                                              printJob.Dispose();
+                                                          }
                                                      }, o => (CurrentLabel != null));
             _uom = _appService.Units;
         }
