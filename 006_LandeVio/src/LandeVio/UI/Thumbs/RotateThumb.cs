@@ -49,7 +49,7 @@ namespace LandeVio.UI.Thumbs {
         }
 
         private void RotateThumbDragCompleted(object sender, DragCompletedEventArgs e) {
-            _selectedElements.ForEach(i => i.Complete());
+            _selectedElements?.ForEach(i => i.Complete());
             _selectedDesignerElementControl?.Designer?.EndUndoStep();
             e.Handled = true;
         }
