@@ -39,6 +39,12 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                     e.Cancel = true;
                 }
             }
+
+            // Once this editor's window is really closing, stop listening to the shared dock site.
+            if (e.Window == View && !e.Cancel)
+            {
+                View.DockSite.WindowClosing -= OnClose;
+            }
         }
 
         private static int _curIndex = 1;
