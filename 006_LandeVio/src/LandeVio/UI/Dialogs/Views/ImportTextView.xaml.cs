@@ -87,6 +87,9 @@ namespace LandeVio.UI.Dialogs.Views
             catch (IOException)
             {
             }
+            catch (System.UnauthorizedAccessException)
+            {
+            }
         }
     }
 }
