@@ -170,7 +170,7 @@ namespace LandeVio.UI.Designer.Composites
 				// Decodes at ten times the shape height to keep resizing sharp while limiting
 				// memory; a 50 unit high shape decodes at 500 pixels. Width follows from the
 				// aspect ratio.
-				tempImage.DecodePixelHeight = (int) Height * 10;
+				tempImage.DecodePixelHeight = (int) (Height * 10);
 				tempImage.UriSource = new Uri(filename);
 				tempImage.EndInit();
 				// Frozen so the bitmap is immutable and can be shared across threads.
