@@ -676,6 +676,7 @@ namespace LandeVio.UI.Elements.Designer.Properties
             FontStyle fontStyle = FontStyles.Normal;
             string fontStyleStr = reader.ReadString();
             if (fontStyleStr == FontStyles.Italic.ToString()) fontStyle = FontStyles.Italic;
+            else if (fontStyleStr == FontStyles.Oblique.ToString()) fontStyle = FontStyles.Oblique;
             prop.FontStyle = fontStyle;
             prop.FontWeight = FontWeight.FromOpenTypeWeight(reader.ReadInt32());
             prop.GuardBarHeight = reader.ReadDouble();
