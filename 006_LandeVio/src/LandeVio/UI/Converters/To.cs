@@ -19,7 +19,7 @@ namespace LandeVio.UI.Converters
                 return DependencyProperty.UnsetValue;
             if (value != null && !(value is TFrom))
                 throw new ArgumentException("Expected value to be of type " + typeof(TFrom).Name, "value");
-            return Convert((TFrom)value, culture);
+            return Convert(value == null ? default(TFrom) : (TFrom)value, culture);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
