@@ -180,11 +180,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.ribbonCommand13;
+				return this.toggleReverseOrderCommand;
 			}
 			private set
 			{
-				this.ribbonCommand13 = value;
+				this.toggleReverseOrderCommand = value;
 			}
 		}
 
@@ -192,11 +192,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.ribbonCommand14;
+				return this.toggleLeadingZerosCommand;
 			}
 			private set
 			{
-				this.ribbonCommand14 = value;
+				this.toggleLeadingZerosCommand = value;
 			}
 		}
 
@@ -288,11 +288,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.ribbonCommand22;
+				return this.setTextColumnCommand;
 			}
 			private set
 			{
-				this.ribbonCommand22 = value;
+				this.setTextColumnCommand = value;
 			}
 		}
 
@@ -300,11 +300,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.ribbonCommand23;
+				return this.setImageColumnCommand;
 			}
 			private set
 			{
-				this.ribbonCommand23 = value;
+				this.setImageColumnCommand = value;
 			}
 		}
 
@@ -312,11 +312,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.ribbonCommand24;
+				return this.setTemplateColumnCommand;
 			}
 			private set
 			{
-				this.ribbonCommand24 = value;
+				this.setTemplateColumnCommand = value;
 			}
 		}
 
@@ -324,11 +324,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.ribbonCommand25;
+				return this.setRfidColumnCommand;
 			}
 			private set
 			{
-				this.ribbonCommand25 = value;
+				this.setRfidColumnCommand = value;
 			}
 		}
 
@@ -336,11 +336,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.ribbonCommand26;
+				return this.setCountColumnCommand;
 			}
 			private set
 			{
-				this.ribbonCommand26 = value;
+				this.setCountColumnCommand = value;
 			}
 		}
 
@@ -348,11 +348,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.ribbonCommand27;
+				return this.setCutColumnCommand;
 			}
 			private set
 			{
-				this.ribbonCommand27 = value;
+				this.setCutColumnCommand = value;
 			}
 		}
 
@@ -396,11 +396,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.ribbonCommand31;
+				return this.unlockTableCommand;
 			}
 			private set
 			{
-				this.ribbonCommand31 = value;
+				this.unlockTableCommand = value;
 			}
 		}
 
@@ -432,11 +432,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.ribbonCommand32;
+				return this.tablePopupButtonUpdateCommand;
 			}
 			private set
 			{
-				this.ribbonCommand32 = value;
+				this.tablePopupButtonUpdateCommand = value;
 			}
 		}
 

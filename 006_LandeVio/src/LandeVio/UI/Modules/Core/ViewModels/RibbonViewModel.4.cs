@@ -557,8 +557,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// </summary>
         public ICommand ShowMacrosCommand
         {
-            get { return ribbonCommand35; }
-            private set { ribbonCommand35 = value; }
+            get { return showMacrosCommand; }
+            private set { showMacrosCommand = value; }
         }
 
         /// <summary>

@@ -457,14 +457,14 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
         public ICommand ToggleBoldCommand
         {
-            get { return ribbonCommand51; }
-            private set { ribbonCommand51 = value; }
+            get { return toggleBoldCommand; }
+            private set { toggleBoldCommand = value; }
         }
 
         public ICommand ToggleItalicCommand
         {
-            get { return ribbonCommand52; }
-            private set { ribbonCommand52 = value; }
+            get { return toggleItalicCommand; }
+            private set { toggleItalicCommand = value; }
         }
 
         /// <summary>

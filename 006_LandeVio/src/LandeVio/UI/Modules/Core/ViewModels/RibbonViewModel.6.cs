@@ -29,13 +29,13 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         #region Class Properties
 
         public ICommand ToggleUnderlineCommand {
-            get { return ribbonCommand53; }
-            private set { ribbonCommand53 = value; }
+            get { return toggleUnderlineCommand; }
+            private set { toggleUnderlineCommand = value; }
         }
 
         public ICommand ToggleStrikethroughCommand {
-            get { return ribbonCommand54; }
-            private set { ribbonCommand54 = value; }
+            get { return toggleStrikethroughCommand; }
+            private set { toggleStrikethroughCommand = value; }
         }
 
         public ICommand InsertConstantTextCommand {
@@ -174,13 +174,13 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         }
         
         public ICommand ScaleTransformElementCommand {
-            get { return ribbonCommand82; }
-            private set { ribbonCommand82 = value; }
+            get { return scaleTransformElementCommand; }
+            private set { scaleTransformElementCommand = value; }
         }
         
         public ICommand RotateElementCommand {
-            get { return ribbonCommand83; }
-            private set { ribbonCommand83 = value; }
+            get { return rotateElementCommand; }
+            private set { rotateElementCommand = value; }
         }
         
         public ICommand AutoAlignElementCommand {
@@ -201,8 +201,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         }
         
         public ICommand ShrinkFontSizeCommand {
-            get { return ribbonCommand87; }
-            private set { ribbonCommand87 = value; }
+            get { return shrinkFontSizeCommand; }
+            private set { shrinkFontSizeCommand = value; }
         }
 
         public ICommand DuplicateElementCommand {
@@ -216,8 +216,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         }
 
         public ICommand UngroupElementCommand {
-            get { return ribbonCommand90; }
-            private set { ribbonCommand90 = value; }
+            get { return ungroupElementCommand; }
+            private set { ungroupElementCommand = value; }
         }
 
         public ICommand HomePopupButtonUpdateCommand {

@@ -75,8 +75,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         private ICommand fillTypeCommand;
         private ICommand fillStartCommand;
         private ICommand fillStopCommand;
-        private ICommand ribbonCommand13;
-        private ICommand ribbonCommand14;
+        private ICommand toggleReverseOrderCommand;
+        private ICommand toggleLeadingZerosCommand;
         private ICommand fillSequenceCommand;
         private ICommand insertColumnCommand;
         private ICommand insertRowCommand;
@@ -84,26 +84,26 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         private ICommand deleteRowCommand;
         private ICommand attachLabelCommand;
         private ICommand detachLabelCommand;
-        private ICommand ribbonCommand22;
-        private ICommand ribbonCommand23;
-        private ICommand ribbonCommand24;
-        private ICommand ribbonCommand25;
-        private ICommand ribbonCommand26;
-        private ICommand ribbonCommand27;
+        private ICommand setTextColumnCommand;
+        private ICommand setImageColumnCommand;
+        private ICommand setTemplateColumnCommand;
+        private ICommand setRfidColumnCommand;
+        private ICommand setCountColumnCommand;
+        private ICommand setCutColumnCommand;
         private ICommand importToolCommand;
         private ICommand importTextCommand;
         private ICommand lockTableCommand;
-        private ICommand ribbonCommand31;
+        private ICommand unlockTableCommand;
         /// <summary>
         /// Visibility has three states: Collapsed frees the layout space, while Hidden keeps it.
         /// Choosing the wrong one changes how the ribbon lays out.
         /// </summary>
         private Visibility lockTableCommandVisibility;
         private Visibility secondaryVisibility;
-        private ICommand ribbonCommand32;
+        private ICommand tablePopupButtonUpdateCommand;
         private ICommand labelGuideStore;
         private ICommand convertLabelsStore;
-        private ICommand ribbonCommand35;
+        private ICommand showMacrosCommand;
         private ICommand checkUpdatesStore;
         private ICommand enterLicenseKeyStore;
         private ICommand networkSettingsStore;
@@ -139,10 +139,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         private ICommand alignTextLeftCommand;
         private ICommand alignTextCenterCommand;
         private ICommand alignTextRightCommand;
-        private ICommand ribbonCommand51;
-        private ICommand ribbonCommand52;
-        private ICommand ribbonCommand53;
-        private ICommand ribbonCommand54;
+        private ICommand toggleBoldCommand;
+        private ICommand toggleItalicCommand;
+        private ICommand toggleUnderlineCommand;
+        private ICommand toggleStrikethroughCommand;
         private ICommand insertConstantTextCommand;
         private ICommand insertTableTextCommand;
         private ICommand insertIncrementalTextCommand;
@@ -170,15 +170,15 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         private ICommand formatLineColorCommand;
         private ICommand formatFillColorCommand;
         private ICommand formatElementCommand;
-        private ICommand ribbonCommand82;
-        private ICommand ribbonCommand83;
+        private ICommand scaleTransformElementCommand;
+        private ICommand rotateElementCommand;
         private ICommand autoAlignElementCommand;
         private ICommand moreColorCommand;
         private ICommand growFontSizeCommand;
-        private ICommand ribbonCommand87;
+        private ICommand shrinkFontSizeCommand;
         private ICommand duplicateElementCommand;
         private ICommand groupElementCommand;
-        private ICommand ribbonCommand90;
+        private ICommand ungroupElementCommand;
         private ICommand homePopupButtonUpdateCommand;
         private ICommand ribbonCommand92;
         private ICommand ribbonCommand93;
