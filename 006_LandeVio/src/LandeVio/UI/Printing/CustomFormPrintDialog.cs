@@ -449,7 +449,7 @@ namespace LandeVio.UI.Printing
     private IntPtr PrintControlHookProc(IntPtr hWnd, int msg, UInt16 wParam, Int32 lParam)
     {
       // Runs before any test of msg.
-      bool result = ShowWindow(GetDlgItem(hWnd, CustomPrintQueueCommand), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, CustomPrintQueueCommand), ShowWindowCommand.Hide);
 
       // Command messages are excluded. After initialization, every other message re-reads the
       // printer text, so a printer change in the native list reaches _printDialog.PrintQueue once
@@ -474,11 +474,11 @@ namespace LandeVio.UI.Printing
 
         // Enlarge the dialog to make room for the custom options
         var popupDialogPosition = new NativeRect();
-        bool rectResult = GetWindowRect(hWnd, ref popupDialogPosition);
+        GetWindowRect(hWnd, ref popupDialogPosition);
 
         var okButtonPosition = new NativeRect();
         IntPtr button = GetDlgItem(hWnd, IdOk);
-        rectResult = GetWindowRect(button, ref okButtonPosition);
+        GetWindowRect(button, ref okButtonPosition);
 
         var buttonPoint = new NativePoint
                           {
@@ -486,11 +486,11 @@ namespace LandeVio.UI.Printing
                             Y = okButtonPosition.Top
                           };
 
-        bool mapToResult = ScreenToClient(hWnd, ref buttonPoint);
+        ScreenToClient(hWnd, ref buttonPoint);
 
         // Because of SwpNomove, only cx/cy apply: the width is kept and the height grows by 120
         // scaled pixels, for example by 150 at a scale of 1.25.
-        bool moveResult = SetWindowPos(
+        SetWindowPos(
           hWnd,
           IntPtr.Zero,
           0,
@@ -503,16 +503,16 @@ namespace LandeVio.UI.Printing
         button = GetDlgItem(hWnd, IdOk);
         // The button's screen rectangle is converted to the dialog's client coordinates, because
         // SetWindowPos on a child window takes coordinates relative to its parent's client area.
-        rectResult = GetWindowRect(button, ref popupDialogPosition);
+        GetWindowRect(button, ref popupDialogPosition);
 
         buttonPoint.X = popupDialogPosition.Left;
         buttonPoint.Y = popupDialogPosition.Top;
 
-        mapToResult = ScreenToClient(hWnd, ref buttonPoint);
+        ScreenToClient(hWnd, ref buttonPoint);
 
         // Moves the button down by the same 120 scaled pixels that were added to the dialog
         // height; SwpNosize keeps its size.
-        moveResult = SetWindowPos(
+        SetWindowPos(
           button,
           new IntPtr(0),
           buttonPoint.X,
@@ -523,14 +523,14 @@ namespace LandeVio.UI.Printing
 
         // Move the Cancel button down
         button = GetDlgItem(hWnd, IdCancel);
-        rectResult = GetWindowRect(button, ref popupDialogPosition);
+        GetWindowRect(button, ref popupDialogPosition);
 
         buttonPoint.X = popupDialogPosition.Left;
         buttonPoint.Y = popupDialogPosition.Top;
 
-        mapToResult = ScreenToClient(hWnd, ref buttonPoint);
+        ScreenToClient(hWnd, ref buttonPoint);
 
-        moveResult = SetWindowPos(
+        SetWindowPos(
           button,
           new IntPtr(0),
           buttonPoint.X,
@@ -554,25 +554,25 @@ namespace LandeVio.UI.Printing
     /// </summary>
     private static void HideAll(IntPtr hWnd)
     {
-      bool result = ShowWindow(GetDlgItem(hWnd, 1025), ShowWindowCommand.Hide);
-      bool result1 = ShowWindow(GetDlgItem(hWnd, 1040), ShowWindowCommand.Hide);
-      bool result2 = ShowWindow(GetDlgItem(hWnd, 1056), ShowWindowCommand.Hide);
-      bool result3 = ShowWindow(GetDlgItem(hWnd, 1057), ShowWindowCommand.Hide);
-      bool result4 = ShowWindow(GetDlgItem(hWnd, 1058), ShowWindowCommand.Hide);
-      bool result5 = ShowWindow(GetDlgItem(hWnd, 1072), ShowWindowCommand.Hide);
-      bool result6 = ShowWindow(GetDlgItem(hWnd, 1073), ShowWindowCommand.Hide);
-      bool result7 = ShowWindow(GetDlgItem(hWnd, 1073), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1025), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1040), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1056), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1057), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1058), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1072), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1073), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1073), ShowWindowCommand.Hide);
 
-      bool result10 = ShowWindow(GetDlgItem(hWnd, 1041), ShowWindowCommand.Hide);
-      bool result11 = ShowWindow(GetDlgItem(hWnd, 1089), ShowWindowCommand.Hide);
-      bool result12 = ShowWindow(GetDlgItem(hWnd, 1152), ShowWindowCommand.Hide);
-      bool result13 = ShowWindow(GetDlgItem(hWnd, 1090), ShowWindowCommand.Hide);
-      bool result14 = ShowWindow(GetDlgItem(hWnd, 1153), ShowWindowCommand.Hide);
-      bool result15 = ShowWindow(GetDlgItem(hWnd, 1092), ShowWindowCommand.Hide);
-      bool result16 = ShowWindow(GetDlgItem(hWnd, 1154), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1041), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1089), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1152), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1090), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1153), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1092), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 1154), ShowWindowCommand.Hide);
 
-      bool result17 = ShowWindow(GetDlgItem(hWnd, 1086), ShowWindowCommand.Hide);
-      bool result18 = ShowWindow(GetDlgItem(hWnd, 9999), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, CustomPrintQueueCommand), ShowWindowCommand.Hide);
+      ShowWindow(GetDlgItem(hWnd, 9999), ShowWindowCommand.Hide);
     }
 
     /// <summary>
@@ -583,7 +583,7 @@ namespace LandeVio.UI.Printing
     {
       var sizeFrame = new NativeRect();
       IntPtr hWndBlock = GetDlgItem(hWnd, 1025);
-      bool result = GetWindowRect(hWndBlock, ref sizeFrame);
+      GetWindowRect(hWndBlock, ref sizeFrame);
 
       var point = new NativePoint
                   {
@@ -591,10 +591,10 @@ namespace LandeVio.UI.Printing
                     Y = sizeFrame.Top
                   };
 
-      bool mapToResult = ScreenToClient(hWnd, ref point);
+      ScreenToClient(hWnd, ref point);
       // Once the native dialog is its parent, Location is interpreted in that dialog's client
       // coordinates, which is why the point was converted first.
-      IntPtr parent = SetParent(_btPrinterProperties.Handle, hWnd);
+      SetParent(_btPrinterProperties.Handle, hWnd);
       _btPrinterProperties.Location = new Point(point.X, point.Y);
       _btPrinterProperties.Size = new Size(sizeFrame.Width, sizeFrame.Height);
     }
@@ -607,11 +607,11 @@ namespace LandeVio.UI.Printing
     /// </summary>
     private void RepositionOptions(IntPtr hWnd)
     {
-      IntPtr parent = SetParent(_frameCollate.Handle, hWnd);
+      SetParent(_frameCollate.Handle, hWnd);
       var sizeFrame = new NativeRect();
       // Reads _framePages after RepositionPages has already placed and sized it, so the options
       // group lines up under it.
-      bool result = GetWindowRect(_framePages.Handle, ref sizeFrame);
+      GetWindowRect(_framePages.Handle, ref sizeFrame);
 
       var point = new NativePoint
                   {
@@ -619,14 +619,14 @@ namespace LandeVio.UI.Printing
                     Y = sizeFrame.Bottom + (int) (10*_scale)
                   };
 
-      bool mapToResult = ScreenToClient(hWnd, ref point);
+      ScreenToClient(hWnd, ref point);
       _frameCollate.Location = new Point(point.X, point.Y);
       _frameCollate.Size = new Size(sizeFrame.Width, sizeFrame.Height);
 
       point.X = (int) (10*_scale);
       point.Y = (int) (18*_scale);
-      IntPtr parent1 = SetParent(_chkPrintToFile.Handle, _frameCollate.Handle);
-      var result1 = SetWindowPos(
+      SetParent(_chkPrintToFile.Handle, _frameCollate.Handle);
+      SetWindowPos(
         _chkPrintToFile.Handle,
         IntPtr.Zero,
         point.X,
@@ -636,8 +636,8 @@ namespace LandeVio.UI.Printing
         SwpNozorder);
 
       point.Y = point.Y + (int) (30*_scale);
-      IntPtr parent2 = SetParent(_labelSkip.Handle, _frameCollate.Handle);
-      var result2 = SetWindowPos(
+      SetParent(_labelSkip.Handle, _frameCollate.Handle);
+      SetWindowPos(
         _labelSkip.Handle,
         IntPtr.Zero,
         point.X,
@@ -648,8 +648,8 @@ namespace LandeVio.UI.Printing
 
       // The numeric box sits right of the 96-pixel skip label, on the same row.
       point.X = point.X + (int) (96*_scale);
-      IntPtr parent3 = SetParent(_numericSkipMax.Handle, _frameCollate.Handle);
-      var result3 = SetWindowPos(
+      SetParent(_numericSkipMax.Handle, _frameCollate.Handle);
+      SetWindowPos(
         _numericSkipMax.Handle,
         IntPtr.Zero,
         point.X,
@@ -660,8 +660,8 @@ namespace LandeVio.UI.Printing
 
       point.X = (int) (10*_scale);
       point.Y = point.Y + (int) (30*_scale);
-      IntPtr parent4 = SetParent(_chkDuplex.Handle, _frameCollate.Handle);
-      var result4 = SetWindowPos(
+      SetParent(_chkDuplex.Handle, _frameCollate.Handle);
+      SetWindowPos(
         _chkDuplex.Handle,
         IntPtr.Zero,
         point.X,
@@ -672,8 +672,8 @@ namespace LandeVio.UI.Printing
 
       point.X = (int) (10*_scale);
       point.Y = point.Y + (int) (30*_scale);
-      IntPtr parent5 = SetParent(_chkPivot.Handle, _frameCollate.Handle);
-      var result5 = SetWindowPos(
+      SetParent(_chkPivot.Handle, _frameCollate.Handle);
+      SetWindowPos(
         _chkPivot.Handle,
         IntPtr.Zero,
         point.X,
@@ -696,11 +696,11 @@ namespace LandeVio.UI.Printing
     /// </summary>
     private void RepositionPages(IntPtr hWnd)
     {
-      IntPtr parent = SetParent(_framePages.Handle, hWnd);
+      SetParent(_framePages.Handle, hWnd);
 
       var sizeFrame = new NativeRect();
       IntPtr hWndBlock = GetDlgItem(hWnd, 1073);
-      bool result = GetWindowRect(hWndBlock, ref sizeFrame);
+      GetWindowRect(hWndBlock, ref sizeFrame);
 
       var point = new NativePoint
                   {
@@ -708,14 +708,14 @@ namespace LandeVio.UI.Printing
                     Y = sizeFrame.Top
                   };
 
-      bool result2 = ScreenToClient(hWnd, ref point);
+      ScreenToClient(hWnd, ref point);
       _framePages.Location = new Point(point.X, point.Y);
       _framePages.Size = new Size(sizeFrame.Width, sizeFrame.Height);
 
       point.X = (int) (10*_scale);
       point.Y = (int) (18*_scale);
-      IntPtr parent1 = SetParent(_radioLabels.Handle, _framePages.Handle);
-      var result3 = SetWindowPos(
+      SetParent(_radioLabels.Handle, _framePages.Handle);
+      SetWindowPos(
         _radioLabels.Handle,
         IntPtr.Zero,
         point.X,
@@ -725,8 +725,8 @@ namespace LandeVio.UI.Printing
         SwpNozorder);
 
       point.Y = point.Y + (int) (20*_scale);
-      IntPtr parent2 = SetParent(_radioPages.Handle, _framePages.Handle);
-      var result4 = SetWindowPos(
+      SetParent(_radioPages.Handle, _framePages.Handle);
+      SetWindowPos(
         _radioPages.Handle,
         IntPtr.Zero,
         point.X,
@@ -737,8 +737,8 @@ namespace LandeVio.UI.Printing
 
       point.X = point.X + (int) (96*_scale);
       point.Y = (int) (28*_scale);
-      IntPtr parent3 = SetParent(_numericSkip.Handle, _framePages.Handle);
-      var result5 = SetWindowPos(
+      SetParent(_numericSkip.Handle, _framePages.Handle);
+      SetWindowPos(
         _numericSkip.Handle,
         IntPtr.Zero,
         point.X,
@@ -762,11 +762,11 @@ namespace LandeVio.UI.Printing
     /// </summary>
     private void RepositionRange(IntPtr hWnd)
     {
-      IntPtr parent = SetParent(_frameRange.Handle, hWnd);
+      SetParent(_frameRange.Handle, hWnd);
 
       var sizeFrame = new NativeRect();
       IntPtr hWndBlock = GetDlgItem(hWnd, 1072);
-      bool result = GetWindowRect(hWndBlock, ref sizeFrame);
+      GetWindowRect(hWndBlock, ref sizeFrame);
 
       var point = new NativePoint
                   {
@@ -774,14 +774,14 @@ namespace LandeVio.UI.Printing
                     Y = sizeFrame.Top
                   };
 
-      bool result2 = ScreenToClient(hWnd, ref point);
+      ScreenToClient(hWnd, ref point);
       _frameRange.Location = new Point(point.X, point.Y);
       _frameRange.Size = new Size(sizeFrame.Width, sizeFrame.Height);
 
       point.X = (int) (10*_scale);
       point.Y = (int) (18*_scale);
-      IntPtr parent1 = SetParent(_radioAll.Handle, _frameRange.Handle);
-      var result3 = SetWindowPos(
+      SetParent(_radioAll.Handle, _frameRange.Handle);
+      SetWindowPos(
         _radioAll.Handle,
         IntPtr.Zero,
         point.X,
@@ -791,8 +791,8 @@ namespace LandeVio.UI.Printing
         SwpNozorder);
 
       point.Y = point.Y + (int) (20*_scale);
-      IntPtr parent2 = SetParent(_radioSelection.Handle, _frameRange.Handle);
-      var result4 = SetWindowPos(
+      SetParent(_radioSelection.Handle, _frameRange.Handle);
+      SetWindowPos(
         _radioSelection.Handle,
         IntPtr.Zero,
         point.X,
@@ -802,8 +802,8 @@ namespace LandeVio.UI.Printing
         SwpNozorder);
 
       point.Y = point.Y + (int) (20*_scale);
-      IntPtr parent3 = SetParent(_radioRange.Handle, _frameRange.Handle);
-      var result5 = SetWindowPos(
+      SetParent(_radioRange.Handle, _frameRange.Handle);
+      SetWindowPos(
         _radioRange.Handle,
         IntPtr.Zero,
         point.X,
@@ -814,8 +814,8 @@ namespace LandeVio.UI.Printing
 
       point.X = point.X + (int) (20*_scale);
       point.Y = point.Y + (int) (20*_scale);
-      IntPtr parent4 = SetParent(_labelFrom.Handle, _frameRange.Handle);
-      var result6 = SetWindowPos(
+      SetParent(_labelFrom.Handle, _frameRange.Handle);
+      SetWindowPos(
         _labelFrom.Handle,
         IntPtr.Zero,
         point.X,
@@ -825,8 +825,8 @@ namespace LandeVio.UI.Printing
         SwpNozorder);
 
       point.Y = point.Y + (int) (23*_scale);
-      IntPtr parent5 = SetParent(_labelTo.Handle, _frameRange.Handle);
-      var result7 = SetWindowPos(
+      SetParent(_labelTo.Handle, _frameRange.Handle);
+      SetWindowPos(
         _labelTo.Handle,
         IntPtr.Zero,
         point.X,
@@ -838,8 +838,8 @@ namespace LandeVio.UI.Printing
       // Starts the right-hand column back at the top row.
       point.X = (int) (106*_scale);
       point.Y = (int) (18*_scale);
-      IntPtr parent6 = SetParent(_chkReverseOrder.Handle, _frameRange.Handle);
-      var result8 = SetWindowPos(
+      SetParent(_chkReverseOrder.Handle, _frameRange.Handle);
+      SetWindowPos(
         _chkReverseOrder.Handle,
         IntPtr.Zero,
         point.X,
@@ -849,8 +849,8 @@ namespace LandeVio.UI.Printing
         SwpNozorder);
 
       point.Y = point.Y + (int) (30*_scale);
-      IntPtr parent7 = SetParent(_chkLabelSaver.Handle, _frameRange.Handle);
-      var result9 = SetWindowPos(
+      SetParent(_chkLabelSaver.Handle, _frameRange.Handle);
+      SetWindowPos(
         _chkLabelSaver.Handle,
         IntPtr.Zero,
         point.X,
@@ -860,8 +860,8 @@ namespace LandeVio.UI.Printing
         SwpNozorder);
 
       point.Y = point.Y + (int) (30*_scale);
-      IntPtr parent8 = SetParent(_numericFrom.Handle, _frameRange.Handle);
-      var result10 = SetWindowPos(
+      SetParent(_numericFrom.Handle, _frameRange.Handle);
+      SetWindowPos(
         _numericFrom.Handle,
         IntPtr.Zero,
         point.X,
@@ -871,8 +871,8 @@ namespace LandeVio.UI.Printing
         SwpNozorder);
 
       point.Y = point.Y + (int) (23*_scale);
-      IntPtr parent9 = SetParent(_numericTo.Handle, _frameRange.Handle);
-      var result11 = SetWindowPos(
+      SetParent(_numericTo.Handle, _frameRange.Handle);
+      SetWindowPos(
         _numericTo.Handle,
         IntPtr.Zero,
         point.X,
@@ -883,8 +883,8 @@ namespace LandeVio.UI.Printing
 
       point.X = (int) (10*_scale);
       point.Y = point.Y + (int) (30*_scale);
-      IntPtr parent10 = SetParent(_labelNumberEach.Handle, _frameRange.Handle);
-      var result12 = SetWindowPos(
+      SetParent(_labelNumberEach.Handle, _frameRange.Handle);
+      SetWindowPos(
         _labelNumberEach.Handle,
         IntPtr.Zero,
         point.X,
@@ -894,11 +894,11 @@ namespace LandeVio.UI.Printing
         SwpNozorder);
 
       point.X = point.X + (int) (96*_scale);
-      IntPtr parent11 = SetParent(_numericSet.Handle, _frameRange.Handle);
+      SetParent(_numericSet.Handle, _frameRange.Handle);
       // Copies per label are disabled whenever the UseCopiesColumn flag is set.
       _numericSet.Enabled = !_printData.Flags.Has(PrintDataFlags.UseCopiesColumn);
 
-      var result13 = SetWindowPos(
+      SetWindowPos(
         _numericSet.Handle,
         IntPtr.Zero,
         point.X,
@@ -909,8 +909,8 @@ namespace LandeVio.UI.Printing
 
       point.X = (int) (10*_scale);
       point.Y = point.Y + (int) (25*_scale);
-      IntPtr parent12 = SetParent(_labelSets.Handle, _frameRange.Handle);
-      var result14 = SetWindowPos(
+      SetParent(_labelSets.Handle, _frameRange.Handle);
+      SetWindowPos(
         _labelSets.Handle,
         IntPtr.Zero,
         point.X,
@@ -920,8 +920,8 @@ namespace LandeVio.UI.Printing
         SwpNozorder);
 
       point.X = point.X + (int) (96*_scale);
-      IntPtr parent13 = SetParent(_numericRange.Handle, _frameRange.Handle);
-      var result15 = SetWindowPos(
+      SetParent(_numericRange.Handle, _frameRange.Handle);
+      SetWindowPos(
         _numericRange.Handle,
         IntPtr.Zero,
         point.X,
@@ -950,7 +950,7 @@ namespace LandeVio.UI.Printing
     {
       var itemText = new StringBuilder(255);
 
-      uint result = GetDlgItemText(
+      GetDlgItemText(
         hWnd,
         1139,
         itemText,
@@ -1205,7 +1205,7 @@ namespace LandeVio.UI.Printing
 
           // The same buffer is passed as input and output, so the driver's changes land in devMode,
           // which is then read below.
-          int result = DocumentProperties(
+          DocumentProperties(
             windowHandle,
             IntPtr.Zero,
             _printDialog.PrintQueue.FullName,
