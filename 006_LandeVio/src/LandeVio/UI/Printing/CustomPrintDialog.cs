@@ -363,7 +363,7 @@ namespace LandeVio.UI.Printing
         /// <returns>Always zero, so the default dialog procedure processes the message.</returns>
         private IntPtr HookProc(IntPtr hDlg, int msg, ushort wparam, int lparam)
         {
-            bool ret = ShowWindow(GetDlgItem(hDlg, 1086), ShowWindowCommand.Hide);
+            ShowWindow(GetDlgItem(hDlg, 1086), ShowWindowCommand.Hide);
             if (msg != WM_COMMAND)
             {
                 if (m_hooked)
@@ -382,32 +382,32 @@ namespace LandeVio.UI.Printing
 
                 NativeRect dlg;
                 dlg = new NativeRect();
-                bool ret0 = GetWindowRect(hDlg, ref dlg);
+                GetWindowRect(hDlg, ref dlg);
                 NativeRect before;
                 before = new NativeRect();
                 IntPtr hctlBefore = GetDlgItem(hDlg, IDOK);
-                bool ret2 = GetWindowRect(hctlBefore, ref before);
+                GetWindowRect(hctlBefore, ref before);
                 NativePoint pntBefore;
                 pntBefore.X = before.Left;
                 pntBefore.Y = before.Top;
-                bool ret3 = ScreenToClient(hDlg, ref pntBefore);
+                ScreenToClient(hDlg, ref pntBefore);
 
                 // Enlarge the dialog box by 120 pixels
-                bool ret5 = SetWindowPos(hDlg, new System.IntPtr(0), 0, 0, dlg.Width, dlg.Height + 120, SWP_NOZORDER | SWP_NOMOVE);
+                SetWindowPos(hDlg, new System.IntPtr(0), 0, 0, dlg.Width, dlg.Height + 120, SWP_NOZORDER | SWP_NOMOVE);
 
                 hctlBefore = GetDlgItem(hDlg, IDOK);
-                bool ret6 = GetWindowRect(hctlBefore, ref dlg);
+                GetWindowRect(hctlBefore, ref dlg);
                 pntBefore.X = dlg.Left;
                 pntBefore.Y = dlg.Top;
-                bool ret7 = ScreenToClient(hDlg, ref pntBefore);
-                bool ret8 = SetWindowPos(hctlBefore, new System.IntPtr(0), pntBefore.X, pntBefore.Y + 120, 0, 0, SWP_NOZORDER | SWP_NOSIZE);
+                ScreenToClient(hDlg, ref pntBefore);
+                SetWindowPos(hctlBefore, new System.IntPtr(0), pntBefore.X, pntBefore.Y + 120, 0, 0, SWP_NOZORDER | SWP_NOSIZE);
 
                 IntPtr hctl = GetDlgItem(hDlg, IDCANCEL);
-                bool ret9 = GetWindowRect(hctl, ref dlg);
+                GetWindowRect(hctl, ref dlg);
                 pntBefore.X = dlg.Left;
                 pntBefore.Y = dlg.Top;
-                bool ret10 = ScreenToClient(hDlg, ref pntBefore);
-                bool ret11 = SetWindowPos(hctl, new System.IntPtr(0), pntBefore.X, pntBefore.Y + 120, 0, 0, SWP_NOZORDER | SWP_NOSIZE);
+                ScreenToClient(hDlg, ref pntBefore);
+                SetWindowPos(hctl, new System.IntPtr(0), pntBefore.X, pntBefore.Y + 120, 0, 0, SWP_NOZORDER | SWP_NOSIZE);
 
                 m_hooked = true;
             }
@@ -480,11 +480,11 @@ namespace LandeVio.UI.Printing
             NativeRect rcBefore;
             rcBefore = new NativeRect();
             IntPtr hctl = GetDlgItem(hDlg, 1025);
-            bool ret = GetWindowRect(hctl, ref rcBefore);
+            GetWindowRect(hctl, ref rcBefore);
             NativePoint pntBefore;
             pntBefore.X = rcBefore.Left;
             pntBefore.Y = rcBefore.Top;
-            bool ret1 = ScreenToClient(hDlg, ref pntBefore);
+            ScreenToClient(hDlg, ref pntBefore);
 
             SetParent(m_propertiesButton.Handle, hDlg);
 
@@ -494,16 +494,16 @@ namespace LandeVio.UI.Printing
 
         private void PositionCheckboxGroupBox(IntPtr hDlg)
         {
-            IntPtr hwndctl = SetParent(this.m_inputOptions.Handle, hDlg);
+            SetParent(this.m_inputOptions.Handle, hDlg);
 
             NativeRect rcOev;
             rcOev = new NativeRect();
-            bool ret = GetWindowRect(this.m_directOptions.Handle, ref rcOev);
+            GetWindowRect(this.m_directOptions.Handle, ref rcOev);
 
             NativePoint pethit;
             pethit.X = rcOev.Left;
             pethit.Y = rcOev.Bottom + 10;
-            bool ret1 = ScreenToClient(hDlg, ref pethit);
+            ScreenToClient(hDlg, ref pethit);
 
             this.m_inputOptions.Location = new Point(pethit.X, pethit.Y);
             this.m_inputOptions.Size = new Size(rcOev.Width, rcOev.Height);
@@ -511,17 +511,17 @@ namespace LandeVio.UI.Printing
             pethit.X = 10;
             pethit.Y = 18;
 
-            IntPtr hwndctlNewParent = SetParent(this.m_supportWinAuto.Handle, m_inputOptions.Handle);
+            SetParent(this.m_supportWinAuto.Handle, m_inputOptions.Handle);
             this.m_supportWinAuto.Location = new Point(pethit.X, pethit.Y);
 
             pethit.Y = pethit.Y + 30;
-            IntPtr hwndctl2 = SetParent(this.m_skipLabel.Handle, m_inputOptions.Handle);
+            SetParent(this.m_skipLabel.Handle, m_inputOptions.Handle);
             this.m_skipLabel.Location = new Point(pethit.X, pethit.Y);
             this.m_skipLabel.Size = new Size(96, 20);
 
             pethit.X = pethit.X + m_skipLabel.Width;
 
-            IntPtr hwndctl3 = SetParent(m_numberSkip.Handle, m_inputOptions.Handle);
+            SetParent(m_numberSkip.Handle, m_inputOptions.Handle);
 
             this.m_numberSkip.Location = new Point(pethit.X, pethit.Y);
             this.m_numberSkip.Size = new Size(52, 20);
@@ -529,14 +529,14 @@ namespace LandeVio.UI.Printing
             pethit.X = 10;
             pethit.Y = pethit.Y + 30;
 
-            IntPtr hwndctl4 = SetParent(this.m_supportElteTixDuplex.Handle, m_inputOptions.Handle);
+            SetParent(this.m_supportElteTixDuplex.Handle, m_inputOptions.Handle);
 
             this.m_supportElteTixDuplex.Location = new Point(pethit.X, pethit.Y);
             this.m_supportElteTixDuplex.Size = new Size(130, 24);
             pethit.X = 10;
             pethit.Y = pethit.Y + 30;
 
-            IntPtr hwndctl5 = SetParent(this.m_supportElteTixPivot.Handle, m_inputOptions.Handle);
+            SetParent(this.m_supportElteTixPivot.Handle, m_inputOptions.Handle);
 
             this.m_supportElteTixPivot.Location = new Point(pethit.X, pethit.Y);
             this.m_supportElteTixPivot.Size = new Size(130, 24);
@@ -551,10 +551,10 @@ namespace LandeVio.UI.Printing
             NativeRect before = new NativeRect();
             IntPtr hctl = GetDlgItem(hDlg, 1073);
 
-            bool ret1 = GetWindowRect(hctl, ref before);
+            GetWindowRect(hctl, ref before);
 
             NativePoint pnt2 = new NativePoint { X = before.Left, Y = before.Top };
-            bool ret2 = ScreenToClient(hDlg, ref pnt2);
+            ScreenToClient(hDlg, ref pnt2);
 
             this.m_directOptions.Location = new Point(pnt2.X, pnt2.Y);
             this.m_directOptions.Size = new Size(before.Width, before.Height);
@@ -588,12 +588,12 @@ namespace LandeVio.UI.Printing
 
             NativeRect before = new NativeRect();
             IntPtr hctl = GetDlgItem(hDlg, 1072);
-            bool ret = GetWindowRect(hctl, ref before);
+            GetWindowRect(hctl, ref before);
 
             NativePoint pethit;
             pethit.X = before.Left;
             pethit.Y = before.Top;
-            ret = ScreenToClient(hDlg, ref pethit);
+            ScreenToClient(hDlg, ref pethit);
             this.m_tablePrintOptions.Location = new Point(pethit.X, pethit.Y);
             this.m_tablePrintOptions.Size = new Size(before.Width, before.Height);
 
@@ -691,7 +691,7 @@ namespace LandeVio.UI.Printing
         private void TrySetPrinterSettingsFromHandle(IntPtr hDlg)
         {
             StringBuilder sb = new StringBuilder(255);
-            uint ret = GetDlgItemText(hDlg, 1139, sb, 255);
+            GetDlgItemText(hDlg, 1139, sb, 255);
             if (sb.Length <= 0)
             {
                 Log.Debug("Error: Message 1139");
@@ -889,7 +889,7 @@ namespace LandeVio.UI.Printing
                 try
                 {
                     var hymDevice = hnd.AddrOfPinnedObject();
-                    int returnValue = DocumentProperties(
+                    DocumentProperties(
                       ownerHandle,
                       IntPtr.Zero,
                       m_printDialog.PrintQueue.FullName,
