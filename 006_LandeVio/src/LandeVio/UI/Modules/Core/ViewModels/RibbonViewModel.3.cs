@@ -60,11 +60,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.fileNameText;
+				return this.fillStart;
 			}
 			set
 			{
-				this.fileNameText = value;
+				this.fillStart = value;
 			}
 		}
 
@@ -72,11 +72,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.filePathText;
+				return this.fillStop;
 			}
 			set
 			{
-				this.filePathText = value;
+				this.fillStop = value;
 			}
 		}
 
@@ -84,11 +84,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.isGridVisible;
+				return this.isReverseOrder;
 			}
 			private set
 			{
-				this.isGridVisible = value;
+				this.isReverseOrder = value;
 			}
 		}
 
@@ -420,11 +420,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			get
 			{
-				return this.secondaryVisibility;
+				return this.unlockTableCommandVisibility;
 			}
 			private set
 			{
-				this.secondaryVisibility = value;
+				this.unlockTableCommandVisibility = value;
 			}
 		}
 

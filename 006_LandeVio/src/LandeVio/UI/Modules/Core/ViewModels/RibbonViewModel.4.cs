@@ -450,9 +450,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             // still running also leaves the wait cursor showing; resetting it is left to the
             // completion path.
             view.Cursor = Cursors.Wait;
-            // Re-entry guard: the first caller swaps selectedTabIndex from 0 to 1 and proceeds,
+            // Re-entry guard: the first caller swaps updateCheckRunning from 0 to 1 and proceeds,
             // and any later call returns while it stays non-zero.
-            if (Interlocked.Exchange(ref selectedTabIndex, 1) != 0)
+            if (Interlocked.Exchange(ref updateCheckRunning, 1) != 0)
                 return;
 
             // The updater is created once and reused, so the completion handler is attached only
@@ -539,8 +539,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// </summary>
         public ICommand LabelGuideCommand
         {
-            get { return labelGuideStore; }
-            private set { labelGuideStore = value; }
+            get { return labelGuideCommand; }
+            private set { labelGuideCommand = value; }
         }
 
         /// <summary>
@@ -548,8 +548,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// </summary>
         public ICommand ConvertLabelsDatabaseCommand
         {
-            get { return convertLabelsStore; }
-            private set { convertLabelsStore = value; }
+            get { return convertLabelsDatabaseCommand; }
+            private set { convertLabelsDatabaseCommand = value; }
         }
 
         /// <summary>
@@ -566,8 +566,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// </summary>
         public ICommand CheckForUpdatesCommand
         {
-            get { return checkUpdatesStore; }
-            private set { checkUpdatesStore = value; }
+            get { return checkForUpdatesCommand; }
+            private set { checkForUpdatesCommand = value; }
         }
 
         /// <summary>
@@ -584,8 +584,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// </summary>
         public ICommand NetworkSettingsCommand
         {
-            get { return networkSettingsStore; }
-            private set { networkSettingsStore = value; }
+            get { return networkSettingsCommand; }
+            private set { networkSettingsCommand = value; }
         }
 
         #endregion

@@ -417,20 +417,20 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
         public bool Italic
         {
-            get { return isToolbarCompact; }
-            private set { isToolbarCompact = value; }
+            get { return italic; }
+            private set { italic = value; }
         }
 
         public bool Underline
         {
-            get { return isStatusBarVisible; }
-            private set { isStatusBarVisible = value; }
+            get { return underline; }
+            private set { underline = value; }
         }
 
         public bool Strikethrough
         {
-            get { return isPanelExpanded; }
-            private set { isPanelExpanded = value; }
+            get { return strikethrough; }
+            private set { strikethrough = value; }
         }
 
         #endregion Formatting State

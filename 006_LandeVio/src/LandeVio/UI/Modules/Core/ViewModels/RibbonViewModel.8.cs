@@ -299,12 +299,12 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
             public void ResetBusyState()
             {
-                // The cursor and tab index are reset before the cancel check, so a cancelled run
+                // The cursor and update-check flag are reset before the cancel check, so a cancelled run
                 // still leaves the ribbon idle.
                 this.owner.View.Cursor = null;
-                // Interlocked writes the index so that code on another thread reading
-                // selectedTabIndex sees the reset.
-                Interlocked.Exchange(ref this.owner.selectedTabIndex, 0);
+                // Interlocked writes the flag so that code on another thread reading
+                // updateCheckRunning sees the reset.
+                Interlocked.Exchange(ref this.owner.updateCheckRunning, 0);
                 if (this.isCanceled)
                 {
                     return;

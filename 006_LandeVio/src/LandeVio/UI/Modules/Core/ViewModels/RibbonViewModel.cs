@@ -33,7 +33,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         /// </summary>
         private Sparkle updater;
 
-        private int selectedTabIndex;
+        private int updateCheckRunning;
 
         /// <summary>
         /// Readonly, so these two can only be assigned in a constructor and stay the same for the
@@ -65,9 +65,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         private string fillPrefix;
         private string fillSuffix;
         private int fillType;
-        private string fileNameText;
-        private string filePathText;
-        private bool isGridVisible;
+        private string fillStart;
+        private string fillStop;
+        private bool isReverseOrder;
         private bool isLeadingZeros;
         private ICommand openSequenceDialogCommand;
         private ICommand fillPrefixCommand;
@@ -99,14 +99,14 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         /// Choosing the wrong one changes how the ribbon lays out.
         /// </summary>
         private Visibility lockTableCommandVisibility;
-        private Visibility secondaryVisibility;
+        private Visibility unlockTableCommandVisibility;
         private ICommand tablePopupButtonUpdateCommand;
-        private ICommand labelGuideStore;
-        private ICommand convertLabelsStore;
+        private ICommand labelGuideCommand;
+        private ICommand convertLabelsDatabaseCommand;
         private ICommand showMacrosCommand;
-        private ICommand checkUpdatesStore;
+        private ICommand checkForUpdatesCommand;
         private ICommand enterLicenseKeyStore;
-        private ICommand networkSettingsStore;
+        private ICommand networkSettingsCommand;
         private ICommand fileOpenFileCommand;
         private ICommand fileSaveCommand;
         private ICommand fileSaveAsCommand;
@@ -133,9 +133,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         private Brush borderBrush;
         private Brush backgroundBrush;
         private bool bold;
-        private bool isToolbarCompact;
-        private bool isStatusBarVisible;
-        private bool isPanelExpanded;
+        private bool italic;
+        private bool underline;
+        private bool strikethrough;
         private ICommand alignTextLeftCommand;
         private ICommand alignTextCenterCommand;
         private ICommand alignTextRightCommand;
@@ -189,8 +189,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
         private ICommand ribbonCommand98;
         /// <summary>
         /// Visibility values rather than plain bools, so they can bind straight to a Visibility
-        /// property in XAML without a converter. They sit alongside the bool flags such as
-        /// isStatusBarVisible, and the two kinds must be kept in step by hand.
+        /// property in XAML without a converter.
         /// </summary>
         private Visibility toolbarVisibility;
         private Visibility statusVisibility;
