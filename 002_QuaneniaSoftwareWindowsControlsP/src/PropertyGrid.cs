@@ -413,7 +413,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
             typeof(IComparer),
             typeof(PropertyGrid),
             new FrameworkPropertyMetadata(
-                (object)null, 
+                null, 
                 FrameworkPropertyMetadataOptions.Inherits, 
                 OnSortComparerPropertyChanged)
             );

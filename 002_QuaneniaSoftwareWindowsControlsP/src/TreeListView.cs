@@ -34,7 +34,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
 		public static readonly DependencyProperty IndentationIncrementProperty = DependencyProperty.Register("IndentationIncrement", typeof(double), typeof(TreeListView), new FrameworkPropertyMetadata((double)0f));
 
 		/// <summary>Identifies the <see cref="IsHeaderVisible"/> dependency property.</summary>
-		public static readonly DependencyProperty IsHeaderVisibleProperty = DependencyProperty.Register(nameof(IsHeaderVisible), typeof(bool), typeof(TreeListView), new FrameworkPropertyMetadata((bool)true));
+		public static readonly DependencyProperty IsHeaderVisibleProperty = DependencyProperty.Register(nameof(IsHeaderVisible), typeof(bool), typeof(TreeListView), new FrameworkPropertyMetadata(true));
 
 		/// <summary>Identifies the <see cref="SplitterStyle"/> dependency property.</summary>
 		public static readonly DependencyProperty SplitterStyleProperty = DependencyProperty.Register(nameof(SplitterStyle), typeof(Style), typeof(TreeListView), new FrameworkPropertyMetadata(null));
