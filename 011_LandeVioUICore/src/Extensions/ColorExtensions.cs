@@ -9,18 +9,18 @@ namespace LandeVio.UI.Core.Extensions
         private readonly static Regex HexRegEx = new Regex("[a-fA-F0-9]", RegexOptions.Compiled); 
 
         /// <summary>
-        /// Takes the low three bytes of a packed integer with the blue byte lowest, e.g. 0x00112233
-        /// gives blue 0x33, green 0x22, red 0x11; the top byte is ignored.
+        /// Takes the low three bytes of a packed integer with the red byte lowest, e.g. 0x00112233
+        /// gives red 0x33, green 0x22, blue 0x11; the top byte is ignored.
         /// </summary>
         public static Color ToColor(this uint value)
         {
             byte r, g, b;
-            b = (byte)value;
+            r = (byte)value;
             g = (byte)(value >> 8);
-            r = (byte)(value >> 16);
-            // The arguments are passed in b, g, r order into the red, green, blue slots, so
+            b = (byte)(value >> 16);
+            // The low byte goes into the red slot and bits 16-23 into the blue slot, so
             // 0x00112233 gives red 0x33 and blue 0x11.
-            return Color.FromArgb(0xFF, b, g, r);
+            return Color.FromArgb(0xFF, r, g, b);
         }
 
         /// <summary>

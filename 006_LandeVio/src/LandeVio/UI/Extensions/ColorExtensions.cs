@@ -10,12 +10,12 @@ namespace LandeVio.UI.Extensions
 
         public static Color ToColor(this uint value)
         {
-            byte b = (byte)value;
+            byte r = (byte)value;
             byte g = (byte)(value >> 8);
-            byte r = (byte)(value >> 16);
-            // The low byte is passed as red and bits 16-23 as blue, so 0x0000FF gives pure red.
+            byte b = (byte)(value >> 16);
+            // The low byte is red and bits 16-23 are blue, so 0x0000FF gives pure red.
             // The top byte is ignored and alpha is always 255.
-            return Color.FromArgb(255, b, g, r);
+            return Color.FromArgb(255, r, g, b);
         }
 
         public static Color HexToColor(this string hexColor)
