@@ -59,8 +59,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
          InitializeDesignerState();
          InitializeBindings();
          InitializeCommands();
-         InitializeCommands2();
-         InitializeCommands3();
+         InitializePrintCommands();
+         InitializeToolsCommands();
          RestoreQuickAccessToolBar();
 
          // View helpers
@@ -90,14 +90,14 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
       }
 
       /// <summary>
-      /// Binds the automation print commands.
+      /// Binds the print commands and the open-automation-view command.
       /// </summary>
-      private void InitializeCommands2() {
+      private void InitializePrintCommands() {
          // bind print ribbon buttons
          PrintCommand = new RelayCommand<PrintOperation>(DoPrintOperation, operation => operation != null);
          PrintPreviewCommand = new RelayCommand<PrintOperation>(DoPrintOperation, operation => operation != null);
-         PrintLaterCommand = new RelayCommand(ImportOrdersAndPrint, CanPrintLater);
-         ShowPrinterProperties = new RelayCommand(OnShowPrinterProperties, CanExecuteMethod);
+         PrintLaterCommand = new RelayCommand(OnPrintLaterExecute, CanPrintLater);
+         ShowPrinterProperties = new RelayCommand(OnShowPrinterProperties, CanShowPrinterProperties);
          OpenAutomationViewCommand = new RelayCommand(p => ActivateOrOpenAutomationView(), p => true);
 
          // Resolved from the container and exposed through LandeVioPrinter for the ElteTix
@@ -175,7 +175,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels {
       /// <summary>
       /// Opens the print later jobs dialog as a modal window.
       /// </summary>
-      private void ShowModalDialog2() {
+      private void ShowPrintLaterJobsDialog() {
          // The dialog viewmodel is disposed once the modal dialog closes.
          using (PrintLaterJobsViewModel dialog = Container.Resolve<PrintLaterJobsViewModel>()) {
             // open the dialog as a modal window

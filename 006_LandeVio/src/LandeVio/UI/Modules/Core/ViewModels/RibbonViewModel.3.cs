@@ -631,7 +631,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		/// Shows the non-modal sequence dialog, but only when no dialog opened by this view model
 		/// is still open.
 		/// </summary>
-		private void ShowDialogOnce()
+		private void ShowSequenceDialog()
 		{
 			if (!this.isDialogOpen)
 			{
@@ -653,7 +653,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		/// <summary>
 		/// Shows the lock table dialog modally; it is skipped while the sequence dialog is open.
 		/// </summary>
-		private void ShowModalDialog()
+		private void ShowLockTableDialog()
 		{
 			if (!this.isDialogOpen)
 			{
@@ -670,7 +670,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		/// Shows the unlock table dialog modally, under the same open-dialog check as the lock
 		/// dialog.
 		/// </summary>
-		private void ShowSecondModalDialog()
+		private void ShowUnlockTableDialog()
 		{
 			if (!this.isDialogOpen)
 			{

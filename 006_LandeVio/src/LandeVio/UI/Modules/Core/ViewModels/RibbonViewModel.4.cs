@@ -66,7 +66,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                     model.Dispose();
             }
         }
-        private void ClearPendingRefresh()
+        private void ClearDialogOpenFlag()
         {
             isDialogOpen = false;
         }
@@ -426,16 +426,16 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         }
 
 
-        private void InitializeCommands3()
+        private void InitializeToolsCommands()
         {
             // The label guide command is created permanently disabled by its CanExecute returning
             // false.
-            LabelGuideCommand = new RelayCommand(parm => ShowFirstContainerDialog(), parm => false);
-            ConvertLabelsDatabaseCommand = new RelayCommand(parm => ShowThirdContainerDialog(), CanHandleConvertLabelsDatabaseCommand);
-            ShowMacrosCommand = new RelayCommand(parm => ShowRegistrationDialog());
+            LabelGuideCommand = new RelayCommand(parm => ShowLabelSelectorDialog(), parm => false);
+            ConvertLabelsDatabaseCommand = new RelayCommand(parm => ShowLabelConverterDialog(), CanHandleConvertLabelsDatabaseCommand);
+            ShowMacrosCommand = new RelayCommand(parm => ShowScriptDialog());
             CheckForUpdatesCommand = new RelayCommand(parm => CheckForUpdates());
             EnterLicenseKeyCommand = new RelayCommand(parm => ShowLicenseKeyDialog(), parm => CanEnterLicenseKey);
-            NetworkSettingsCommand = new RelayCommand(parm => ShowSecondContainerDialog());
+            NetworkSettingsCommand = new RelayCommand(parm => ShowNetworkSettingsDialog());
             // Script-editor requests are handled on the UI thread because OpenScriptFile opens a
             // view.
             var sub = this.EventAggregator.GetEvent<LandeVio.UI.Events.OpenScriptEditorView>()
@@ -605,7 +605,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         #endregion
         #region Private Methods
 
-        private void ShowFirstContainerDialog()
+        private void ShowLabelSelectorDialog()
         {
             using (var model = Container.Resolve<LabelSelectorViewModel>())
             {
@@ -614,7 +614,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             }
         }
 
-        private void ShowThirdContainerDialog()
+        private void ShowLabelConverterDialog()
         {
             using (var model = Container.Resolve<LabelConverterViewModel>())
             {
@@ -623,7 +623,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             }
         }
 
-        private void ShowRegistrationDialog()
+        private void ShowScriptDialog()
         {
 
             using (var model = Container.Resolve<ScriptDialogViewModel>())
@@ -642,7 +642,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             }
         }
 
-        private void ShowSecondContainerDialog()
+        private void ShowNetworkSettingsDialog()
         {
             using (var model = Container.Resolve<NetworkSettingsViewModel>())
             {

@@ -152,7 +152,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         ///   Shows the label wizard as a modal dialog.
         /// </summary>
-        private void ShowPrimaryModalDialog()
+        private void ShowLabelWizardDialog()
         {
             log.Debug(StringLookup.Get(23237));
             var viewModel = Container.Resolve<LabelWizardViewModel>();
@@ -164,7 +164,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         ///   Shows the pre-made template dialog as a modal dialog.
         /// </summary>
-        private void ShowSecondaryModalDialog()
+        private void ShowPreMadeTemplateDialog()
         {
             log.Debug(StringLookup.Get(23237));
             var viewModel = Container.Resolve<PreMadeTemplateDialog>();
@@ -251,7 +251,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         #endregion File Management
 
         #region Help Management
-        private void ShowDialogAndDispose()
+        private void ShowApplicationOptionsDialog()
         {
             // The options view model is disposed as soon as ShowDialog returns, so nothing may
             // keep a reference to it after the dialog closes.

@@ -201,9 +201,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
             public void OnViewClosed(TableSequenceViewModel sender)
             {
-                // The pending refresh is cleared before disposing, so nothing the refresh needs is
-                // used after the dialog is gone.
-                this.owner.ClearPendingRefresh();
+                // The open-dialog flag is cleared before the dialog is disposed.
+                this.owner.ClearDialogOpenFlag();
                 this.dialog.Dispose();
             }
         }

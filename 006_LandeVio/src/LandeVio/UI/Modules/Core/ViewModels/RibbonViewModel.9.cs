@@ -49,8 +49,8 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
 		#region File
 
-		private void OnFileNewLabelDesignExecute(object parameter) { ShowPrimaryModalDialog(); }
-		private void OnFileNewDoubleSidedDesignExecute(object parameter) { ShowSecondaryModalDialog(); }
+		private void OnFileNewLabelDesignExecute(object parameter) { ShowLabelWizardDialog(); }
+		private void OnFileNewDoubleSidedDesignExecute(object parameter) { ShowPreMadeTemplateDialog(); }
 		private void OnFileNewDataTableExecute(object parameter) { OpenTableViewModel(); }
 		private void OnNewElteTixDesignerExecute(object parameter) { OpenElteTixDesignerViewModel(); }
 		private void OnFileOpenFileExecute(object parameter) { OpenFileFromDialog(); }
@@ -61,7 +61,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		private void OnFileOpenOdbcExecute(object parameter) { ShowConnectionStringDialog(true); }
 		private bool CanFileOpenOdbcExecute(object parameter) { return true; }
 		private void OnFileExitCommand(object parameter) { CloseShellWindow(); }
-		private void OnApplicationOptionsExecute(object parameter) { ShowDialogAndDispose(); }
+		private void OnApplicationOptionsExecute(object parameter) { ShowApplicationOptionsDialog(); }
 
 		private void OnDesignerDialogClosed(LabelWizardViewModel dialog)
 		{
@@ -215,7 +215,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 			return value == null ? string.Empty : value.ToString();
 		}
 
-		private void CmdOpenSequenceDialog() { ShowDialogOnce(); }
+		private void CmdOpenSequenceDialog() { ShowSequenceDialog(); }
 		private bool CanCmdOpenSequenceDialog() { return IsTableEditable && !isDialogOpen; }
 		private void CmdFillPrefix(object parameter) { FillPrefix = ParameterText(parameter); }
 		private bool CanCmdFillPrefix(object parameter) { return IsTableActive; }
@@ -269,9 +269,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		private bool CanCmdImportTool() { return tableViewEvaluator.IsActiveAndUnlocked; }
 		private void CmdImportText() { ImportTextFile(); }
 		private bool CanCmdImportText() { return tableViewEvaluator.IsActiveAndUnlocked; }
-		private void CmdLockTable() { ShowModalDialog(); }
+		private void CmdLockTable() { ShowLockTableDialog(); }
 		private bool CanCmdLockTable() { return CanLockTable; }
-		private void CmdUnlockTable() { ShowSecondModalDialog(); }
+		private void CmdUnlockTable() { ShowUnlockTableDialog(); }
 		private bool CanCmdUnlockTable() { return CanUnlockTable; }
 		private void CmdTablePopupButtonUpdate(object parameter) { CommandManager.InvalidateRequerySuggested(); }
 		private bool CanCmdTablePopupButtonUpdate(object parameter) { return true; }
@@ -280,10 +280,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 
 		#region Print and tools
 
-		private void ImportOrdersAndPrint(object parameter) { ShowModalDialog2(); }
+		private void OnPrintLaterExecute(object parameter) { ShowPrintLaterJobsDialog(); }
 		private bool CanPrintLater(object parameter) { return true; }
 		private void OnShowPrinterProperties(object parameter) { LandeVioPrinter.ShowPrinterProperties(); }
-		private bool CanExecuteMethod(object parameter) { return LandeVioPrinter != null; }
+		private bool CanShowPrinterProperties(object parameter) { return LandeVioPrinter != null; }
 		private bool CanHandleConvertLabelsDatabaseCommand(object parameter) { return true; }
 
 		#endregion
