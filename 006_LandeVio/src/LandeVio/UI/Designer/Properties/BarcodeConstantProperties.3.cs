@@ -4,8 +4,8 @@
  * with a getter and a setter passed as method groups. The first type argument is the control the
  * accessors work on and the second is the value type they read and write. Settings held by the
  * vendor control use BarcodeProfessional, and settings held by the app's wrapper use
- * BarcodeUserControl. Go by the accessor method names, not the field names, to know which value an
- * entry edits.
+ * BarcodeUserControl. Each field is named after the public property that reads and writes it
+ * through its entry.
  */
 namespace LandeVio.UI.Designer.Properties
 {
@@ -32,77 +32,77 @@ namespace LandeVio.UI.Designer.Properties
             // The conform-to-standard flag is read and written on BarcodeUserControl, so
             // GetConformToStandard and SetConformToStandard must accept that type and not the
             // vendor control.
-            userControlEnabledProperty = new DesignerProperty<BarcodeUserControl, bool>(StringLookup.Get(2695), GetConformToStandard, SetConformToStandard);
+            conformToStandardProperty = new DesignerProperty<BarcodeUserControl, bool>(StringLookup.Get(2695), GetConformToStandard, SetConformToStandard);
 
             // The anti-alias flag and the extended flag below it are plain bools set directly on
             // BarcodeProfessional.
-            showHumanReadableTextProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(17852), GetAntiAlias, SetAntiAlias);
+            antiAliasProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(17852), GetAntiAlias, SetAntiAlias);
 
-            checksumEnabledProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(17871), GetExtended, SetExtended);
+            extendedProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(17871), GetExtended, SetExtended);
 
             // The entries from here to the rune entry carry Aztec options: the byte encoding name
             // as free text, error correction as an int, format as an enum, module size as a
             // double, tilde processing as a bool and rune as an int.
-            dataProperty = new DesignerProperty<BarcodeProfessional, string>(StringLookup.Get(17888), GetAztecCodeByteEncodingName, SetAztecCodeByteEncodingName);
+            aztecCodeByteEncodingNameProperty = new DesignerProperty<BarcodeProfessional, string>(StringLookup.Get(17888), GetAztecCodeByteEncodingName, SetAztecCodeByteEncodingName);
 
-            dpiProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(17939), GetAztecCodeErrorCorrection, SetAztecCodeErrorCorrection);
+            aztecCodeErrorCorrectionProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(17939), GetAztecCodeErrorCorrection, SetAztecCodeErrorCorrection);
 
-            aztecFormatProperty = new DesignerProperty<BarcodeProfessional, AztecCodeFormat>(StringLookup.Get(17988), GetAztecCodeFormat, SetAztecCodeFormat);
+            aztecCodeFormatProperty = new DesignerProperty<BarcodeProfessional, AztecCodeFormat>(StringLookup.Get(17988), GetAztecCodeFormat, SetAztecCodeFormat);
 
-            moduleWidthProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(18019), GetAztecCodeModuleSize, SetAztecCodeModuleSize);
+            aztecCodeModuleSizeProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(18019), GetAztecCodeModuleSize, SetAztecCodeModuleSize);
 
-            readerInitProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(18058), GetAztecCodeProcessTilde, SetAztecCodeProcessTilde);
+            aztecCodeProcessTildeProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(18058), GetAztecCodeProcessTilde, SetAztecCodeProcessTilde);
 
-            rotationProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(18101), GetAztecCodeRune, SetAztecCodeRune);
+            aztecCodeRuneProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(18101), GetAztecCodeRune, SetAztecCodeRune);
 
             // BarcodeAlignment is the vendor control's enum, separate from the LandeVio Alignment
             // type used for the human-readable alignment near the end.
-            alignmentProperty = new DesignerProperty<BarcodeProfessional, BarcodeAlignment>(StringLookup.Get(18128), GetBarcodeAlignment, SetBarcodeAlignment);
+            barcodeAlignmentProperty = new DesignerProperty<BarcodeProfessional, BarcodeAlignment>(StringLookup.Get(18128), GetBarcodeAlignment, SetBarcodeAlignment);
 
-            borderVisibleProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(18161), GetAddChecksum, SetAddChecksum);
+            addChecksumProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(18161), GetAddChecksum, SetAddChecksum);
 
             // This entry is typed as Brush, so the Background accessors accept any WPF brush. The
             // bar colour entry below takes only a Color value.
-            foregroundProperty = new DesignerProperty<BarcodeProfessional, Brush>(StringLookup.Get(18184), GetBackground, SetBackground);
+            backgroundProperty = new DesignerProperty<BarcodeProfessional, Brush>(StringLookup.Get(18184), GetBackground, SetBackground);
 
-            colorProperty = new DesignerProperty<BarcodeProfessional, System.Windows.Media.Color>(StringLookup.Get(18205), GetBarColor, SetBarColor);
+            barColorProperty = new DesignerProperty<BarcodeProfessional, System.Windows.Media.Color>(StringLookup.Get(18205), GetBarColor, SetBarColor);
 
             // Bar height is kept on BarcodeUserControl, while bar width and bar ratio just below
             // are stored on BarcodeProfessional.
-            userControlWidthProperty = new DesignerProperty<BarcodeUserControl, double>(StringLookup.Get(3219), GetBarHeight, SetBarHeight);
+            barHeightProperty = new DesignerProperty<BarcodeUserControl, double>(StringLookup.Get(3219), GetBarHeight, SetBarHeight);
 
             barWidthProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(18222), GetBarWidth, SetBarWidth);
 
-            barHeightProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(18239), GetBarRatio, SetBarRatio);
+            barRatioProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(18239), GetBarRatio, SetBarRatio);
 
             // Space correction is an int on BarcodeUserControl.
-            userControlIndexProperty = new DesignerProperty<BarcodeUserControl, int>(StringLookup.Get(3128), GetSpaceCorrection, SetSpaceCorrection);
+            spaceCorrectionProperty = new DesignerProperty<BarcodeUserControl, int>(StringLookup.Get(3128), GetSpaceCorrection, SetSpaceCorrection);
 
             // The encoded data is edited as a plain string through GetCode and SetCode.
-            textProperty = new DesignerProperty<BarcodeProfessional, string>(StringLookup.Get(16512), GetCode, SetCode);
+            codeProperty = new DesignerProperty<BarcodeProfessional, string>(StringLookup.Get(16512), GetCode, SetCode);
 
-            showTextProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(18256), GetDisplayLightMarginIndicator, SetDisplayLightMarginIndicator);
+            displayLightMarginIndicatorProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(18256), GetDisplayLightMarginIndicator, SetDisplayLightMarginIndicator);
 
             // The bearer bar style is an enum and its width a double, both on the vendor control.
             bearerBarStyleProperty = new DesignerProperty<BarcodeProfessional, BearerBarStyle>(StringLookup.Get(18311), GetBearerBarStyle, SetBearerBarStyle);
 
-            narrowBarWidthProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(18340), GetBearerBarWidth, SetBearerBarWidth);
+            bearerBarWidthProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(18340), GetBearerBarWidth, SetBearerBarWidth);
 
             // The Codabar start and stop entries share the CodabarStartStopChar enum, so both
             // offer the same list of choices.
-            codabarStartProperty = new DesignerProperty<BarcodeProfessional, CodabarStartStopChar>(StringLookup.Get(18369), GetCodabarStartChar, SetCodabarStartChar);
+            codabarStartCharProperty = new DesignerProperty<BarcodeProfessional, CodabarStartStopChar>(StringLookup.Get(18369), GetCodabarStartChar, SetCodabarStartChar);
 
-            codabarStopProperty = new DesignerProperty<BarcodeProfessional, CodabarStartStopChar>(StringLookup.Get(18402), GetCodabarStopChar, SetCodabarStopChar);
+            codabarStopCharProperty = new DesignerProperty<BarcodeProfessional, CodabarStartStopChar>(StringLookup.Get(18402), GetCodabarStopChar, SetCodabarStopChar);
 
             // The Code 128 character set and the Code 16K mode each use their own vendor enum.
-            code128Property = new DesignerProperty<BarcodeProfessional, Code128>(StringLookup.Get(18433), GetCode128CharSet, SetCode128CharSet);
+            code128CharSetProperty = new DesignerProperty<BarcodeProfessional, Code128>(StringLookup.Get(18433), GetCode128CharSet, SetCode128CharSet);
 
-            code16kProperty = new DesignerProperty<BarcodeProfessional, Code16k>(StringLookup.Get(18462), GetCode16kMode, SetCode16kMode);
+            code16kModeProperty = new DesignerProperty<BarcodeProfessional, Code16k>(StringLookup.Get(18462), GetCode16kMode, SetCode16kMode);
 
             // The guard bar flag and its height, a double, go together.
-            checkDigitProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(18485), GetGuardBar, SetGuardBar);
+            useGuardBarsProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(18485), GetGuardBar, SetGuardBar);
 
-            quietZoneProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(18510), GetGuardBarHeight, SetGuardBarHeight);
+            guardBarHeightProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(18510), GetGuardBarHeight, SetGuardBarHeight);
 
             // The Data Matrix encoding and format are enums. The byte encoding name is free text,
             // module size is a double, and symbol count and index are ints, all on
@@ -111,53 +111,53 @@ namespace LandeVio.UI.Designer.Properties
 
             dataMatrixFormatProperty = new DesignerProperty<BarcodeProfessional, DataMatrixFormat>(StringLookup.Get(18576), GetDataMatrixFormat, SetDataMatrixFormat);
 
-            dataMatrixTextProperty = new DesignerProperty<BarcodeProfessional, string>(StringLookup.Get(18609), GetDataMatrixByteEncodingName, SetDataMatrixByteEncodingName);
+            dataMatrixByteEncodingProperty = new DesignerProperty<BarcodeProfessional, string>(StringLookup.Get(18609), GetDataMatrixByteEncodingName, SetDataMatrixByteEncodingName);
 
-            autoSizeProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(18654), GetDataMatrixProcessTilde, SetDataMatrixProcessTilde);
+            dataMatrixProcessTildeProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(18654), GetDataMatrixProcessTilde, SetDataMatrixProcessTilde);
 
-            magnificationProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(18699), GetDataMatrixModuleSize, SetDataMatrixModuleSize);
+            dataMatrixModuleSizeProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(18699), GetDataMatrixModuleSize, SetDataMatrixModuleSize);
 
-            columnsProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(18740), GetDataMatrixSymbolCount, SetDataMatrixSymbolCount);
+            dataMatrixSymbolCountProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(18740), GetDataMatrixSymbolCount, SetDataMatrixSymbolCount);
 
-            rowsProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(18783), GetDataMatrixSymbolIndex, SetDataMatrixSymbolIndex);
+            dataMatrixSymbolIndexProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(18783), GetDataMatrixSymbolIndex, SetDataMatrixSymbolIndex);
 
             // The Data Matrix UID flag and the four code strings that follow are stored on
             // BarcodeUserControl, not the vendor control. Each code slot has its own getter and
             // setter pair.
-            userControlVisibleProperty = new DesignerProperty<BarcodeUserControl, bool>(StringLookup.Get(2941), GetDataMatrixIsUid, SetDataMatrixIsUid);
+            dataMatrixIsUidProperty = new DesignerProperty<BarcodeUserControl, bool>(StringLookup.Get(2941), GetDataMatrixIsUid, SetDataMatrixIsUid);
 
-            userControlTextProperty = new DesignerProperty<BarcodeUserControl, string>(StringLookup.Get(2972), GetDataMatrixUidCode01, SetDataMatrixUidCode01);
+            dataMatrixUidCode01Property = new DesignerProperty<BarcodeUserControl, string>(StringLookup.Get(2972), GetDataMatrixUidCode01, SetDataMatrixUidCode01);
 
-            userControlSecondaryTextProperty = new DesignerProperty<BarcodeUserControl, string>(StringLookup.Get(3011), GetDataMatrixUidCode02, SetDataMatrixUidCode02);
+            dataMatrixUidCode02Property = new DesignerProperty<BarcodeUserControl, string>(StringLookup.Get(3011), GetDataMatrixUidCode02, SetDataMatrixUidCode02);
 
-            userControlTertiaryTextProperty = new DesignerProperty<BarcodeUserControl, string>(StringLookup.Get(3050), GetDataMatrixUidCode03, SetDataMatrixUidCode03);
+            dataMatrixUidCode03Property = new DesignerProperty<BarcodeUserControl, string>(StringLookup.Get(3050), GetDataMatrixUidCode03, SetDataMatrixUidCode03);
 
-            userControlLabelProperty = new DesignerProperty<BarcodeUserControl, string>(StringLookup.Get(3089), GetDataMatrixUidCode04, SetDataMatrixUidCode04);
+            dataMatrixUidCode04Property = new DesignerProperty<BarcodeUserControl, string>(StringLookup.Get(3089), GetDataMatrixUidCode04, SetDataMatrixUidCode04);
 
             // The ISBT 128 data structure is a vendor enum.
-            isbtDataStructureProperty = new DesignerProperty<BarcodeProfessional, Isbt128DataStructure>(StringLookup.Get(18826), GetIsbt128DataStructure, SetIsbt128DataStructure);
+            isbt128DataStructureProperty = new DesignerProperty<BarcodeProfessional, Isbt128DataStructure>(StringLookup.Get(18826), GetIsbt128DataStructure, SetIsbt128DataStructure);
 
             // MaxiCode mode is an enum, tilde processing a bool, and symbol count and index are
             // ints.
             maxiCodeModeProperty = new DesignerProperty<BarcodeProfessional, MaxiCodeModes>(StringLookup.Get(18867), GetMaxiCodeMode, SetMaxiCodeMode);
 
-            hideTextProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(18892), GetMaxiCodeProcessTilde, SetMaxiCodeProcessTilde);
+            maxiCodeProcessTildeProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(18892), GetMaxiCodeProcessTilde, SetMaxiCodeProcessTilde);
 
-            versionProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(18933), GetMaxiCodeSymbolCount, SetMaxiCodeSymbolCount);
+            maxiCodeSymbolCountProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(18933), GetMaxiCodeSymbolCount, SetMaxiCodeSymbolCount);
 
-            errorLevelProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(18972), GetMaxiCodeSymbolIndex, SetMaxiCodeSymbolIndex);
+            maxiCodeSymbolIndexProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(18972), GetMaxiCodeSymbolIndex, SetMaxiCodeSymbolIndex);
 
             // MICR character height is a double, while character spacing and character widths just
             // below are edited as strings rather than numbers.
-            heightProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19011), GetMICRCharHeight, SetMICRCharHeight);
+            micrCharHeightProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19011), GetMICRCharHeight, SetMICRCharHeight);
 
-            valueProperty = new DesignerProperty<BarcodeProfessional, string>(StringLookup.Get(19040), GetMICRCharSpacing, SetMICRCharSpacing);
+            micrCharSpacingProperty = new DesignerProperty<BarcodeProfessional, string>(StringLookup.Get(19040), GetMICRCharSpacing, SetMICRCharSpacing);
 
-            fontNameProperty = new DesignerProperty<BarcodeProfessional, string>(StringLookup.Get(19071), GetMICRCharWidths, SetMICRCharWidths);
+            micrCharWidthsProperty = new DesignerProperty<BarcodeProfessional, string>(StringLookup.Get(19071), GetMICRCharWidths, SetMICRCharWidths);
 
             // Micro QR version, MSI checksum and MicroPDF417 version are each chosen from their
             // own vendor enum.
-            microQrVersionProperty = new DesignerProperty<BarcodeProfessional, MicroQRCodeVersion>(StringLookup.Get(19100), GetMicroQRCodeVersion, SetMicroQRCodeVersion);
+            microQrCodeVersionProperty = new DesignerProperty<BarcodeProfessional, MicroQRCodeVersion>(StringLookup.Get(19100), GetMicroQRCodeVersion, SetMicroQRCodeVersion);
 
             msiChecksumProperty = new DesignerProperty<BarcodeProfessional, MsiChecksum>(StringLookup.Get(19137), GetMsiChecksum, SetMsiChecksum);
 
@@ -165,48 +165,48 @@ namespace LandeVio.UI.Designer.Properties
 
             // PDF417 aspect ratio is a double and the byte encoding name is free text. The max
             // columns and max rows entries that follow are kept on BarcodeUserControl.
-            marginProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19197), GetPdf417AspectRatio, SetPdf417AspectRatio);
+            pdf417AspectRatioProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19197), GetPdf417AspectRatio, SetPdf417AspectRatio);
 
-            labelTextProperty = new DesignerProperty<BarcodeProfessional, string>(StringLookup.Get(19232), GetPdf417ByteEncodingName, SetPdf417ByteEncodingName);
+            pdf417ByteEncodingNameProperty = new DesignerProperty<BarcodeProfessional, string>(StringLookup.Get(19232), GetPdf417ByteEncodingName, SetPdf417ByteEncodingName);
 
-            userControlRowsProperty = new DesignerProperty<BarcodeUserControl, int>(StringLookup.Get(3159), GetPdf417MaxColumns, SetPdf417MaxColumns);
+            pdf417MaxColumnsProperty = new DesignerProperty<BarcodeUserControl, int>(StringLookup.Get(3159), GetPdf417MaxColumns, SetPdf417MaxColumns);
 
-            userControlColumnsProperty = new DesignerProperty<BarcodeUserControl, int>(StringLookup.Get(3192), GetPdf417MaxRows, SetPdf417MaxRows);
+            pdf417MaxRowsProperty = new DesignerProperty<BarcodeUserControl, int>(StringLookup.Get(3192), GetPdf417MaxRows, SetPdf417MaxRows);
 
             // The PDF417 truncated flag is a bool, and error correction and compaction type are
             // enums on the vendor control.
-            gs1Property = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(19277), GetPdf417Truncated, SetPdf417Truncated);
+            pdf417TruncatedProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(19277), GetPdf417Truncated, SetPdf417Truncated);
 
             pdf417ErrorCorrectionProperty = new DesignerProperty<BarcodeProfessional, Pdf417ErrorCorrection>(StringLookup.Get(19308), GetPdf417ErrorCorrection, SetPdf417ErrorCorrection);
 
-            pdf417CompactionProperty = new DesignerProperty<BarcodeProfessional, Pdf417CompactionType>(StringLookup.Get(19351), GetPdf417CompactionType, SetPdf417CompactionType);
+            pdf417CompressionProperty = new DesignerProperty<BarcodeProfessional, Pdf417CompactionType>(StringLookup.Get(19351), GetPdf417CompactionType, SetPdf417CompactionType);
 
             // Pharmacode bar spacing and the thick and thin bar widths are three separate doubles.
-            xDimensionProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19386), GetPharmacodeBarsSpacing, SetPharmacodeBarsSpacing);
+            pharmacodeBarsSpacingProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19386), GetPharmacodeBarsSpacing, SetPharmacodeBarsSpacing);
 
-            yDimensionProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19429), GetPharmacodeThickBarWidth, SetPharmacodeThickBarWidth);
+            pharmacodeThickBarWidthProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19429), GetPharmacodeThickBarWidth, SetPharmacodeThickBarWidth);
 
-            leftMarginProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19476), GetPharmacodeThinBarWidth, SetPharmacodeThinBarWidth);
+            pharmacodeThinBarWidthProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19476), GetPharmacodeThinBarWidth, SetPharmacodeThinBarWidth);
 
             // Planet short-bar and tall-bar heights are separate doubles, so each is set on its
             // own.
-            rightMarginProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19521), GetPlanetHeightShortBar, SetPlanetHeightShortBar);
+            planetHeightShortBarProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19521), GetPlanetHeightShortBar, SetPlanetHeightShortBar);
 
-            topMarginProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19562), GetPlanetHeightTallBar, SetPlanetHeightTallBar);
+            planetHeightTallBarProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19562), GetPlanetHeightTallBar, SetPlanetHeightTallBar);
 
             // The Postal 4-State options are a bool for adding start and stop characters, plus
             // doubles for bar spacing, tracker bar height and tracker bar width.
-            checkSumVisibleProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(19601), GetPostal4StateAddStartStopChar, SetPostal4StateAddStartStopChar);
+            postal4StateAddStartStopCharProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(19601), GetPostal4StateAddStartStopChar, SetPostal4StateAddStartStopChar);
 
-            bottomMarginProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19658), GetPostal4StateBarsSpacing, SetPostal4StateBarsSpacing);
+            postal4StateBarsSpacingProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19658), GetPostal4StateBarsSpacing, SetPostal4StateBarsSpacing);
 
-            thicknessProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19705), GetPostal4StateTrackerBarHeight, SetPostal4StateTrackerBarHeight);
+            postal4StateTrackerBarHeightProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19705), GetPostal4StateTrackerBarHeight, SetPostal4StateTrackerBarHeight);
 
-            ratioProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19762), GetPostal4StateTrackerBarWidth, SetPostal4StateTrackerBarWidth);
+            postal4StateTrackerBarWidthProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19762), GetPostal4StateTrackerBarWidth, SetPostal4StateTrackerBarWidth);
 
             // Postnet short-bar and tall-bar heights are separate doubles, like the Planet pair
             // above.
-            gapProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19817), GetPostnetHeightShortBar, SetPostnetHeightShortBar);
+            postnetHeightShortBarProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19817), GetPostnetHeightShortBar, SetPostnetHeightShortBar);
 
             postnetHeightTallBarProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(19860), GetPostnetHeightTallBar, SetPostnetHeightTallBar);
 
@@ -220,27 +220,27 @@ namespace LandeVio.UI.Designer.Properties
 
             qrCodeModuleSizeProperty = new DesignerProperty<BarcodeProfessional, double>(StringLookup.Get(20028), GetQRCodeModuleSize, SetQRCodeModuleSize);
 
-            qrAutoVersionProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(20061), GetQRCodeProcessTilde, SetQRCodeProcessTilde);
+            qrCodeProcessTildeProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(20061), GetQRCodeProcessTilde, SetQRCodeProcessTilde);
 
             // The QR version is picked from the vendor's QRCodeVersion enum.
             qrCodeVersionProperty = new DesignerProperty<BarcodeProfessional, QRCodeVersion>(StringLookup.Get(20098), GetQRCodeVersion, SetQRCodeVersion);
 
             // Segments per row is an int on BarcodeProfessional.
-            qrMaskProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(20125), GetSegmentsPerRow, SetSegmentsPerRow);
+            segmentsPerRowProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(20125), GetSegmentsPerRow, SetSegmentsPerRow);
 
             // Telepen encoding and the USPS FIM pattern are enums, and the USPS horizontal bar
             // count is an int.
             telepenEncodingProperty = new DesignerProperty<BarcodeProfessional, TelepenEncoding>(StringLookup.Get(20154), GetTelepenEncoding, SetTelepenEncoding);
 
-            fimProperty = new DesignerProperty<BarcodeProfessional, FIM>(StringLookup.Get(20185), GetUspsFimPattern, SetUspsFimPattern);
+            uspsFimPatternProperty = new DesignerProperty<BarcodeProfessional, FIM>(StringLookup.Get(20185), GetUspsFimPattern, SetUspsFimPattern);
 
-            rowHeightProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(20214), GetUspsHorizontalBarsCount, SetUspsHorizontalBarsCount);
+            uspsHorizontalBarsCountProperty = new DesignerProperty<BarcodeProfessional, int>(StringLookup.Get(20214), GetUspsHorizontalBarsCount, SetUspsHorizontalBarsCount);
 
             // Showing the checksum, the code text and the start and stop characters are three
             // independent bools on the vendor control.
             displayChecksumProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(20261), GetDisplayChecksum, SetDisplayChecksum);
 
-            boldProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(20292), GetDisplayCode, SetDisplayCode);
+            displayHumanReadableProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(20292), GetDisplayCode, SetDisplayCode);
 
             displayStartStopCharProperty = new DesignerProperty<BarcodeProfessional, bool>(StringLookup.Get(20333), GetDisplayStartStopChar, SetDisplayStartStopChar);
 
@@ -265,7 +265,7 @@ namespace LandeVio.UI.Designer.Properties
 
             // This brush entry is built on GetForeground and SetForeground, and it accepts any WPF
             // Brush.
-            backgroundProperty = new DesignerProperty<BarcodeProfessional, Brush>(StringLookup.Get(20419), GetForeground, SetForeground);
+            humanReadableColorProperty = new DesignerProperty<BarcodeProfessional, Brush>(StringLookup.Get(20419), GetForeground, SetForeground);
 
             // The human-readable offset is a double stored on BarcodeUserControl.
             humanReadableOffsetProperty = new DesignerProperty<BarcodeUserControl, double>(StringLookup.Get(2790), GetHumanReadableOffset, SetHumanReadableOffset);

@@ -19,23 +19,23 @@ namespace LandeVio.UI.Designer.Properties
     public partial class BarcodeConstantProperties : RectangleProperties
     {
         /// <summary>
-        /// Listed under the DataMatrix category, this int is stored under rowsProperty on barcode.
-        /// The setter passes any int through, including zero or a negative number, because nothing
-        /// here checks the range.
+        /// Listed under the DataMatrix category, this int is stored under
+        /// dataMatrixSymbolIndexProperty on barcode. The setter passes any int through, including
+        /// zero or a negative number, because nothing here checks the range.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodeDatamatrix" )]
         [LocalizedDescription( "PropertiesDictionary.DescDataMatrixSymbolIndex" )]
         [LocalizedDisplayName( "PropertiesDictionary.NameDataMatrixSymbolIndex" )]
         public int DataMatrixSymbolIndex
         {
-            get { return GetProperty<BarcodeProfessional, int>( rowsProperty, barcode ); }
+            get { return GetProperty<BarcodeProfessional, int>( dataMatrixSymbolIndexProperty, barcode ); }
             // The getter and setter must name the same field and target. If only one of them were
             // changed, the grid would show one value while edits were written to another.
-            set { SetProperty<BarcodeProfessional, int>( rowsProperty, barcode, value ); }
+            set { SetProperty<BarcodeProfessional, int>( dataMatrixSymbolIndexProperty, barcode, value ); }
         }
         /// <summary>
         /// This is the first of five DataMatrix entries that address barcodeControl rather than
-        /// barcode. The flag is read and written through userControlVisibleProperty.
+        /// barcode. The flag is read and written through dataMatrixIsUidProperty.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodeDatamatrix" )]
         [LocalizedDescription( "PropertiesDictionary.DescDataMatrixIsUid" )]
@@ -45,8 +45,8 @@ namespace LandeVio.UI.Designer.Properties
             // The first generic argument is the type of the target object, and the second is the
             // type of the value. Here these are BarcodeUserControl and bool, which match
             // barcodeControl and the property type.
-            get { return GetProperty<BarcodeUserControl, bool>( userControlVisibleProperty, barcodeControl ); }
-            set { SetProperty<BarcodeUserControl, bool>( userControlVisibleProperty, barcodeControl, value ); }
+            get { return GetProperty<BarcodeUserControl, bool>( dataMatrixIsUidProperty, barcodeControl ); }
+            set { SetProperty<BarcodeUserControl, bool>( dataMatrixIsUidProperty, barcodeControl, value ); }
         }
         /// <summary>
         /// Each of the four UID code strings has its own field on barcodeControl. A write to one
@@ -58,42 +58,41 @@ namespace LandeVio.UI.Designer.Properties
         [LocalizedDisplayName( "PropertiesDictionary.NameDataMatrixUidCode01" )]
         public string DataMatrixUidCode01
         {
-            get { return GetProperty<BarcodeUserControl, string>( userControlTextProperty, barcodeControl ); }
-            set { SetProperty<BarcodeUserControl, string>( userControlTextProperty, barcodeControl, value ); }
+            get { return GetProperty<BarcodeUserControl, string>( dataMatrixUidCode01Property, barcodeControl ); }
+            set { SetProperty<BarcodeUserControl, string>( dataMatrixUidCode01Property, barcodeControl, value ); }
         }
         /// <summary>
-        /// The second UID code is stored under userControlSecondaryTextProperty.
+        /// The second UID code is stored under dataMatrixUidCode02Property.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodeDatamatrix" )]
         [LocalizedDescription( "PropertiesDictionary.DescDataMatrixUidCode02" )]
         [LocalizedDisplayName( "PropertiesDictionary.NameDataMatrixUidCode02" )]
         public string DataMatrixUidCode02
         {
-            get { return GetProperty<BarcodeUserControl, string>( userControlSecondaryTextProperty, barcodeControl ); }
-            set { SetProperty<BarcodeUserControl, string>( userControlSecondaryTextProperty, barcodeControl, value ); }
+            get { return GetProperty<BarcodeUserControl, string>( dataMatrixUidCode02Property, barcodeControl ); }
+            set { SetProperty<BarcodeUserControl, string>( dataMatrixUidCode02Property, barcodeControl, value ); }
         }
         /// <summary>
-        /// The third UID code is stored under userControlTertiaryTextProperty.
+        /// The third UID code is stored under dataMatrixUidCode03Property.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodeDatamatrix" )]
         [LocalizedDescription( "PropertiesDictionary.DescDataMatrixUidCode03" )]
         [LocalizedDisplayName( "PropertiesDictionary.NameDataMatrixUidCode03" )]
         public string DataMatrixUidCode03
         {
-            get { return GetProperty<BarcodeUserControl, string>( userControlTertiaryTextProperty, barcodeControl ); }
-            set { SetProperty<BarcodeUserControl, string>( userControlTertiaryTextProperty, barcodeControl, value ); }
+            get { return GetProperty<BarcodeUserControl, string>( dataMatrixUidCode03Property, barcodeControl ); }
+            set { SetProperty<BarcodeUserControl, string>( dataMatrixUidCode03Property, barcodeControl, value ); }
         }
         /// <summary>
-        /// The fourth UID code is stored under userControlLabelProperty. It is the only UID entry
-        /// whose field name does not end in TextProperty.
+        /// The fourth UID code is stored under dataMatrixUidCode04Property.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodeDatamatrix" )]
         [LocalizedDescription( "PropertiesDictionary.DescDataMatrixUidCode04" )]
         [LocalizedDisplayName( "PropertiesDictionary.NameDataMatrixUidCode04" )]
         public string DataMatrixUidCode04
         {
-            get { return GetProperty<BarcodeUserControl, string>( userControlLabelProperty, barcodeControl ); }
-            set { SetProperty<BarcodeUserControl, string>( userControlLabelProperty, barcodeControl, value ); }
+            get { return GetProperty<BarcodeUserControl, string>( dataMatrixUidCode04Property, barcodeControl ); }
+            set { SetProperty<BarcodeUserControl, string>( dataMatrixUidCode04Property, barcodeControl, value ); }
         }
 
         /// <summary>
@@ -107,9 +106,9 @@ namespace LandeVio.UI.Designer.Properties
         {
             // The property has the same name as its enum type. C# still resolves
             // Isbt128DataStructure in the generic argument as the type, so the getter returns the
-            // enum read from isbtDataStructureProperty on barcode.
-            get { return GetProperty<BarcodeProfessional, Isbt128DataStructure>( isbtDataStructureProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, Isbt128DataStructure>( isbtDataStructureProperty, barcode, value ); }
+            // enum read from isbt128DataStructureProperty on barcode.
+            get { return GetProperty<BarcodeProfessional, Isbt128DataStructure>( isbt128DataStructureProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, Isbt128DataStructure>( isbt128DataStructureProperty, barcode, value ); }
         }
 
         /// <summary>
@@ -126,71 +125,72 @@ namespace LandeVio.UI.Designer.Properties
         }
 
         /// <summary>
-        /// This bool entry is stored under hideTextProperty on barcode. Only this entry names that
-        /// field.
+        /// This bool entry is stored under maxiCodeProcessTildeProperty on barcode. Only this entry
+        /// names that field.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodeMaxicode" )]
         [LocalizedDisplayName( "PropertiesDictionary.NameMaxiCodeProcessTilde" )]
         [LocalizedDescription( "PropertiesDictionary.DescMaxiCodeProcessTilde" )]
         public bool MaxiCodeProcessTilde
         {
-            get { return GetProperty<BarcodeProfessional, bool>( hideTextProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, bool>( hideTextProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, bool>( maxiCodeProcessTildeProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, bool>( maxiCodeProcessTildeProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The symbol count is stored under versionProperty on barcode.
+        /// The symbol count is stored under maxiCodeSymbolCountProperty on barcode.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodeMaxicode" )]
         [LocalizedDisplayName( "PropertiesDictionary.NameMaxiCodeSymbolCount" )]
         [LocalizedDescription( "PropertiesDictionary.DescMaxiCodeSymbolCount" )]
         public int MaxiCodeSymbolCount
         {
-            get { return GetProperty<BarcodeProfessional, int>( versionProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, int>( versionProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, int>( maxiCodeSymbolCountProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, int>( maxiCodeSymbolCountProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The symbol index is stored under errorLevelProperty, separately from the count. Nothing
-        /// here ties the two together, so an index of 5 with a count of 2 is written as given.
+        /// The symbol index is stored under maxiCodeSymbolIndexProperty, separately from the count.
+        /// Nothing here ties the two together, so an index of 5 with a count of 2 is written as
+        /// given.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodeMaxicode" )]
         [LocalizedDisplayName( "PropertiesDictionary.NameMaxiCodeSymbolIndex" )]
         [LocalizedDescription( "PropertiesDictionary.DescMaxiCodeSymbolIndex" )]
         public int MaxiCodeSymbolIndex
         {
-            get { return GetProperty<BarcodeProfessional, int>( errorLevelProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, int>( errorLevelProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, int>( maxiCodeSymbolIndexProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, int>( maxiCodeSymbolIndexProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The MICR group starts here. The character height is a double stored under heightProperty
-        /// on barcode.
+        /// The MICR group starts here. The character height is a double stored under
+        /// micrCharHeightProperty on barcode.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodeMicr" )]
         [LocalizedDescription( "PropertiesDictionary.DescMICRCharHeight" )]
         [LocalizedDisplayName( "PropertiesDictionary.NameMICRCharHeight" )]
         public double MICRCharHeight
         {
-            get { return GetProperty<BarcodeProfessional, double>( heightProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, double>( heightProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, double>( micrCharHeightProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, double>( micrCharHeightProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The spacing stays a string end to end and is stored under valueProperty. No parsing or
-        /// format check happens in this accessor.
+        /// The spacing stays a string end to end and is stored under micrCharSpacingProperty. No
+        /// parsing or format check happens in this accessor.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodeMicr" )]
         [LocalizedDisplayName( "PropertiesDictionary.NameMICRCharSpacing" )]
         [LocalizedDescription( "PropertiesDictionary.DescMICRCharSpacing" )]
         public string MICRCharSpacing
         {
-            get { return GetProperty<BarcodeProfessional, string>( valueProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, string>( valueProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, string>( micrCharSpacingProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, string>( micrCharSpacingProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The character widths are also held as a string, stored under fontNameProperty on
+        /// The character widths are also held as a string, stored under micrCharWidthsProperty on
         /// barcode.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodeMicr" )]
@@ -198,8 +198,8 @@ namespace LandeVio.UI.Designer.Properties
         [LocalizedDescription( "PropertiesDictionary.DescMICRCharWidths" )]
         public string MICRCharWidths
         {
-            get { return GetProperty<BarcodeProfessional, string>( fontNameProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, string>( fontNameProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, string>( micrCharWidthsProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, string>( micrCharWidthsProperty, barcode, value ); }
         }
 
         /// <summary>
@@ -211,8 +211,8 @@ namespace LandeVio.UI.Designer.Properties
         [LocalizedDescription( "PropertiesDictionary.DescMicroQrCodeVersion" )]
         public MicroQRCodeVersion MicroQrCodeVersion
         {
-            get { return GetProperty<BarcodeProfessional, MicroQRCodeVersion>( microQrVersionProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, MicroQRCodeVersion>( microQrVersionProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, MicroQRCodeVersion>( microQrCodeVersionProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, MicroQRCodeVersion>( microQrCodeVersionProperty, barcode, value ); }
         }
 
         /// <summary>
@@ -243,28 +243,28 @@ namespace LandeVio.UI.Designer.Properties
         }
 
         /// <summary>
-        /// The aspect ratio is a double stored under marginProperty on barcode.
+        /// The aspect ratio is a double stored under pdf417AspectRatioProperty on barcode.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.BarcodePdf417Category" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePdf417AspectRatio" )]
         [LocalizedDescription( "PropertiesDictionary.DescPdf417AspectRatio" )]
         public double Pdf417AspectRatio
         {
-            get { return GetProperty<BarcodeProfessional, double>( marginProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, double>( marginProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, double>( pdf417AspectRatioProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, double>( pdf417AspectRatioProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The byte encoding name is passed through as plain text under labelTextProperty. Nothing
-        /// here checks that it names a real encoding.
+        /// The byte encoding name is passed through as plain text under
+        /// pdf417ByteEncodingNameProperty. Nothing here checks that it names a real encoding.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.BarcodePdf417Category" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePdf417ByteEncodingName" )]
         [LocalizedDescription( "PropertiesDictionary.DescPdf417ByteEncodingName" )]
         public string Pdf417ByteEncodingName
         {
-            get { return GetProperty<BarcodeProfessional, string>( labelTextProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, string>( labelTextProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, string>( pdf417ByteEncodingNameProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, string>( pdf417ByteEncodingNameProperty, barcode, value ); }
         }
         /// <summary>
         /// The blank line below does not detach these attributes; they still apply to
@@ -277,13 +277,13 @@ namespace LandeVio.UI.Designer.Properties
         public int Pdf417MaxColumns
         {
             // The column limit targets barcodeControl and is read and written through
-            // userControlRowsProperty.
-            get { return GetProperty<BarcodeUserControl, int>( userControlRowsProperty, barcodeControl ); }
-            set { SetProperty<BarcodeUserControl, int>( userControlRowsProperty, barcodeControl, value ); }
+            // pdf417MaxColumnsProperty.
+            get { return GetProperty<BarcodeUserControl, int>( pdf417MaxColumnsProperty, barcodeControl ); }
+            set { SetProperty<BarcodeUserControl, int>( pdf417MaxColumnsProperty, barcodeControl, value ); }
         }
 
         /// <summary>
-        /// The row limit also targets barcodeControl, through userControlColumnsProperty. Editing
+        /// The row limit also targets barcodeControl, through pdf417MaxRowsProperty. Editing
         /// one of the two PDF417 limits leaves the other limit's field untouched.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.BarcodePdf417Category" )]
@@ -291,21 +291,21 @@ namespace LandeVio.UI.Designer.Properties
         [LocalizedDescription( "PropertiesDictionary.DescPdf417MaxRows" )]
         public int Pdf417MaxRows
         {
-            get { return GetProperty<BarcodeUserControl, int>( userControlColumnsProperty, barcodeControl ); }
-            set { SetProperty<BarcodeUserControl, int>( userControlColumnsProperty, barcodeControl, value ); }
+            get { return GetProperty<BarcodeUserControl, int>( pdf417MaxRowsProperty, barcodeControl ); }
+            set { SetProperty<BarcodeUserControl, int>( pdf417MaxRowsProperty, barcodeControl, value ); }
 
         }
 
         /// <summary>
-        /// The truncation flag is a bool stored under gs1Property on barcode.
+        /// The truncation flag is a bool stored under pdf417TruncatedProperty on barcode.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.BarcodePdf417Category" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePdf417Truncated" )]
         [LocalizedDescription( "PropertiesDictionary.DescPdf417Truncated" )]
         public bool Pdf417Truncated
         {
-            get { return GetProperty<BarcodeProfessional, bool>( gs1Property, barcode ); }
-            set { SetProperty<BarcodeProfessional, bool>( gs1Property, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, bool>( pdf417TruncatedProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, bool>( pdf417TruncatedProperty, barcode, value ); }
         }
 
         /// <summary>
@@ -323,128 +323,130 @@ namespace LandeVio.UI.Designer.Properties
 
         /// <summary>
         /// The grid calls this entry compression, while the value type is Pdf417CompactionType. It
-        /// is stored under pdf417CompactionProperty on barcode.
+        /// is stored under pdf417CompressionProperty on barcode.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.BarcodePdf417Category" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePdf417Compression" )]
         [LocalizedDescription( "PropertiesDictionary.DescPdf417Compression" )]
         public Pdf417CompactionType Pdf417Compression
         {
-            get { return GetProperty<BarcodeProfessional, Pdf417CompactionType>( pdf417CompactionProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, Pdf417CompactionType>( pdf417CompactionProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, Pdf417CompactionType>( pdf417CompressionProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, Pdf417CompactionType>( pdf417CompressionProperty, barcode, value ); }
         }
 
         /// <summary>
         /// The Pharmacode group starts here. The spacing between bars is a double stored under
-        /// xDimensionProperty.
+        /// pharmacodeBarsSpacingProperty.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodePharmacode" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePharmacodeBarsSpacing" )]
         [LocalizedDescription( "PropertiesDictionary.DescPharmacodeBarsSpacing" )]
         public double PharmacodeBarsSpacing
         {
-            get { return GetProperty<BarcodeProfessional, double>( xDimensionProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, double>( xDimensionProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, double>( pharmacodeBarsSpacingProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, double>( pharmacodeBarsSpacingProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The thick bar width is stored under yDimensionProperty on barcode.
+        /// The thick bar width is stored under pharmacodeThickBarWidthProperty on barcode.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodePharmacode" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePharmacodeThickBarWidth" )]
         [LocalizedDescription( "PropertiesDictionary.DescPharmacodeThickBarWidth" )]
         public double PharmacodeThickBarWidth
         {
-            get { return GetProperty<BarcodeProfessional, double>( yDimensionProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, double>( yDimensionProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, double>( pharmacodeThickBarWidthProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, double>( pharmacodeThickBarWidthProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The thin bar width is stored under leftMarginProperty. Nothing here compares it with the
-        /// thick bar width, so a thin width of 3 with a thick width of 1 is written as given.
+        /// The thin bar width is stored under pharmacodeThinBarWidthProperty. Nothing here compares
+        /// it with the thick bar width, so a thin width of 3 with a thick width of 1 is written as
+        /// given.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodePharmacode" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePharmacodeThinBarWidth" )]
         [LocalizedDescription( "PropertiesDictionary.DescPharmacodeThinBarWidth" )]
         public double PharmacodeThinBarWidth
         {
-            get { return GetProperty<BarcodeProfessional, double>( leftMarginProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, double>( leftMarginProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, double>( pharmacodeThinBarWidthProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, double>( pharmacodeThinBarWidthProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The Planet group starts here. The short bar height is stored under rightMarginProperty
-        /// on barcode.
+        /// The Planet group starts here. The short bar height is stored under
+        /// planetHeightShortBarProperty on barcode.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodePlanet" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePlanetHeightShortBar" )]
         [LocalizedDescription( "PropertiesDictionary.DescPlanetHeightShortBar" )]
         public double PlanetHeightShortBar
         {
-            get { return GetProperty<BarcodeProfessional, double>( rightMarginProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, double>( rightMarginProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, double>( planetHeightShortBarProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, double>( planetHeightShortBarProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The tall bar height is stored under topMarginProperty. Nothing here keeps it greater
-        /// than the short bar height.
+        /// The tall bar height is stored under planetHeightTallBarProperty. Nothing here keeps it
+        /// greater than the short bar height.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodePlanet" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePlanetHeightTallBar" )]
         [LocalizedDescription( "PropertiesDictionary.DescPlanetHeightTallBar" )]
         public double PlanetHeightTallBar
         {
-            get { return GetProperty<BarcodeProfessional, double>( topMarginProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, double>( topMarginProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, double>( planetHeightTallBarProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, double>( planetHeightTallBarProperty, barcode, value ); }
         }
 
         /// <summary>
         /// The four-state postal group starts here. The start/stop flag is a bool stored under
-        /// checkSumVisibleProperty on barcode.
+        /// postal4StateAddStartStopCharProperty on barcode.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodePostalState" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePostal4StateAddStartStopChar" )]
         [LocalizedDescription( "PropertiesDictionary.DescPostal4StateAddStartStopChar" )]
         public bool Postal4StateAddStartStopChar
         {
-            get { return GetProperty<BarcodeProfessional, bool>( checkSumVisibleProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, bool>( checkSumVisibleProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, bool>( postal4StateAddStartStopCharProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, bool>( postal4StateAddStartStopCharProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The spacing between bars is stored under bottomMarginProperty on barcode.
+        /// The spacing between bars is stored under postal4StateBarsSpacingProperty on barcode.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodePostalState" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePostal4StateBarsSpacing" )]
         [LocalizedDescription( "PropertiesDictionary.DescPostal4StateBarsSpacing" )]
         public double Postal4StateBarsSpacing
         {
-            get { return GetProperty<BarcodeProfessional, double>( bottomMarginProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, double>( bottomMarginProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, double>( postal4StateBarsSpacingProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, double>( postal4StateBarsSpacingProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The tracker bar height is stored under thicknessProperty on barcode.
+        /// The tracker bar height is stored under postal4StateTrackerBarHeightProperty on barcode.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodePostalState" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePostal4StateTrackerBarHeight" )]
         [LocalizedDescription( "PropertiesDictionary.DescPostal4StateTrackerBarHeight" )]
         public double Postal4StateTrackerBarHeight
         {
-            get { return GetProperty<BarcodeProfessional, double>( thicknessProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, double>( thicknessProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, double>( postal4StateTrackerBarHeightProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, double>( postal4StateTrackerBarHeightProperty, barcode, value ); }
         }
 
         /// <summary>
-        /// The tracker bar width is the last entry, stored under ratioProperty on barcode.
+        /// The tracker bar width is the last entry, stored under
+        /// postal4StateTrackerBarWidthProperty on barcode.
         /// </summary>
         [LocalizedCategory( "PropertiesDictionary.CategoryBarcodePostalState" )]
         [LocalizedDisplayName( "PropertiesDictionary.NamePostal4StateTrackerBarWidth" )]
         [LocalizedDescription( "PropertiesDictionary.DescPostal4StateTrackerBarWidth" )]
         public double Postal4StateTrackerBarWidth
         {
-            get { return GetProperty<BarcodeProfessional, double>( ratioProperty, barcode ); }
-            set { SetProperty<BarcodeProfessional, double>( ratioProperty, barcode, value ); }
+            get { return GetProperty<BarcodeProfessional, double>( postal4StateTrackerBarWidthProperty, barcode ); }
+            set { SetProperty<BarcodeProfessional, double>( postal4StateTrackerBarWidthProperty, barcode, value ); }
         }
     }
 }

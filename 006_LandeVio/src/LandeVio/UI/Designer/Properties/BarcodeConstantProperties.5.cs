@@ -30,8 +30,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDescription("PropertiesDictionary.DescPostnetHeightShortBar")]
 		public double PostnetHeightShortBar
 		{
-            get { return GetProperty(gapProperty, barcode); }
-			set { SetProperty(gapProperty, barcode, value); }
+            get { return GetProperty(postnetHeightShortBarProperty, barcode); }
+			set { SetProperty(postnetHeightShortBarProperty, barcode, value); }
 		}
 
 		/// <summary>
@@ -96,8 +96,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDescription("PropertiesDictionary.DescQRCodeProcessTilde")]
 		public bool QRCodeProcessTilde
 		{
-			get { return GetProperty(qrAutoVersionProperty, barcode); }
-			set { SetProperty(qrAutoVersionProperty, barcode, value); }
+			get { return GetProperty(qrCodeProcessTildeProperty, barcode); }
+			set { SetProperty(qrCodeProcessTildeProperty, barcode, value); }
 		}
 
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcodeQrCode")]
@@ -114,8 +114,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDescription("PropertiesDictionary.DescSegmentsPerRow")]
 		public int SegmentsPerRow
 		{
-			get { return GetProperty(qrMaskProperty, barcode); }
-			set { SetProperty(qrMaskProperty, barcode, value); }
+			get { return GetProperty(segmentsPerRowProperty, barcode); }
+			set { SetProperty(segmentsPerRowProperty, barcode, value); }
 		}
 
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcodeTelepen")]
@@ -132,8 +132,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDescription("PropertiesDictionary.DescUspsFimPattern")]
 		public FIM UspsFimPattern
 		{
-			get { return GetProperty(fimProperty, barcode); }
-			set { SetProperty(fimProperty, barcode, value); }
+			get { return GetProperty(uspsFimPatternProperty, barcode); }
+			set { SetProperty(uspsFimPatternProperty, barcode, value); }
 		}
 
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcodeUspsHorizontalBars")]
@@ -141,8 +141,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDescription("PropertiesDictionary.DescUspsHorizontalBarsCount")]
 		public int UspsHorizontalBarsCount
 		{
-			get { return GetProperty(rowHeightProperty, barcode); }
-			set { SetProperty(rowHeightProperty, barcode, value); }
+			get { return GetProperty(uspsHorizontalBarsCountProperty, barcode); }
+			set { SetProperty(uspsHorizontalBarsCountProperty, barcode, value); }
 		}
 
 		[LocalizedCategory("PropertiesDictionary.CategoryHumanReadable")]
@@ -159,8 +159,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDescription("PropertiesDictionary.DescDisplayHumanReadable")]
 		public bool DisplayHumanReadable
 		{
-			get { return GetProperty(boldProperty, barcode); }
-			set { SetProperty(boldProperty, barcode, value); }
+			get { return GetProperty(displayHumanReadableProperty, barcode); }
+			set { SetProperty(displayHumanReadableProperty, barcode, value); }
 		}
 
 		[LocalizedCategory("PropertiesDictionary.CategoryHumanReadable")]
@@ -248,8 +248,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDescription("PropertiesDictionary.DescHumanReadableColor")]
 		public Brush HumanReadableColor
 		{
-			get { return GetProperty(backgroundProperty,barcode); }
-			set { SetProperty(backgroundProperty, barcode, value); }
+			get { return GetProperty(humanReadableColorProperty,barcode); }
+			set { SetProperty(humanReadableColorProperty, barcode, value); }
 		}
 
 		/// <summary>

@@ -55,8 +55,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDescription("PropertiesDictionary.DescConformToStandard")]		
 		public bool ConformToStandard
 		{
-			get { return GetProperty<BarcodeUserControl, bool>(userControlEnabledProperty, barcodeControl); }
-			set { SetProperty<BarcodeUserControl, bool>(userControlEnabledProperty, barcodeControl, value); }
+			get { return GetProperty<BarcodeUserControl, bool>(conformToStandardProperty, barcodeControl); }
+			set { SetProperty<BarcodeUserControl, bool>(conformToStandardProperty, barcodeControl, value); }
 		}
 	
 		[LocalizedDescription("PropertiesDictionary.DescAntiAlias")]		
@@ -64,8 +64,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcode")]		
 		public bool AntiAlias
 		{
-			get { return GetProperty<BarcodeProfessional, bool>(showHumanReadableTextProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, bool>(showHumanReadableTextProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, bool>(antiAliasProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, bool>(antiAliasProperty, barcode, value); }
 		}
 	
 		/// <summary>
@@ -77,8 +77,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDisplayName("PropertiesDictionary.NameExtended")]		
 		public bool Extended
 		{
-			get { return GetProperty<BarcodeProfessional, bool>(checksumEnabledProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, bool>(checksumEnabledProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, bool>(extendedProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, bool>(extendedProperty, barcode, value); }
 		}
 	
 		/// <summary>
@@ -91,8 +91,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcodeAztecCode")]		
 		public string AztecCodeByteEncodingName
 		{
-			get { return GetProperty<BarcodeProfessional, string>(dataProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, string>(dataProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, string>(aztecCodeByteEncodingNameProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, string>(aztecCodeByteEncodingNameProperty, barcode, value); }
 		}
 	
 		/// <summary>
@@ -104,8 +104,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDisplayName("PropertiesDictionary.NameAztecCodeErrorCorrection")]		
 		public int AztecCodeErrorCorrection
 		{
-			get { return GetProperty<BarcodeProfessional, int>(dpiProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, int>(dpiProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, int>(aztecCodeErrorCorrectionProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, int>(aztecCodeErrorCorrectionProperty, barcode, value); }
 		}
 	
 		[LocalizedDisplayName("PropertiesDictionary.NameAztecCodeFormat")]		
@@ -116,8 +116,8 @@ namespace LandeVio.UI.Designer.Properties
 			// The property has the same name as its enum type. In a type-argument position the
 			// name is looked up only as a type, so the generic arguments mean the enum and not
 			// this property.
-			get { return GetProperty<BarcodeProfessional, AztecCodeFormat>(aztecFormatProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, AztecCodeFormat>(aztecFormatProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, AztecCodeFormat>(aztecCodeFormatProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, AztecCodeFormat>(aztecCodeFormatProperty, barcode, value); }
 		}
 	
 		[LocalizedDisplayName("PropertiesDictionary.NameAztecCodeModuleSize")]		
@@ -127,8 +127,8 @@ namespace LandeVio.UI.Designer.Properties
 		{
 			// A double passes through unchecked here, so zero, negative or NaN values are not
 			// filtered before SetProperty.
-			get { return GetProperty<BarcodeProfessional, double>(moduleWidthProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, double>(moduleWidthProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, double>(aztecCodeModuleSizeProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, double>(aztecCodeModuleSizeProperty, barcode, value); }
 		}
 	
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcodeAztecCode")]		
@@ -136,8 +136,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDescription("PropertiesDictionary.DescAztecCodeProcessTilde")]		
 		public bool AztecCodeProcessTilde
 		{
-			get { return GetProperty<BarcodeProfessional, bool>(readerInitProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, bool>(readerInitProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, bool>(aztecCodeProcessTildeProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, bool>(aztecCodeProcessTildeProperty, barcode, value); }
 		}
 	
 		[LocalizedDisplayName("PropertiesDictionary.NameAztecCodeRune")]		
@@ -147,8 +147,8 @@ namespace LandeVio.UI.Designer.Properties
 		{
 			// Like the other int settings, any value, negative included, is forwarded without a
 			// check.
-			get { return GetProperty<BarcodeProfessional, int>(rotationProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, int>(rotationProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, int>(aztecCodeRuneProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, int>(aztecCodeRuneProperty, barcode, value); }
 		}
 	
 		[LocalizedDescription("PropertiesDictionary.DescBarcodeAlignment")]		
@@ -158,8 +158,8 @@ namespace LandeVio.UI.Designer.Properties
 		{
 			// The same property-named-after-its-type pattern as AztecCodeFormat; the type argument
 			// resolves to the enum.
-			get { return GetProperty<BarcodeProfessional, BarcodeAlignment>(alignmentProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, BarcodeAlignment>(alignmentProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, BarcodeAlignment>(barcodeAlignmentProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, BarcodeAlignment>(barcodeAlignmentProperty, barcode, value); }
 		}
 	
 		[LocalizedDisplayName("PropertiesDictionary.NameAddChecksum")]		
@@ -167,8 +167,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDescription("PropertiesDictionary.DescAddChecksum")]		
 		public bool AddChecksum
 		{
-			get { return GetProperty<BarcodeProfessional, bool>(borderVisibleProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, bool>(borderVisibleProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, bool>(addChecksumProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, bool>(addChecksumProperty, barcode, value); }
 		}
 	
 		/// <summary>
@@ -181,8 +181,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDescription("PropertiesDictionary.DescBackground")]		
 		public Brush Background
 		{
-			get { return GetProperty<BarcodeProfessional, Brush>(foregroundProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, Brush>(foregroundProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, Brush>(backgroundProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, Brush>(backgroundProperty, barcode, value); }
 		}
 	
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcode")]		
@@ -192,8 +192,8 @@ namespace LandeVio.UI.Designer.Properties
 		{
 			// Color is a struct, so the getter hands back a copy. To change one channel, read the
 			// value, modify it and assign the whole value back through the setter.
-			get { return GetProperty<BarcodeProfessional, Color>(colorProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, Color>(colorProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, Color>(barColorProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, Color>(barColorProperty, barcode, value); }
 		}
 	
 		[LocalizedDisplayName("PropertiesDictionary.NameBarHeight")]		
@@ -203,8 +203,8 @@ namespace LandeVio.UI.Designer.Properties
 		{
 			// BarHeight is stored on the host control rather than on the barcode graphic, so it is
 			// read from barcodeControl.
-			get { return GetProperty<BarcodeUserControl, double>(userControlWidthProperty, barcodeControl); }
-			set { SetProperty<BarcodeUserControl, double>(userControlWidthProperty, barcodeControl, value); }
+			get { return GetProperty<BarcodeUserControl, double>(barHeightProperty, barcodeControl); }
+			set { SetProperty<BarcodeUserControl, double>(barHeightProperty, barcodeControl, value); }
 		}
 	
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcode")]		
@@ -223,8 +223,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcode")]		
 		public double BarRatio
 		{
-			get { return GetProperty<BarcodeProfessional, double>(barHeightProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, double>(barHeightProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, double>(barRatioProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, double>(barRatioProperty, barcode, value); }
 		}
 	
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcode")]		
@@ -234,8 +234,8 @@ namespace LandeVio.UI.Designer.Properties
 		{
 			// The last of the three host-control settings; an int goes through without a range
 			// check.
-			get { return GetProperty<BarcodeUserControl, int>(userControlIndexProperty, barcodeControl); }
-			set { SetProperty<BarcodeUserControl, int>(userControlIndexProperty, barcodeControl, value); }
+			get { return GetProperty<BarcodeUserControl, int>(spaceCorrectionProperty, barcodeControl); }
+			set { SetProperty<BarcodeUserControl, int>(spaceCorrectionProperty, barcodeControl, value); }
 		}
 	
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcode")]		
@@ -245,8 +245,8 @@ namespace LandeVio.UI.Designer.Properties
 		{
 			// The encoded content is a plain string; this accessor does not check null, empty or
 			// characters the symbology cannot encode.
-			get { return GetProperty<BarcodeProfessional, string>(textProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, string>(textProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, string>(codeProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, string>(codeProperty, barcode, value); }
 		}
 	
 		/// <summary>
@@ -258,8 +258,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDescription("PropertiesDictionary.DescDisplayLightMarginIndicator")]		
 		public bool DisplayLightMarginIndicator
 		{
-			get { return GetProperty<BarcodeProfessional, bool>(showTextProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, bool>(showTextProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, bool>(displayLightMarginIndicatorProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, bool>(displayLightMarginIndicatorProperty, barcode, value); }
 		}
 	
 		/// <summary>
@@ -281,8 +281,8 @@ namespace LandeVio.UI.Designer.Properties
 		public double BearerBarWidth
 		{
 			// The width is forwarded unchecked, like the other doubles.
-			get { return GetProperty<BarcodeProfessional, double>(narrowBarWidthProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, double>(narrowBarWidthProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, double>(bearerBarWidthProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, double>(bearerBarWidthProperty, barcode, value); }
 		}
 	
 		/// <summary>
@@ -294,8 +294,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDisplayName("PropertiesDictionary.NameCodabarStartChar")]		
 		public CodabarStartStopChar CodabarStartChar
 		{
-			get { return GetProperty<BarcodeProfessional, CodabarStartStopChar>(codabarStartProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, CodabarStartStopChar>(codabarStartProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, CodabarStartStopChar>(codabarStartCharProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, CodabarStartStopChar>(codabarStartCharProperty, barcode, value); }
 		}
 	
 		[LocalizedDisplayName("PropertiesDictionary.NameCodabarStopChar")]		
@@ -303,8 +303,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcodeCodabar")]		
 		public CodabarStartStopChar CodabarStopChar
 		{
-			get { return GetProperty<BarcodeProfessional, CodabarStartStopChar>(codabarStopProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, CodabarStartStopChar>(codabarStopProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, CodabarStartStopChar>(codabarStopCharProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, CodabarStartStopChar>(codabarStopCharProperty, barcode, value); }
 		}
 	
 		/// <summary>
@@ -316,8 +316,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDisplayName("PropertiesDictionary.NameCode128CharSet")]		
 		public Code128 Code128CharSet
 		{
-			get { return GetProperty<BarcodeProfessional, Code128>(code128Property, barcode); }
-			set { SetProperty<BarcodeProfessional, Code128>(code128Property, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, Code128>(code128CharSetProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, Code128>(code128CharSetProperty, barcode, value); }
 		}
 	
 		/// <summary>
@@ -329,8 +329,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDisplayName("PropertiesDictionary.NameCode16kMode")]		
 		public Code16k Code16kMode
 		{
-			get { return GetProperty<BarcodeProfessional, Code16k>(code16kProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, Code16k>(code16kProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, Code16k>(code16kModeProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, Code16k>(code16kModeProperty, barcode, value); }
 		}
 	
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcodeEanUpc")]		
@@ -340,8 +340,8 @@ namespace LandeVio.UI.Designer.Properties
 		{
 			// Like every bool here, the value goes straight to SetProperty; nothing in this class
 			// ties it to the other EAN/UPC settings.
-			get { return GetProperty<BarcodeProfessional, bool>(checkDigitProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, bool>(checkDigitProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, bool>(useGuardBarsProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, bool>(useGuardBarsProperty, barcode, value); }
 		}
 	
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcodeEanUpc")]		
@@ -351,8 +351,8 @@ namespace LandeVio.UI.Designer.Properties
 		{
 			// The guard bar height is an unchecked double, so its relation to the bar height is
 			// not enforced here.
-			get { return GetProperty<BarcodeProfessional, double>(quietZoneProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, double>(quietZoneProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, double>(guardBarHeightProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, double>(guardBarHeightProperty, barcode, value); }
 		}
 	
 		/// <summary>
@@ -384,8 +384,8 @@ namespace LandeVio.UI.Designer.Properties
 		{
 			// The byte-encoding name is a free string, so the grid does not restrict it to known
 			// names, and any text is forwarded.
-			get { return GetProperty<BarcodeProfessional, string>(dataMatrixTextProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, string>(dataMatrixTextProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, string>(dataMatrixByteEncodingProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, string>(dataMatrixByteEncodingProperty, barcode, value); }
 		}
 	
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcodeDatamatrix")]		
@@ -393,8 +393,8 @@ namespace LandeVio.UI.Designer.Properties
 		[LocalizedDisplayName("PropertiesDictionary.NameDataMatrixProcessTilde")]		
 		public bool DataMatrixProcessTilde
 		{
-			get { return GetProperty<BarcodeProfessional, bool>(autoSizeProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, bool>(autoSizeProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, bool>(dataMatrixProcessTildeProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, bool>(dataMatrixProcessTildeProperty, barcode, value); }
 		}
 	
 		[LocalizedCategory("PropertiesDictionary.CategoryBarcodeDatamatrix")]		
@@ -404,8 +404,8 @@ namespace LandeVio.UI.Designer.Properties
 		{
 			// The module size is an unchecked double; zero or negative values reach SetProperty as
 			// entered.
-			get { return GetProperty<BarcodeProfessional, double>(magnificationProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, double>(magnificationProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, double>(dataMatrixModuleSizeProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, double>(dataMatrixModuleSizeProperty, barcode, value); }
 		}
 	
 		[LocalizedDisplayName("PropertiesDictionary.NameDataMatrixSymbolCount")]		
@@ -415,8 +415,8 @@ namespace LandeVio.UI.Designer.Properties
 		{
 			// The symbol count is the last setting in the class and, like the other ints, is
 			// forwarded without a bounds check.
-			get { return GetProperty<BarcodeProfessional, int>(columnsProperty, barcode); }
-			set { SetProperty<BarcodeProfessional, int>(columnsProperty, barcode, value); }
+			get { return GetProperty<BarcodeProfessional, int>(dataMatrixSymbolCountProperty, barcode); }
+			set { SetProperty<BarcodeProfessional, int>(dataMatrixSymbolCountProperty, barcode, value); }
 		}
 	}
 }

@@ -40,145 +40,143 @@ namespace LandeVio.UI.Designer.Properties
         /// elsewhere.
         /// </summary>
         private static readonly DesignerProperty<BarcodeProfessional, Neodynamic.WPF.Stretch> stretchProperty;
-        private static readonly DesignerProperty<BarcodeUserControl, bool> userControlEnabledProperty;
+        private static readonly DesignerProperty<BarcodeUserControl, bool> conformToStandardProperty;
         /// <summary>
-        /// showHumanReadableText, showText and hideText are three separate bool definitions.
-        /// Nothing here links them, so setting one leaves the other two as they were.
+        /// antiAlias, displayLightMarginIndicator and maxiCodeProcessTilde are three separate bool
+        /// definitions. Nothing here links them, so setting one leaves the other two as they were.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, bool> showHumanReadableTextProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, bool> checksumEnabledProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, bool> antiAliasProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, bool> extendedProperty;
         /// <summary>
-        /// data, text, value, dataMatrixText and labelText are all string definitions on the
-        /// barcode. The compiler cannot tell them apart by type, so passing one where another is
-        /// meant still compiles.
+        /// aztecCodeByteEncodingName, code, micrCharSpacing, dataMatrixByteEncoding and
+        /// pdf417ByteEncodingName are all string definitions on the barcode. The compiler cannot
+        /// tell them apart by type, so passing one where another is meant still compiles.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, string> dataProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, string> aztecCodeByteEncodingNameProperty;
         /// <summary>
-        /// The barcode keeps dpi as an int, while the control's dpi delegate pair further down uses
-        /// double. Moving a value from the control to the barcode needs an explicit cast, which
-        /// truncates toward zero: 299.9 becomes 299.
+        /// The Aztec error correction is a plain int, so the type itself puts no limit on the
+        /// range.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, int> dpiProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, AztecCodeFormat> aztecFormatProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, double> moduleWidthProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, bool> readerInitProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, int> aztecCodeErrorCorrectionProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, AztecCodeFormat> aztecCodeFormatProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> aztecCodeModuleSizeProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, bool> aztecCodeProcessTildeProperty;
         /// <summary>
-        /// Rotation is a plain int, so the type itself puts no limit on the range. Any int,
+        /// The Aztec rune is a plain int, so the type itself puts no limit on the range. Any int,
         /// including negatives, can be passed in.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, int> rotationProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, BarcodeAlignment> alignmentProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, bool> borderVisibleProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, int> aztecCodeRuneProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, BarcodeAlignment> barcodeAlignmentProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, bool> addChecksumProperty;
         /// <summary>
-        /// Brush is a reference type, so foreground and background values may be null. The color
-        /// definition below uses the Color struct, which always holds a value.
+        /// Brush is a reference type, so background and human-readable colour values may be null.
+        /// The bar colour definition below uses the Color struct, which always holds a value.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, System.Windows.Media.Brush> foregroundProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, System.Windows.Media.Color> colorProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, System.Windows.Media.Brush> backgroundProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, System.Windows.Media.Color> barColorProperty;
         /// <summary>
-        /// Width is defined on the outer control, while barWidth and barHeight below are defined on
-        /// the barcode. The two kinds of size are held on different objects.
+        /// Bar height is defined on the outer control, while barWidth and barRatio below are
+        /// defined on the barcode. The two kinds of size are held on different objects.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeUserControl, double> userControlWidthProperty;
+        private static readonly DesignerProperty<BarcodeUserControl, double> barHeightProperty;
         private static readonly DesignerProperty<BarcodeProfessional, double> barWidthProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, double> barHeightProperty;
-        private static readonly DesignerProperty<BarcodeUserControl, int> userControlIndexProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, string> textProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, bool> showTextProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> barRatioProperty;
+        private static readonly DesignerProperty<BarcodeUserControl, int> spaceCorrectionProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, string> codeProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, bool> displayLightMarginIndicatorProperty;
         private static readonly DesignerProperty<BarcodeProfessional, BearerBarStyle> bearerBarStyleProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, double> narrowBarWidthProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> bearerBarWidthProperty;
         /// <summary>
         /// Start and stop use the same CodabarStartStopChar value type. A call that swaps
-        /// codabarStart and codabarStop still compiles, so the field name is the only guard.
+        /// codabarStartChar and codabarStopChar still compiles, so the field name is the only
+        /// guard.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, CodabarStartStopChar> codabarStartProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, CodabarStartStopChar> codabarStopProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, Code128> code128Property;
-        private static readonly DesignerProperty<BarcodeProfessional, Code16k> code16kProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, bool> checkDigitProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, CodabarStartStopChar> codabarStartCharProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, CodabarStartStopChar> codabarStopCharProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, Code128> code128CharSetProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, Code16k> code16kModeProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, bool> useGuardBarsProperty;
         /// <summary>
-        /// This single quiet zone value lives on the barcode. The four per-side quiet zone
-        /// definitions near the end target the control instead, so they are kept apart from this
-        /// one.
+        /// The guard bar height is a double on the barcode, while the bar height above is held on
+        /// the control.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, double> quietZoneProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> guardBarHeightProperty;
         private static readonly DesignerProperty<BarcodeProfessional, DataMatrixEncoding> dataMatrixEncodingProperty;
         private static readonly DesignerProperty<BarcodeProfessional, DataMatrixFormat> dataMatrixFormatProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, string> dataMatrixTextProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, bool> autoSizeProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, double> magnificationProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, string> dataMatrixByteEncodingProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, bool> dataMatrixProcessTildeProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> dataMatrixModuleSizeProperty;
         /// <summary>
-        /// columns and rows here target the barcode. The userControlRows and userControlColumns
-        /// definitions further down are further int definitions on the control.
+        /// The Data Matrix symbol count and index here target the barcode. The pdf417MaxColumns and
+        /// pdf417MaxRows definitions further down are int definitions on the control.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, int> columnsProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, int> rowsProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, int> dataMatrixSymbolCountProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, int> dataMatrixSymbolIndexProperty;
         /// <summary>
-        /// Visibility and the four text strings below are held on the outer control, not on the
-        /// barcode.
+        /// The Data Matrix UID flag and the four UID code strings below are held on the outer
+        /// control, not on the barcode.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeUserControl, bool> userControlVisibleProperty;
-        private static readonly DesignerProperty<BarcodeUserControl, string> userControlTextProperty;
-        private static readonly DesignerProperty<BarcodeUserControl, string> userControlSecondaryTextProperty;
-        private static readonly DesignerProperty<BarcodeUserControl, string> userControlTertiaryTextProperty;
-        private static readonly DesignerProperty<BarcodeUserControl, string> userControlLabelProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, Isbt128DataStructure> isbtDataStructureProperty;
+        private static readonly DesignerProperty<BarcodeUserControl, bool> dataMatrixIsUidProperty;
+        private static readonly DesignerProperty<BarcodeUserControl, string> dataMatrixUidCode01Property;
+        private static readonly DesignerProperty<BarcodeUserControl, string> dataMatrixUidCode02Property;
+        private static readonly DesignerProperty<BarcodeUserControl, string> dataMatrixUidCode03Property;
+        private static readonly DesignerProperty<BarcodeUserControl, string> dataMatrixUidCode04Property;
+        private static readonly DesignerProperty<BarcodeProfessional, Isbt128DataStructure> isbt128DataStructureProperty;
         private static readonly DesignerProperty<BarcodeProfessional, MaxiCodeModes> maxiCodeModeProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, bool> hideTextProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, bool> maxiCodeProcessTildeProperty;
         /// <summary>
-        /// version and errorLevel are plain ints with no enum to narrow them. Compare the QR and
-        /// Micro QR versions, which use enum types. Even an enum-typed value can still receive any
-        /// integer of its underlying type through a cast.
+        /// The MaxiCode symbol count and index are plain ints with no enum to narrow them. Compare
+        /// the QR and Micro QR versions, which use enum types. Even an enum-typed value can still
+        /// receive any integer of its underlying type through a cast.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, int> versionProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, int> errorLevelProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, int> maxiCodeSymbolCountProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, int> maxiCodeSymbolIndexProperty;
         /// <summary>
-        /// The barcode has its own height definition, while height delegates also exist for the
-        /// control further down. The two are kept on different objects.
+        /// The MICR character height is a double, while the character spacing and character widths
+        /// are kept as strings.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, double> heightProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, string> valueProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> micrCharHeightProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, string> micrCharSpacingProperty;
         /// <summary>
-        /// fontName is kept as a string here, and fontFamily below uses the WPF FontFamily type.
-        /// They are two separate definitions on the barcode.
+        /// The MICR character widths are a string, like the character spacing above. They are two
+        /// separate definitions on the barcode.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, string> fontNameProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, MicroQRCodeVersion> microQrVersionProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, string> micrCharWidthsProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, MicroQRCodeVersion> microQrCodeVersionProperty;
         private static readonly DesignerProperty<BarcodeProfessional, MsiChecksum> msiChecksumProperty;
         private static readonly DesignerProperty<BarcodeProfessional, MicroPdf417Version> microPdf417VersionProperty;
         /// <summary>
-        /// The overall margin and the four side margins below are five independent double
-        /// definitions. Changing one does not change the others through anything in this class.
+        /// The PDF417 aspect ratio and byte encoding name live on the barcode, while the max
+        /// columns and max rows below are ints on the control.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, double> marginProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, string> labelTextProperty;
-        private static readonly DesignerProperty<BarcodeUserControl, int> userControlRowsProperty;
-        private static readonly DesignerProperty<BarcodeUserControl, int> userControlColumnsProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> pdf417AspectRatioProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, string> pdf417ByteEncodingNameProperty;
+        private static readonly DesignerProperty<BarcodeUserControl, int> pdf417MaxColumnsProperty;
+        private static readonly DesignerProperty<BarcodeUserControl, int> pdf417MaxRowsProperty;
         /// <summary>
-        /// The gs1 flag is a bool on the barcode, separate from every checksum and check-digit
-        /// flag.
+        /// The PDF417 truncated flag is a bool on the barcode, separate from every checksum flag.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, bool> gs1Property;
+        private static readonly DesignerProperty<BarcodeProfessional, bool> pdf417TruncatedProperty;
         private static readonly DesignerProperty<BarcodeProfessional, Pdf417ErrorCorrection> pdf417ErrorCorrectionProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, Pdf417CompactionType> pdf417CompactionProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, Pdf417CompactionType> pdf417CompressionProperty;
         /// <summary>
-        /// xDimension and yDimension are separate doubles, so setting one leaves the other
-        /// unchanged.
+        /// The Pharmacode bar spacing and the thick and thin bar widths are separate doubles, so
+        /// setting one leaves the others unchanged.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, double> xDimensionProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, double> yDimensionProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, double> leftMarginProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, double> rightMarginProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, double> topMarginProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> pharmacodeBarsSpacingProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> pharmacodeThickBarWidthProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> pharmacodeThinBarWidthProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> planetHeightShortBarProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> planetHeightTallBarProperty;
         /// <summary>
-        /// checkSumVisible, checksumEnabled, displayChecksum and checkDigit are four distinct bool
-        /// definitions on the barcode. None of them is tied to another here.
+        /// postal4StateAddStartStopChar, addChecksum, displayChecksum and useGuardBars are four
+        /// distinct bool definitions on the barcode. None of them is tied to another here.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, bool> checkSumVisibleProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, double> bottomMarginProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, double> thicknessProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, double> ratioProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, double> gapProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, bool> postal4StateAddStartStopCharProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> postal4StateBarsSpacingProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> postal4StateTrackerBarHeightProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> postal4StateTrackerBarWidthProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, double> postnetHeightShortBarProperty;
         /// <summary>
         /// A height value specific to the tall bars. It is a double like the general barHeight, but
         /// it is a separate definition.
@@ -186,32 +184,30 @@ namespace LandeVio.UI.Designer.Properties
         private static readonly DesignerProperty<BarcodeProfessional, double> postnetHeightTallBarProperty;
         /// <summary>
         /// QR settings follow: byte encoding name, encoding, error correction level, module size,
-        /// automatic version, version and mask. The delegate names further down do not all repeat
-        /// these names, so a definition cannot be paired with its accessors by name alone.
+        /// tilde processing and version.
         /// </summary>
         private static readonly DesignerProperty<BarcodeProfessional, string> qrCodeByteEncodingNameProperty;
         private static readonly DesignerProperty<BarcodeProfessional, QRCodeEncoding> qrCodeEncodingProperty;
         private static readonly DesignerProperty<BarcodeProfessional, QRCodeErrorCorrectionLevel> qrCodeErrorCorrectionLevelProperty;
         private static readonly DesignerProperty<BarcodeProfessional, double> qrCodeModuleSizeProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, bool> qrAutoVersionProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, bool> qrCodeProcessTildeProperty;
         private static readonly DesignerProperty<BarcodeProfessional, QRCodeVersion> qrCodeVersionProperty;
         /// <summary>
-        /// The QR mask is a plain int, so the type gives no range.
+        /// Segments per row is a plain int, so the type gives no range.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, int> qrMaskProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, int> segmentsPerRowProperty;
         private static readonly DesignerProperty<BarcodeProfessional, TelepenEncoding> telepenEncodingProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, FIM> fimProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, FIM> uspsFimPatternProperty;
         /// <summary>
-        /// Row height is an int, unlike the double sizes around it. A fractional value must be cast
-        /// before it is stored here, and the cast truncates toward zero.
+        /// The USPS horizontal bar count is an int, unlike the double sizes around it.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, int> rowHeightProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, int> uspsHorizontalBarsCountProperty;
         private static readonly DesignerProperty<BarcodeProfessional, bool> displayChecksumProperty;
         /// <summary>
-        /// bold is a bool, while fontWeight below carries a full FontWeight. They are separate
-        /// definitions on the barcode.
+        /// displayHumanReadable is a bool, like displayChecksum and displayStartStopChar around
+        /// it. They are separate definitions on the barcode.
         /// </summary>
-        private static readonly DesignerProperty<BarcodeProfessional, bool> boldProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, bool> displayHumanReadableProperty;
         private static readonly DesignerProperty<BarcodeProfessional, bool> displayStartStopCharProperty;
         private static readonly DesignerProperty<BarcodeProfessional, System.Windows.Media.FontFamily> fontFamilyProperty;
         /// <summary>
@@ -228,7 +224,7 @@ namespace LandeVio.UI.Designer.Properties
         /// barcode's own alignment above uses a different type, BarcodeAlignment.
         /// </summary>
         private static readonly DesignerProperty<BarcodeUserControl, LandeVio.UI.Controls.Alignment> humanReadableAlignmentProperty;
-        private static readonly DesignerProperty<BarcodeProfessional, System.Windows.Media.Brush> backgroundProperty;
+        private static readonly DesignerProperty<BarcodeProfessional, System.Windows.Media.Brush> humanReadableColorProperty;
         private static readonly DesignerProperty<BarcodeUserControl, double> humanReadableOffsetProperty;
         /// <summary>
         /// Symbology is defined on the outer control, not on the barcode. Reads and writes of it
@@ -255,177 +251,176 @@ namespace LandeVio.UI.Designer.Properties
         private static Func<BarcodeProfessional, Neodynamic.WPF.Stretch> stretchGetter;
         private static Action<BarcodeProfessional, Neodynamic.WPF.Stretch> stretchSetter;
         /// <summary>
-        /// The enabled pair works on the control, not the barcode. Pass barcodeControl, not
-        /// barcode, when calling it.
+        /// The conform-to-standard pair works on the control, not the barcode. Pass
+        /// barcodeControl, not barcode, when calling it.
         /// </summary>
-        private static Func<BarcodeUserControl, bool> userControlEnabledGetter;
-        private static Action<BarcodeUserControl, bool> userControlEnabledSetter;
-        private static Func<BarcodeProfessional, bool> showHumanReadableTextGetter;
-        private static Action<BarcodeProfessional, bool> showHumanReadableTextSetter;
-        private static Func<BarcodeProfessional, bool> checksumEnabledGetter;
-        private static Action<BarcodeProfessional, bool> checksumEnabledSetter;
-        private static Func<BarcodeProfessional, string> dataGetter;
-        private static Action<BarcodeProfessional, string> dataSetter;
+        private static Func<BarcodeUserControl, bool> conformToStandardGetter;
+        private static Action<BarcodeUserControl, bool> conformToStandardSetter;
+        private static Func<BarcodeProfessional, bool> antiAliasGetter;
+        private static Action<BarcodeProfessional, bool> antiAliasSetter;
+        private static Func<BarcodeProfessional, bool> extendedGetter;
+        private static Action<BarcodeProfessional, bool> extendedSetter;
+        private static Func<BarcodeProfessional, string> aztecCodeByteEncodingNameGetter;
+        private static Action<BarcodeProfessional, string> aztecCodeByteEncodingNameSetter;
         /// <summary>
-        /// The barcode-side dpi pair uses int. Compare the control-side dpi pair further down,
-        /// which uses double.
+        /// The Aztec error correction pair uses int.
         /// </summary>
-        private static Func<BarcodeProfessional, int> dpiGetter;
-        private static Action<BarcodeProfessional, int> dpiSetter;
-        private static Func<BarcodeProfessional, AztecCodeFormat> aztecFormatGetter;
-        private static Action<BarcodeProfessional, AztecCodeFormat> aztecFormatSetter;
-        private static Func<BarcodeProfessional, double> moduleWidthGetter;
-        private static Action<BarcodeProfessional, double> moduleWidthSetter;
-        private static Func<BarcodeProfessional, bool> readerInitGetter;
-        private static Action<BarcodeProfessional, bool> readerInitSetter;
-        private static Func<BarcodeProfessional, int> rotationGetter;
-        private static Action<BarcodeProfessional, int> rotationSetter;
-        private static Func<BarcodeProfessional, BarcodeAlignment> alignmentGetter;
-        private static Action<BarcodeProfessional, BarcodeAlignment> alignmentSetter;
-        private static Func<BarcodeProfessional, bool> borderVisibleGetter;
-        private static Action<BarcodeProfessional, bool> borderVisibleSetter;
-        private static Func<BarcodeProfessional, System.Windows.Media.Brush> foregroundGetter;
-        private static Action<BarcodeProfessional, System.Windows.Media.Brush> foregroundSetter;
+        private static Func<BarcodeProfessional, int> aztecCodeErrorCorrectionGetter;
+        private static Action<BarcodeProfessional, int> aztecCodeErrorCorrectionSetter;
+        private static Func<BarcodeProfessional, AztecCodeFormat> aztecCodeFormatGetter;
+        private static Action<BarcodeProfessional, AztecCodeFormat> aztecCodeFormatSetter;
+        private static Func<BarcodeProfessional, double> aztecCodeModuleSizeGetter;
+        private static Action<BarcodeProfessional, double> aztecCodeModuleSizeSetter;
+        private static Func<BarcodeProfessional, bool> aztecCodeProcessTildeGetter;
+        private static Action<BarcodeProfessional, bool> aztecCodeProcessTildeSetter;
+        private static Func<BarcodeProfessional, int> aztecCodeRuneGetter;
+        private static Action<BarcodeProfessional, int> aztecCodeRuneSetter;
+        private static Func<BarcodeProfessional, BarcodeAlignment> barcodeAlignmentGetter;
+        private static Action<BarcodeProfessional, BarcodeAlignment> barcodeAlignmentSetter;
+        private static Func<BarcodeProfessional, bool> addChecksumGetter;
+        private static Action<BarcodeProfessional, bool> addChecksumSetter;
+        private static Func<BarcodeProfessional, System.Windows.Media.Brush> backgroundGetter;
+        private static Action<BarcodeProfessional, System.Windows.Media.Brush> backgroundSetter;
         /// <summary>
         /// The Color pair reads and writes a struct, so the getter always returns some value. The
         /// Brush pairs around it may return null.
         /// </summary>
-        private static Func<BarcodeProfessional, System.Windows.Media.Color> colorGetter;
-        private static Action<BarcodeProfessional, System.Windows.Media.Color> colorSetter;
+        private static Func<BarcodeProfessional, System.Windows.Media.Color> barColorGetter;
+        private static Action<BarcodeProfessional, System.Windows.Media.Color> barColorSetter;
         /// <summary>
-        /// Width accessors take the control, while the bar width and bar height accessors below
+        /// Bar height accessors take the control, while the bar width and bar ratio accessors below
         /// take the barcode.
         /// </summary>
-        private static Func<BarcodeUserControl, double> userControlWidthGetter;
-        private static Action<BarcodeUserControl, double> userControlWidthSetter;
+        private static Func<BarcodeUserControl, double> barHeightGetter;
+        private static Action<BarcodeUserControl, double> barHeightSetter;
         private static Func<BarcodeProfessional, double> barWidthGetter;
         private static Action<BarcodeProfessional, double> barWidthSetter;
-        private static Func<BarcodeProfessional, double> barHeightGetter;
-        private static Action<BarcodeProfessional, double> barHeightSetter;
-        private static Func<BarcodeUserControl, int> userControlIndexGetter;
-        private static Action<BarcodeUserControl, int> userControlIndexSetter;
-        private static Func<BarcodeProfessional, string> textGetter;
-        private static Action<BarcodeProfessional, string> textSetter;
-        private static Func<BarcodeProfessional, bool> showTextGetter;
-        private static Action<BarcodeProfessional, bool> showTextSetter;
+        private static Func<BarcodeProfessional, double> barRatioGetter;
+        private static Action<BarcodeProfessional, double> barRatioSetter;
+        private static Func<BarcodeUserControl, int> spaceCorrectionGetter;
+        private static Action<BarcodeUserControl, int> spaceCorrectionSetter;
+        private static Func<BarcodeProfessional, string> codeGetter;
+        private static Action<BarcodeProfessional, string> codeSetter;
+        private static Func<BarcodeProfessional, bool> displayLightMarginIndicatorGetter;
+        private static Action<BarcodeProfessional, bool> displayLightMarginIndicatorSetter;
         private static Func<BarcodeProfessional, BearerBarStyle> bearerBarStyleGetter;
         private static Action<BarcodeProfessional, BearerBarStyle> bearerBarStyleSetter;
-        private static Func<BarcodeProfessional, double> narrowBarWidthGetter;
-        private static Action<BarcodeProfessional, double> narrowBarWidthSetter;
+        private static Func<BarcodeProfessional, double> bearerBarWidthGetter;
+        private static Action<BarcodeProfessional, double> bearerBarWidthSetter;
         /// <summary>
         /// Start and stop accessors share one signature. The compiler accepts either one in place
         /// of the other.
         /// </summary>
-        private static Func<BarcodeProfessional, CodabarStartStopChar> codabarStartGetter;
-        private static Action<BarcodeProfessional, CodabarStartStopChar> codabarStartSetter;
-        private static Func<BarcodeProfessional, CodabarStartStopChar> codabarStopGetter;
-        private static Action<BarcodeProfessional, CodabarStartStopChar> codabarStopSetter;
-        private static Func<BarcodeProfessional, Code128> code128Getter;
-        private static Action<BarcodeProfessional, Code128> code128Setter;
-        private static Func<BarcodeProfessional, Code16k> code16kGetter;
-        private static Action<BarcodeProfessional, Code16k> code16kSetter;
-        private static Func<BarcodeProfessional, bool> checkDigitGetter;
-        private static Action<BarcodeProfessional, bool> checkDigitSetter;
+        private static Func<BarcodeProfessional, CodabarStartStopChar> codabarStartCharGetter;
+        private static Action<BarcodeProfessional, CodabarStartStopChar> codabarStartCharSetter;
+        private static Func<BarcodeProfessional, CodabarStartStopChar> codabarStopCharGetter;
+        private static Action<BarcodeProfessional, CodabarStartStopChar> codabarStopCharSetter;
+        private static Func<BarcodeProfessional, Code128> code128CharSetGetter;
+        private static Action<BarcodeProfessional, Code128> code128CharSetSetter;
+        private static Func<BarcodeProfessional, Code16k> code16kModeGetter;
+        private static Action<BarcodeProfessional, Code16k> code16kModeSetter;
+        private static Func<BarcodeProfessional, bool> useGuardBarsGetter;
+        private static Action<BarcodeProfessional, bool> useGuardBarsSetter;
         /// <summary>
-        /// The barcode-level quiet zone pair is separate from the four per-side quiet zone
-        /// definitions on the control.
+        /// The guard bar height pair takes the barcode.
         /// </summary>
-        private static Func<BarcodeProfessional, double> quietZoneGetter;
-        private static Action<BarcodeProfessional, double> quietZoneSetter;
+        private static Func<BarcodeProfessional, double> guardBarHeightGetter;
+        private static Action<BarcodeProfessional, double> guardBarHeightSetter;
         private static Func<BarcodeProfessional, DataMatrixEncoding> dataMatrixEncodingGetter;
         private static Action<BarcodeProfessional, DataMatrixEncoding> dataMatrixEncodingSetter;
         private static Func<BarcodeProfessional, DataMatrixFormat> dataMatrixFormatGetter;
         private static Action<BarcodeProfessional, DataMatrixFormat> dataMatrixFormatSetter;
-        private static Func<BarcodeProfessional, string> dataMatrixTextGetter;
-        private static Action<BarcodeProfessional, string> dataMatrixTextSetter;
-        private static Func<BarcodeProfessional, bool> autoSizeGetter;
-        private static Action<BarcodeProfessional, bool> autoSizeSetter;
-        private static Func<BarcodeProfessional, double> magnificationGetter;
-        private static Action<BarcodeProfessional, double> magnificationSetter;
-        private static Func<BarcodeProfessional, int> columnsGetter;
-        private static Action<BarcodeProfessional, int> columnsSetter;
-        private static Func<BarcodeProfessional, int> rowsGetter;
-        private static Action<BarcodeProfessional, int> rowsSetter;
+        private static Func<BarcodeProfessional, string> dataMatrixByteEncodingGetter;
+        private static Action<BarcodeProfessional, string> dataMatrixByteEncodingSetter;
+        private static Func<BarcodeProfessional, bool> dataMatrixProcessTildeGetter;
+        private static Action<BarcodeProfessional, bool> dataMatrixProcessTildeSetter;
+        private static Func<BarcodeProfessional, double> dataMatrixModuleSizeGetter;
+        private static Action<BarcodeProfessional, double> dataMatrixModuleSizeSetter;
+        private static Func<BarcodeProfessional, int> dataMatrixSymbolCountGetter;
+        private static Action<BarcodeProfessional, int> dataMatrixSymbolCountSetter;
+        private static Func<BarcodeProfessional, int> dataMatrixSymbolIndexGetter;
+        private static Action<BarcodeProfessional, int> dataMatrixSymbolIndexSetter;
         /// <summary>
-        /// This pair and the following text and label pairs all take the control as their target.
+        /// This pair and the following UID code pairs all take the control as their target.
         /// </summary>
-        private static Func<BarcodeUserControl, bool> userControlVisibleGetter;
-        private static Action<BarcodeUserControl, bool> userControlVisibleSetter;
-        private static Func<BarcodeUserControl, string> userControlTextGetter;
-        private static Action<BarcodeUserControl, string> userControlTextSetter;
-        private static Func<BarcodeUserControl, string> userControlSecondaryTextGetter;
-        private static Action<BarcodeUserControl, string> userControlSecondaryTextSetter;
-        private static Func<BarcodeUserControl, string> userControlTertiaryTextGetter;
-        private static Action<BarcodeUserControl, string> userControlTertiaryTextSetter;
-        private static Func<BarcodeUserControl, string> userControlLabelGetter;
-        private static Action<BarcodeUserControl, string> userControlLabelSetter;
-        private static Func<BarcodeProfessional, Isbt128DataStructure> isbtDataStructureGetter;
-        private static Action<BarcodeProfessional, Isbt128DataStructure> isbtDataStructureSetter;
+        private static Func<BarcodeUserControl, bool> dataMatrixIsUidGetter;
+        private static Action<BarcodeUserControl, bool> dataMatrixIsUidSetter;
+        private static Func<BarcodeUserControl, string> dataMatrixUidCode01Getter;
+        private static Action<BarcodeUserControl, string> dataMatrixUidCode01Setter;
+        private static Func<BarcodeUserControl, string> dataMatrixUidCode02Getter;
+        private static Action<BarcodeUserControl, string> dataMatrixUidCode02Setter;
+        private static Func<BarcodeUserControl, string> dataMatrixUidCode03Getter;
+        private static Action<BarcodeUserControl, string> dataMatrixUidCode03Setter;
+        private static Func<BarcodeUserControl, string> dataMatrixUidCode04Getter;
+        private static Action<BarcodeUserControl, string> dataMatrixUidCode04Setter;
+        private static Func<BarcodeProfessional, Isbt128DataStructure> isbt128DataStructureGetter;
+        private static Action<BarcodeProfessional, Isbt128DataStructure> isbt128DataStructureSetter;
         private static Func<BarcodeProfessional, MaxiCodeModes> maxiCodeModeGetter;
         private static Action<BarcodeProfessional, MaxiCodeModes> maxiCodeModeSetter;
-        private static Func<BarcodeProfessional, bool> hideTextGetter;
-        private static Action<BarcodeProfessional, bool> hideTextSetter;
+        private static Func<BarcodeProfessional, bool> maxiCodeProcessTildeGetter;
+        private static Action<BarcodeProfessional, bool> maxiCodeProcessTildeSetter;
         /// <summary>
-        /// The version and error level accessors carry plain ints, so any value, including
+        /// The symbol count and index accessors carry plain ints, so any value, including
         /// negatives, passes through.
         /// </summary>
-        private static Func<BarcodeProfessional, int> versionGetter;
-        private static Action<BarcodeProfessional, int> versionSetter;
-        private static Func<BarcodeProfessional, int> errorLevelGetter;
-        private static Action<BarcodeProfessional, int> errorLevelSetter;
-        private static Func<BarcodeProfessional, double> heightGetter;
-        private static Action<BarcodeProfessional, double> heightSetter;
-        private static Func<BarcodeProfessional, string> valueGetter;
-        private static Action<BarcodeProfessional, string> valueSetter;
-        private static Func<BarcodeProfessional, string> fontNameGetter;
-        private static Action<BarcodeProfessional, string> fontNameSetter;
-        private static Func<BarcodeProfessional, MicroQRCodeVersion> microQrVersionGetter;
-        private static Action<BarcodeProfessional, MicroQRCodeVersion> microQrVersionSetter;
+        private static Func<BarcodeProfessional, int> maxiCodeSymbolCountGetter;
+        private static Action<BarcodeProfessional, int> maxiCodeSymbolCountSetter;
+        private static Func<BarcodeProfessional, int> maxiCodeSymbolIndexGetter;
+        private static Action<BarcodeProfessional, int> maxiCodeSymbolIndexSetter;
+        private static Func<BarcodeProfessional, double> micrCharHeightGetter;
+        private static Action<BarcodeProfessional, double> micrCharHeightSetter;
+        private static Func<BarcodeProfessional, string> micrCharSpacingGetter;
+        private static Action<BarcodeProfessional, string> micrCharSpacingSetter;
+        private static Func<BarcodeProfessional, string> micrCharWidthsGetter;
+        private static Action<BarcodeProfessional, string> micrCharWidthsSetter;
+        private static Func<BarcodeProfessional, MicroQRCodeVersion> microQrCodeVersionGetter;
+        private static Action<BarcodeProfessional, MicroQRCodeVersion> microQrCodeVersionSetter;
         private static Func<BarcodeProfessional, MsiChecksum> msiChecksumGetter;
         private static Action<BarcodeProfessional, MsiChecksum> msiChecksumSetter;
         private static Func<BarcodeProfessional, MicroPdf417Version> microPdf417VersionGetter;
         private static Action<BarcodeProfessional, MicroPdf417Version> microPdf417VersionSetter;
         /// <summary>
-        /// The overall margin pair works on the barcode, and a further margin pair on the control
-        /// follows later. They act on different objects.
+        /// The aspect ratio pair works on the barcode, and the max columns and max rows pairs
+        /// below take the control. They act on different objects.
         /// </summary>
-        private static Func<BarcodeProfessional, double> marginGetter;
-        private static Action<BarcodeProfessional, double> marginSetter;
-        private static Func<BarcodeProfessional, string> labelTextGetter;
-        private static Action<BarcodeProfessional, string> labelTextSetter;
-        private static Func<BarcodeUserControl, int> userControlRowsGetter;
-        private static Action<BarcodeUserControl, int> userControlRowsSetter;
-        private static Func<BarcodeUserControl, int> userControlColumnsGetter;
-        private static Action<BarcodeUserControl, int> userControlColumnsSetter;
-        private static Func<BarcodeProfessional, bool> gs1Getter;
-        private static Action<BarcodeProfessional, bool> gs1Setter;
+        private static Func<BarcodeProfessional, double> pdf417AspectRatioGetter;
+        private static Action<BarcodeProfessional, double> pdf417AspectRatioSetter;
+        private static Func<BarcodeProfessional, string> pdf417ByteEncodingNameGetter;
+        private static Action<BarcodeProfessional, string> pdf417ByteEncodingNameSetter;
+        private static Func<BarcodeUserControl, int> pdf417MaxColumnsGetter;
+        private static Action<BarcodeUserControl, int> pdf417MaxColumnsSetter;
+        private static Func<BarcodeUserControl, int> pdf417MaxRowsGetter;
+        private static Action<BarcodeUserControl, int> pdf417MaxRowsSetter;
+        private static Func<BarcodeProfessional, bool> pdf417TruncatedGetter;
+        private static Action<BarcodeProfessional, bool> pdf417TruncatedSetter;
         private static Func<BarcodeProfessional, Pdf417ErrorCorrection> pdf417ErrorCorrectionGetter;
         private static Action<BarcodeProfessional, Pdf417ErrorCorrection> pdf417ErrorCorrectionSetter;
-        private static Func<BarcodeProfessional, Pdf417CompactionType> pdf417CompactionGetter;
-        private static Action<BarcodeProfessional, Pdf417CompactionType> pdf417CompactionSetter;
-        private static Func<BarcodeProfessional, double> xDimensionGetter;
-        private static Action<BarcodeProfessional, double> xDimensionSetter;
-        private static Func<BarcodeProfessional, double> yDimensionGetter;
-        private static Action<BarcodeProfessional, double> yDimensionSetter;
+        private static Func<BarcodeProfessional, Pdf417CompactionType> pdf417CompressionGetter;
+        private static Action<BarcodeProfessional, Pdf417CompactionType> pdf417CompressionSetter;
+        private static Func<BarcodeProfessional, double> pharmacodeBarsSpacingGetter;
+        private static Action<BarcodeProfessional, double> pharmacodeBarsSpacingSetter;
+        private static Func<BarcodeProfessional, double> pharmacodeThickBarWidthGetter;
+        private static Action<BarcodeProfessional, double> pharmacodeThickBarWidthSetter;
         /// <summary>
-        /// The four side margin pairs are independent, so each side is read and written on its own.
+        /// The thin bar width and Planet bar height pairs are independent, so each is read and
+        /// written on its own.
         /// </summary>
-        private static Func<BarcodeProfessional, double> leftMarginGetter;
-        private static Action<BarcodeProfessional, double> leftMarginSetter;
-        private static Func<BarcodeProfessional, double> rightMarginGetter;
-        private static Action<BarcodeProfessional, double> rightMarginSetter;
-        private static Func<BarcodeProfessional, double> topMarginGetter;
-        private static Action<BarcodeProfessional, double> topMarginSetter;
-        private static Func<BarcodeProfessional, bool> checkSumVisibleGetter;
-        private static Action<BarcodeProfessional, bool> checkSumVisibleSetter;
-        private static Func<BarcodeProfessional, double> bottomMarginGetter;
-        private static Action<BarcodeProfessional, double> bottomMarginSetter;
-        private static Func<BarcodeProfessional, double> thicknessGetter;
-        private static Action<BarcodeProfessional, double> thicknessSetter;
-        private static Func<BarcodeProfessional, double> ratioGetter;
-        private static Action<BarcodeProfessional, double> ratioSetter;
-        private static Func<BarcodeProfessional, double> gapGetter;
-        private static Action<BarcodeProfessional, double> gapSetter;
+        private static Func<BarcodeProfessional, double> pharmacodeThinBarWidthGetter;
+        private static Action<BarcodeProfessional, double> pharmacodeThinBarWidthSetter;
+        private static Func<BarcodeProfessional, double> planetHeightShortBarGetter;
+        private static Action<BarcodeProfessional, double> planetHeightShortBarSetter;
+        private static Func<BarcodeProfessional, double> planetHeightTallBarGetter;
+        private static Action<BarcodeProfessional, double> planetHeightTallBarSetter;
+        private static Func<BarcodeProfessional, bool> postal4StateAddStartStopCharGetter;
+        private static Action<BarcodeProfessional, bool> postal4StateAddStartStopCharSetter;
+        private static Func<BarcodeProfessional, double> postal4StateBarsSpacingGetter;
+        private static Action<BarcodeProfessional, double> postal4StateBarsSpacingSetter;
+        private static Func<BarcodeProfessional, double> postal4StateTrackerBarHeightGetter;
+        private static Action<BarcodeProfessional, double> postal4StateTrackerBarHeightSetter;
+        private static Func<BarcodeProfessional, double> postal4StateTrackerBarWidthGetter;
+        private static Action<BarcodeProfessional, double> postal4StateTrackerBarWidthSetter;
+        private static Func<BarcodeProfessional, double> postnetHeightShortBarGetter;
+        private static Action<BarcodeProfessional, double> postnetHeightShortBarSetter;
         /// <summary>
         /// A spacing pair on the barcode. A second spacing pair further down takes the control, so
         /// the target type is what tells them apart.
@@ -448,32 +443,31 @@ namespace LandeVio.UI.Designer.Properties
         /// </summary>
         private static Func<BarcodeProfessional, double> qrScaleGetter;
         private static Action<BarcodeProfessional, double> qrScaleSetter;
-        private static Func<BarcodeProfessional, bool> qrAutoVersionGetter;
-        private static Action<BarcodeProfessional, bool> qrAutoVersionSetter;
+        private static Func<BarcodeProfessional, bool> qrCodeProcessTildeGetter;
+        private static Action<BarcodeProfessional, bool> qrCodeProcessTildeSetter;
         private static Func<BarcodeProfessional, QRCodeVersion> qrVersionGetter;
         private static Action<BarcodeProfessional, QRCodeVersion> qrVersionSetter;
         /// <summary>
-        /// The mask accessor carries a plain int with no range enforced by its type.
+        /// The segments-per-row accessor carries a plain int with no range enforced by its type.
         /// </summary>
-        private static Func<BarcodeProfessional, int> qrMaskGetter;
-        private static Action<BarcodeProfessional, int> qrMaskSetter;
+        private static Func<BarcodeProfessional, int> segmentsPerRowGetter;
+        private static Action<BarcodeProfessional, int> segmentsPerRowSetter;
         private static Func<BarcodeProfessional, TelepenEncoding> telepenEncodingGetter;
         private static Action<BarcodeProfessional, TelepenEncoding> telepenEncodingSetter;
-        private static Func<BarcodeProfessional, FIM> fimGetter;
-        private static Action<BarcodeProfessional, FIM> fimSetter;
+        private static Func<BarcodeProfessional, FIM> uspsFimPatternGetter;
+        private static Action<BarcodeProfessional, FIM> uspsFimPatternSetter;
         /// <summary>
-        /// The row height accessors carry int, so fractional heights cannot be passed without a
-        /// cast.
+        /// The USPS horizontal bar count accessors carry int.
         /// </summary>
-        private static Func<BarcodeProfessional, int> rowHeightGetter;
-        private static Action<BarcodeProfessional, int> rowHeightSetter;
+        private static Func<BarcodeProfessional, int> uspsHorizontalBarsCountGetter;
+        private static Action<BarcodeProfessional, int> uspsHorizontalBarsCountSetter;
         /// <summary>
         /// invert is a bool pair on the barcode, separate from every visibility flag above.
         /// </summary>
         private static Func<BarcodeProfessional, bool> invertGetter;
         private static Action<BarcodeProfessional, bool> invertSetter;
-        private static Func<BarcodeProfessional, bool> boldGetter;
-        private static Action<BarcodeProfessional, bool> boldSetter;
+        private static Func<BarcodeProfessional, bool> displayHumanReadableGetter;
+        private static Action<BarcodeProfessional, bool> displayHumanReadableSetter;
         /// <summary>
         /// The italic pair is a bool, while the fontStyle pair below carries a FontStyle. Both act
         /// on the barcode independently.
@@ -483,13 +477,12 @@ namespace LandeVio.UI.Designer.Properties
         private static Func<BarcodeProfessional, System.Windows.Media.FontFamily> fontFamilyGetter;
         private static Action<BarcodeProfessional, System.Windows.Media.FontFamily> fontFamilySetter;
         /// <summary>
-        /// The height pair acts on the control, as a double, separately from the barcode's own
-        /// height definition.
+        /// The height pair acts on the control, as a double.
         /// </summary>
         private static Func<BarcodeUserControl, double> userControlHeightGetter;
         private static Action<BarcodeUserControl, double> userControlHeightSetter;
         /// <summary>
-        /// The control-side margin pair is separate from the barcode's margin pair above.
+        /// The margin pair acts on the control.
         /// </summary>
         private static Func<BarcodeUserControl, double> userControlMarginGetter;
         private static Action<BarcodeUserControl, double> userControlMarginSetter;
@@ -503,8 +496,8 @@ namespace LandeVio.UI.Designer.Properties
         /// </summary>
         private static Func<BarcodeUserControl, LandeVio.UI.Controls.Alignment> userControlAlignmentGetter;
         private static Action<BarcodeUserControl, LandeVio.UI.Controls.Alignment> userControlAlignmentSetter;
-        private static Func<BarcodeProfessional, System.Windows.Media.Brush> backgroundGetter;
-        private static Action<BarcodeProfessional, System.Windows.Media.Brush> backgroundSetter;
+        private static Func<BarcodeProfessional, System.Windows.Media.Brush> humanReadableColorGetter;
+        private static Action<BarcodeProfessional, System.Windows.Media.Brush> humanReadableColorSetter;
         /// <summary>
         /// The scale pair takes the control as its target.
         /// </summary>
@@ -513,8 +506,7 @@ namespace LandeVio.UI.Designer.Properties
         private static Func<BarcodeUserControl, Symbology> symbologyGetter;
         private static Action<BarcodeUserControl, Symbology> symbologySetter;
         /// <summary>
-        /// The control-side dpi pair carries double, while the barcode-side pair carries int. A
-        /// value of 300.7 read here and cast for the barcode becomes 300.
+        /// The dpi pair takes the control and carries a double.
         /// </summary>
         private static Func<BarcodeUserControl, double> userControlDpiGetter;
         private static Action<BarcodeUserControl, double> userControlDpiSetter;
