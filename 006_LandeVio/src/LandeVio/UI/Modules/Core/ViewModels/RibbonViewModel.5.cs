@@ -85,10 +85,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             InsertIncrementalRFIDCommand = new RelayCommand(OnInsertIncrementalRFIDExecute, CanInsertIncrementalRFIDExecute);
             // Barcode insert commands take a string parameter from the ribbon, unlike the
             // parameterless text and RFID commands above.
-            InsertConstantBarcodeCommand = new RelayCommand<string>(InsertDrawingModeWithText6, CanInsertConstantBarcodeExecute);
-            InsertTableBarcodeCommand = new RelayCommand<string>(InsertDrawingModeWithText7, CanInsertTableBarcodeExecute);
-            InsertDateBarcodeCommand = new RelayCommand<string>(InsertDrawingModeWithText8, CanInsertDateBarcodeExecute);
-            InsertIncrementalBarcodeCommand = new RelayCommand<string>(InsertDrawingModeWithText9, CanInsertIncrementalBarcodeExecute);
+            InsertConstantBarcodeCommand = new RelayCommand<string>(InsertConstantBarcode, CanInsertConstantBarcodeExecute);
+            InsertTableBarcodeCommand = new RelayCommand<string>(InsertTableBarcode, CanInsertTableBarcodeExecute);
+            InsertDateBarcodeCommand = new RelayCommand<string>(InsertDateBarcode, CanInsertDateBarcodeExecute);
+            InsertIncrementalBarcodeCommand = new RelayCommand<string>(InsertIncrementalBarcode, CanInsertIncrementalBarcodeExecute);
             InsertImageFileCommand = new RelayCommand(OnInsertImageFileExecute, CanInsertImageFileExecute);
             InsertImageTableCommand = new RelayCommand(OnInsertImageTableExecute, CanInsertImageTableExecute);
             InsertLineCommand = new RelayCommand(OnInsertLineExecute, CanInsertLineExecute);
@@ -114,13 +114,13 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             AutoAlignElementCommand = new RelayCommand(OnAutoAlignElementExecute, CanAutoAlignElementExecute);
             AlignElementCommand = new RelayCommand<AlignmentOptions?>(PublishAlign, CanAlignElementExecute);
             MoreColorCommand = new RelayCommand<FormatOptions>(PickAndApplyColor, CanMoreColorExecute);
-            AlignTextLeftCommand = new RelayCommand(OnAlignTextLeftExecute, GetUnderlineState);
-            AlignTextCenterCommand = new RelayCommand(OnAlignTextCenterExecute, GetStrikethroughState);
-            AlignTextRightCommand = new RelayCommand(OnAlignTextRightExecute, GetSuperscriptState);
+            AlignTextLeftCommand = new RelayCommand(OnAlignTextLeftExecute, GetAlignLeftState);
+            AlignTextCenterCommand = new RelayCommand(OnAlignTextCenterExecute, GetAlignCenterState);
+            AlignTextRightCommand = new RelayCommand(OnAlignTextRightExecute, GetAlignRightState);
             ToggleBoldCommand = new RelayCommand(OnToggleBoldExecute, GetBoldState);
             ToggleItalicCommand = new RelayCommand(OnToggleItalicExecute, GetItalicState);
-            ToggleUnderlineCommand = new RelayCommand(OnToggleUnderlineExecute, GetItalicMarkState);
-            ToggleStrikethroughCommand = new RelayCommand(OnToggleStrikethroughExecute, GetSubscriptState);
+            ToggleUnderlineCommand = new RelayCommand(OnToggleUnderlineExecute, GetUnderlineState);
+            ToggleStrikethroughCommand = new RelayCommand(OnToggleStrikethroughExecute, GetStrikethroughState);
             DuplicateElementCommand = new RelayCommand<AlignmentOptions>(DuplicateElement, CanDuplicateElementExecute);
             GroupElementCommand = new RelayCommand(OnGroupElementExecute, CanGroupElementExecute);
             UngroupElementCommand = new RelayCommand(OnUngroupElementExecute, CanUngroupElementExecute);

@@ -148,13 +148,13 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         }
 
         /// <summary>
-        /// Determines whether the center value has been updated.
+        /// Determines whether the left alignment value has been updated.
         /// </summary>
         /// <param name="commandParameter">The command parameter.</param>
         /// <returns>
-        ///   <c>true</c> if the center value has been updated; otherwise, <c>false</c>.
+        ///   <c>true</c> if the left alignment value has been updated; otherwise, <c>false</c>.
         /// </returns>
-        private bool GetUnderlineState(object commandParameter)
+        private bool GetAlignLeftState(object commandParameter)
         {
             // When nothing is selected, the default is a fixed false rather than a ribbon-level
             // flag, so this button never shows checked without a selection.
@@ -162,26 +162,26 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         }
 
         /// <summary>
-        /// Determines whether the left value has been updated.
+        /// Determines whether the center alignment value has been updated.
         /// </summary>
         /// <param name="commandParameter">The command parameter.</param>
         /// <returns>
-        /// <c>true</c> if the left value has been updated; otherwise, <c>false</c>.
+        /// <c>true</c> if the center alignment value has been updated; otherwise, <c>false</c>.
         /// </returns>
-        private bool GetStrikethroughState(object commandParameter)
+        private bool GetAlignCenterState(object commandParameter)
         {
             // With no selection, the button falls back to unchecked rather than to a stored value.
             return SetCheckedState(commandParameter, designerView => designerView.SelectedElements.All(e => e.IsTextAlignmentCenter), false);
         }
 
         /// <summary>
-        /// Determines whether the middle value has been updated.
+        /// Determines whether the right alignment value has been updated.
         /// </summary>
         /// <param name="commandParameter">The command parameter.</param>
         /// <returns>
-        /// <c>true</c> if the middle value has been updated; otherwise, <c>false</c>.
+        /// <c>true</c> if the right alignment value has been updated; otherwise, <c>false</c>.
         /// </returns>
-        private bool GetSuperscriptState(object commandParameter)
+        private bool GetAlignRightState(object commandParameter)
         {
             // With no selection, the check state is false. SetCheckedState also leaves it false
             // when there is no usable designer view.
@@ -235,7 +235,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <returns>
         ///   <c>true</c> if the underline value has been updated; otherwise, <c>false</c>.
         /// </returns>
-        private bool GetItalicMarkState(object commandParameter)
+        private bool GetUnderlineState(object commandParameter)
         {
             // With no selection, the ribbon-level Underline is the value used.
             return SetCheckedState(commandParameter, designerView => designerView.SelectedElements.All(e => e.IsUnderline), Underline);
@@ -261,7 +261,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <returns>
         ///   <c>true</c> if the strikethough value has been updated; otherwise, <c>false</c>.
         /// </returns>
-        private bool GetSubscriptState(object commandParameter)
+        private bool GetStrikethroughState(object commandParameter)
         {
             // With no selection, the ribbon-level Strikethrough is the value used.
             return SetCheckedState(commandParameter, designerView => designerView.SelectedElements.All(e => e.IsStrikethrough), Strikethrough);
@@ -374,7 +374,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the line segment element.
         /// </summary>
-        private void InsertDrawingMode2()
+        private void InsertLineSegment()
         {
             // Log trace.
             log.Debug($"Insert line segment.");
@@ -386,7 +386,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the polyline element.
         /// </summary>
-        private void InsertDrawingMode3()
+        private void InsertPolyline()
         {
             // Log trace.
             log.Debug($"Insert poly line segment.");
@@ -398,7 +398,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the polygon element.
         /// </summary>
-        private void InsertDrawingMode4()
+        private void InsertPolygon()
         {
             // Log trace.
             log.Debug(m => m("Insert polygon."));
@@ -410,7 +410,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the rectangle element.
         /// </summary>
-        private void InsertDrawingMode5()
+        private void InsertRectangle()
         {
             // Log trace.
             log.Debug(m => m("Insert rectangle."));
@@ -422,7 +422,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the ellipse element.
         /// </summary>
-        private void InsertDrawingMode20()
+        private void InsertEllipse()
         {
             // Log trace.
             log.Debug($"Insert ellipse.");
@@ -434,7 +434,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the circle element.
         /// </summary>
-        private void InsertDrawingMode21()
+        private void InsertCircle()
         {
             // Log trace.
             log.Debug($"Insert circle.");
@@ -446,7 +446,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the arc element.
         /// </summary>
-        private void InsertDrawingMode22()
+        private void InsertArc()
         {
             // Log trace.
             log.Debug($"Insert arc.");
@@ -458,7 +458,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the triangle element.
         /// </summary>
-        private void InsertDrawingMode23()
+        private void InsertTriangle()
         {
             // Log trace.
             log.Debug($"Insert triangle.");
@@ -468,10 +468,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         }
 
         /// <summary>
-        /// Inserts the text element.
+        /// Inserts the constant barcode element.
         /// </summary>  
         
-        private void InsertDrawingModeWithText6(string type)
+        private void InsertConstantBarcode(string type)
         {          
             // Log trace.  
             log.Debug(m => m("Insert text."));
@@ -481,10 +481,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         }
 
         /// <summary>
-        /// 插入数据源文本
+        /// Inserts the table barcode element.
         /// </summary>
         /// <param name="type"></param>
-        private void InsertDrawingModeWithText7(string type)
+        private void InsertTableBarcode(string type)
         {
             // Log trace.  
             log.Debug(m => m("Insert text."));
@@ -495,10 +495,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         }        
 
         /// <summary>
-        /// 插入二维码      
+        /// Inserts the incremental barcode element.
         /// </summary>
         /// <param name="type"></param>
-        private void InsertDrawingModeWithText9(string type)
+        private void InsertIncrementalBarcode(string type)
         {
             // Log trace.
             log.Debug(m => m("Insert text."));
@@ -511,7 +511,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// 插入条形码        
         /// </summary>
         /// <param name="type"></param>
-        private void InsertDrawingModeWithText8(string type)
+        private void InsertDateBarcode(string type)
         {
             // Log trace.
             log.Debug(m => m("Insert text."));
@@ -524,7 +524,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// Publishes the ImpEleImage mode, which is a separate drawing mode from Image and
         /// DataSourceImage.
         /// </summary>
-        private void InsertDrawingMode10()
+        private void InsertImpEleImage()
         {
             // The lambda form of Debug builds the message only when debug logging is enabled.
             log.Debug(m => m("Insert image element."));
@@ -537,7 +537,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// 插入录入字段
         /// </summary>
-        private void InsertDrawingMode11()
+        private void InsertInputField()
         {
             // Publishes InputField with no type argument, unlike the text, barcode and QR code
             // inserts, which pass a type string along.
@@ -551,7 +551,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the table element.
         /// </summary>
-        private void InsertDrawingMode12()
+        private void InsertTable()
         {
             // Log trace.
             log.Debug($"Insert table.");
@@ -563,7 +563,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the spacer element.
         /// </summary>
-        private void InsertDrawingMode13()
+        private void InsertSpacer()
         {
             // Log trace.
             log.Debug($"Insert spacer.");
@@ -575,7 +575,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the indexed serial number element.
         /// </summary>
-        private void InsertDrawingMode14()
+        private void InsertIndexedSerialNumber()
         {
             // Log trace.
             log.Debug($"Insert indexed serial number.");
@@ -587,7 +587,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// 插入顺序号
         /// </summary>
-        private void InsertDrawingMode16()
+        private void InsertSequence()
         {
             // Sequence is a separate drawing mode from IndexedSerialNumber, even though both are
             // published the same way.
@@ -601,7 +601,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the date time element.
         /// </summary>
-        private void InsertDrawingMode15()
+        private void InsertDateTime()
         {
             // Log trace.
             log.Debug($"Insert date time.");
@@ -613,7 +613,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the image element.
         /// </summary>
-        private void InsertDrawingMode17()
+        private void InsertImage()
         {
             // Start drawing element.
             Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(DrawingModes.Image);
@@ -622,7 +622,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
         /// <summary>
         /// Inserts the data source image element.
         /// </summary>
-        private void InsertDrawingMode18()
+        private void InsertDataSourceImage()
         {
             // Start drawing element.
             Container.Resolve<IEventAggregator>().GetEvent<InsertDrawingElementEvent>().Publish(DrawingModes.DataSourceImage);

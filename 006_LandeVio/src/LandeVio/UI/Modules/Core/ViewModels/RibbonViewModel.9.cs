@@ -116,13 +116,13 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		private void OnInsertTableRFIDExecute(object parameter) { PublishInsert(DrawingModes.RfidTableObject); }
 		private void OnInsertDateRFIDExecute(object parameter) { PublishInsert(DrawingModes.RfidDateObject); }
 		private void OnInsertIncrementalRFIDExecute(object parameter) { PublishInsert(DrawingModes.RfidIncrementalObject); }
-		private void OnInsertImageFileExecute(object parameter) { InsertDrawingMode17(); }
-		private void OnInsertImageTableExecute(object parameter) { InsertDrawingMode18(); }
-		private void OnInsertLineExecute(object parameter) { InsertDrawingMode2(); }
-		private void OnInsertPathExecute(object parameter) { InsertDrawingMode3(); }
-		private void OnInsertRectangleExecute(object parameter) { InsertDrawingMode5(); }
-		private void OnInsertEllipseExecute(object parameter) { InsertDrawingMode20(); }
-		private void OnInsertTriangleExecute(object parameter) { InsertDrawingMode23(); }
+		private void OnInsertImageFileExecute(object parameter) { InsertImage(); }
+		private void OnInsertImageTableExecute(object parameter) { InsertDataSourceImage(); }
+		private void OnInsertLineExecute(object parameter) { InsertLineSegment(); }
+		private void OnInsertPathExecute(object parameter) { InsertPolyline(); }
+		private void OnInsertRectangleExecute(object parameter) { InsertRectangle(); }
+		private void OnInsertEllipseExecute(object parameter) { InsertEllipse(); }
+		private void OnInsertTriangleExecute(object parameter) { InsertTriangle(); }
 		private void OnInsertWordArtExecute(object parameter) { PublishInsert(DrawingModes.WordArtTextObject); }
 		private void OnInsertTextOnAPathExecute(object parameter) { PublishInsert(DrawingModes.TextOnAPathConstantObject); }
 
