@@ -5,8 +5,8 @@ namespace LandeVio.UI.Designer.Properties
 {
     /// <summary>
     /// The accessors of the barcode options whose descriptors the static constructor builds
-    /// (BarcodeConstantProperties.3.cs) and that no other part holds: each reads or writes the
-    /// control property of the same name.
+    /// (BarcodeConstantProperties.StaticConstructor.cs) and that no other part holds: each reads
+    /// or writes the control property of the same name.
     /// </summary>
     public partial class BarcodeConstantProperties
     {
