@@ -624,7 +624,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 			}, (object o) => this.CanCmdTablePopupButtonUpdate(o));
 			// The aggregator is resolved from the container here, while the selection event above
 			// uses the EventAggregator member.
-			SubscriptionToken activationToken = this.Container.Resolve<IEventAggregator>(new ResolverOverride[0]).GetEvent<TableDesignerActivatedEvent>().Subscribe(new Action<ITableViewModel>(this.OnTableDesignerActivated));
+			SubscriptionToken activationToken = this.Container.Resolve<IEventAggregator>().GetEvent<TableDesignerActivatedEvent>().Subscribe(new Action<ITableViewModel>(this.OnTableDesignerActivated));
 		}
 
 		/// <summary>
@@ -641,10 +641,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 				// The flag is set before the dialog is built, so repeated clicks while it opens
 				// cannot start a second one.
 				this.isDialogOpen = true;
-				handler.dialog = this.Container.Resolve<TableSequenceViewModel>(new ResolverOverride[0]);
+				handler.dialog = this.Container.Resolve<TableSequenceViewModel>();
 				// The dialog starts from the ribbon's current fill settings.
 				handler.dialog.LoadFromParameters(this.BuildFillSequenceParameters());
-				dialogService = this.Container.Resolve<IDialogService>(new ResolverOverride[0]);
+				dialogService = this.Container.Resolve<IDialogService>();
 				// Show returns at once; the handler runs when the view closes.
 				dialogService.Show<TableSequenceViewModel>(handler.dialog, new Action<TableSequenceViewModel>(handler.OnViewClosed));
 			}
@@ -658,9 +658,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 			if (!this.isDialogOpen)
 			{
 				// The view model is disposed as soon as the modal dialog returns.
-				using (LockTableViewModel vm = this.Container.Resolve<LockTableViewModel>(new ResolverOverride[0]))
+				using (LockTableViewModel vm = this.Container.Resolve<LockTableViewModel>())
 				{
-					IModalDialogService dialog = this.Container.Resolve<IModalDialogService>(new ResolverOverride[0]);
+					IModalDialogService dialog = this.Container.Resolve<IModalDialogService>();
 					dialog.ShowDialog<LockTableViewModel>(vm);
 				}
 			}
@@ -674,9 +674,9 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		{
 			if (!this.isDialogOpen)
 			{
-				using (UnlockTableViewModel vm = this.Container.Resolve<UnlockTableViewModel>(new ResolverOverride[0]))
+				using (UnlockTableViewModel vm = this.Container.Resolve<UnlockTableViewModel>())
 				{
-					IModalDialogService dialog = this.Container.Resolve<IModalDialogService>(new ResolverOverride[0]);
+					IModalDialogService dialog = this.Container.Resolve<IModalDialogService>();
 					dialog.ShowDialog<UnlockTableViewModel>(vm);
 				}
 			}
@@ -687,11 +687,11 @@ namespace LandeVio.UI.Modules.Core.ViewModels
 		/// </summary>
 		private void ImportTextFile()
 		{
-			IFileDialogService fileDialogService = this.Container.Resolve<IFileDialogService>(new ResolverOverride[0]);
+			IFileDialogService fileDialogService = this.Container.Resolve<IFileDialogService>();
 			string fileFilter = this.applicationServices.GetTextTypeFileFilter();
 			// The start folder comes from the string registered in the container under the name
 			// "XmtFolder".
-			string initialDir = this.Container.Resolve<string>("XmtFolder", new ResolverOverride[0]);
+			string initialDir = this.Container.Resolve<string>("XmtFolder");
 			string xmtFile = fileDialogService.OpenFileDialog(string.Empty, fileFilter, initialDir);
 			// A cancelled dialog returns null or empty, and then nothing is loaded.
 			if (!string.IsNullOrEmpty(xmtFile))
