@@ -3,8 +3,9 @@
  * builds them from a legacy barcode object. Encode writes the base rectangle data and then every
  * barcode field in one fixed order. Decode reads them back in that same order into the instance it
  * is given, so the two lists must always change together. SetPropertiesFromLegacy picks a
- * symbology from the legacy type codes, using SetBarcodeType for the legacy symbology number. It
- * then copies text placement, bar sizes, PDF417 options, font, colour and the fixed text.
+ * symbology from the legacy type codes, using SymbologyFromLegacyType for the legacy symbology
+ * number. It then copies text placement, bar sizes, PDF417 options, font, colour and the fixed
+ * text.
  */
 #region Using directives
 
@@ -328,8 +329,8 @@ namespace LandeVio.UI.Designer.Properties
             }
 
             // Only the BarcodeConstant type consults the TalSymbology number through
-            // SetBarcodeType. The other types map directly: Code128 and Code128ExAuto give
-            // Code128A, BarcodeEan13 and BarcodeUpcE give Code128, and Code128Ex gives
+            // SymbologyFromLegacyType. The other types map directly: Code128 and Code128ExAuto
+            // give Code128A, BarcodeEan13 and BarcodeUpcE give Code128, and Code128Ex gives
             // Code128AExtended. These checks are independent ifs, and a SymbologyType that matches
             // none of them leaves Symbology as it was.
             // The legacy attribute is text: a symbology name or its number.
@@ -337,7 +338,7 @@ namespace LandeVio.UI.Designer.Properties
             var symbologyType = System.Enum.TryParse(objectDef.SymbologyType, out parsed) ? parsed : (GrClasses.Symbology?)null;
             if (symbologyType == GrClasses.Symbology.BarcodeConstant)
             {
-                constantObjectDef.Symbology = SetBarcodeType(objectDef.TalSymbology);
+                constantObjectDef.Symbology = SymbologyFromLegacyType(objectDef.TalSymbology);
             }
 
             if (symbologyType == GrClasses.Symbology.Code128)
@@ -472,10 +473,10 @@ namespace LandeVio.UI.Designer.Properties
         }
 
         /// <summary>
-        /// Sets type of the legacy barcode.
+        /// Gives the Symbology for a legacy barcode type number.
         /// </summary>
         /// <param name="typeLegacyBarcode">Type of the legacy barcode.</param>
-        private Symbology SetBarcodeType(int typeLegacyBarcode)
+        private Symbology SymbologyFromLegacyType(int typeLegacyBarcode)
         {
             // Returns a Symbology for a legacy symbology number and changes no state. Code128 is
             // the starting value, so 0, 1 and 6, and any number outside 0 to 14, all give Code128.
