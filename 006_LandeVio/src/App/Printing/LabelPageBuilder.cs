@@ -233,7 +233,7 @@ namespace App.Printing
 
         public void Dispose()
         {
-            this.Dispose2(true);
+            this.Dispose(true);
 
             GC.SuppressFinalize(this);
         }
@@ -242,7 +242,7 @@ namespace App.Printing
         /// Repeated calls do nothing after the first. The pages are touched only when disposing is
         /// true.
         /// </summary>
-        protected void Dispose2(bool disposing)
+        protected void Dispose(bool disposing)
         {
             if (this.disposed)
             {

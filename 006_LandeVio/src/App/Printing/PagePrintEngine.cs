@@ -413,7 +413,7 @@ namespace App.Printing
         /// being held. The presence of unmanaged resources implies that a base class
         /// finalizer will also be required for proper resource cleanup.
         /// </remarks>
-        protected void Dispose3(Boolean disposing)
+        protected void Dispose(Boolean disposing)
         {
             // Repeated calls do nothing. The flag is set only on the disposing path.
             if (this.disposed)
@@ -439,7 +439,7 @@ namespace App.Printing
         /// </summary>
         public void Dispose()
         {
-            this.Dispose3(true);
+            this.Dispose(true);
             GC.SuppressFinalize(this);
         }
 
