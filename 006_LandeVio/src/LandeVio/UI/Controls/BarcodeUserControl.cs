@@ -884,7 +884,7 @@ namespace LandeVio.UI.Controls
             // ITF-14, DataMatrix and QRCode never show text, whatever the alignment. For the other
             // symbologies, left and right alignment use the side TextBlocks and turn off the
             // library's own text.
-            if (!humanReadableVisible || Symbology == Symbology.ITF14 || Symbology == Symbology.DataMatrix || Symbology == Symbology.QRCode)
+            if (!humanReadableVisible || SymbologyShowsNoText)
             {
                 LeftTextBlock.Visibility = System.Windows.Visibility.Collapsed;
                 RightTextBlock.Visibility = System.Windows.Visibility.Collapsed;
@@ -914,6 +914,14 @@ namespace LandeVio.UI.Controls
             // The offset only applies in the quiet zones that match the alignment, so the zones
             // are recomputed after the layout changes.
             QuietZoneChanged(this, new DependencyPropertyChangedEventArgs());
+        }
+
+        /// <summary>
+        /// ITF-14, DataMatrix and QRCode never show text, whatever the alignment.
+        /// </summary>
+        private bool SymbologyShowsNoText
+        {
+            get { return Symbology == Symbology.ITF14 || Symbology == Symbology.DataMatrix || Symbology == Symbology.QRCode; }
         }
 
         /// <summary>
@@ -970,7 +978,7 @@ namespace LandeVio.UI.Controls
             QuietZoneChanged(this, new DependencyPropertyChangedEventArgs());
 
             //Set the default visibility
-            if (!HumanReadableVisible || Symbology == Symbology.ITF14 || Symbology == Symbology.DataMatrix || Symbology == Symbology.QRCode)
+            if (!HumanReadableVisible || SymbologyShowsNoText)
             {
                 LeftTextBlock.Visibility = System.Windows.Visibility.Collapsed;
                 RightTextBlock.Visibility = System.Windows.Visibility.Collapsed;
