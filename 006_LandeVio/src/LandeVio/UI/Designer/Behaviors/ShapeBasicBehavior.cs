@@ -354,18 +354,22 @@ namespace LandeVio.UI.Designer.Behaviors
                     // A NaN size is skipped for every target, so an unparsable value keeps the
                     // existing size.
                     var fontSize = FormatOptionsValueHelper.ExtractFontSize(formatValue);
+                    if (double.IsNaN(fontSize))
+                    {
+                        break;
+                    }
 
-                    if (textCommonProp != null && !double.IsNaN(fontSize))
+                    if (textCommonProp != null)
                     {
                         textCommonProp.FontSize = fontSize;
                     }
 
-                    if (textOnPathProp != null && !double.IsNaN(fontSize))
+                    if (textOnPathProp != null)
                     {
                         textOnPathProp.FontSize = fontSize;
                     }
 
-                    if (barcodeProp != null && !double.IsNaN(fontSize))
+                    if (barcodeProp != null)
                     {
                         barcodeProp.FontSize = fontSize;
                     }
