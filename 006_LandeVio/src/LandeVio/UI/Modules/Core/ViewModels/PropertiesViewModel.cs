@@ -100,7 +100,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                 {
                     View.propertyGrid.SelectedObject = null;
                 }
-                else if (selectedDesignerElement.Shape != null)
+                else
                 {
                     // A new one-item list, so the grid takes it even when the element was the first
                     // of a multi-selection it still holds as SelectedObject.
