@@ -110,7 +110,7 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.EditActions {
                         if (tagName == "EditAction") {
                             string assemblyFileName = reader.GetAttribute("AssemblyName");
                             string assemblyTypeName = reader.GetAttribute("EditActionType");
-                            Type objType = BindingFactory.ResolveType(String.Format(CultureInfo.InvariantCulture, "{0}.{1}", assemblyTypeName, assemblyFileName));
+                            Type objType = BindingFactory.ResolveType(String.Format(CultureInfo.InvariantCulture, "{0}, {1}", assemblyTypeName, assemblyFileName));
                             if ((objType != null) && (typeof(IEditAction).IsAssignableFrom(objType))) {
                                 IEditAction editAction = Activator.CreateInstance(objType) as IEditAction;
                                 if (editAction != null) {
