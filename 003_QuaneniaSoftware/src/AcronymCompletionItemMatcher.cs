@@ -38,7 +38,7 @@ internal class AcronymCompletionItemMatcher : RegexCompletionItemMatcherBase {
     if (!char.IsLetter(text[0]))
       sb.Append(@"\b" + Regex.Escape(text[0].ToString()) + @"(\w+)");
     else
-      sb.Append(@"\b(" + Regex.Escape(char.ToLowerInvariant(text[0]).ToString()) + Regex.Escape(char.ToUpperInvariant(text[0]).ToString()) + @")");
+      sb.Append(@"\b([" + Regex.Escape(char.ToLowerInvariant(text[0]).ToString()) + Regex.Escape(char.ToUpperInvariant(text[0]).ToString()) + @"])");
     for (int i = 1; i < text.Length; i++) {
       sb.Append(@"(\w+)");
       sb.Append(@"(" + Regex.Escape(text[i].ToString()) + @")");
