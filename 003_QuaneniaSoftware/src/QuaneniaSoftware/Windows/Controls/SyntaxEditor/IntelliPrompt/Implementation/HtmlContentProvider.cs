@@ -205,7 +205,7 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implement
 				case "a": {
 					var navigateUri = reader.GetAttribute("href");
 					if ((navigateUri != null) && (!reader.IsEmptyElement))
-						inlineNode = ConvertSpan(reader, name, new Hyperlink() { NavigateUri = new Uri(navigateUri) });
+						inlineNode = ConvertSpan(reader, name, new Hyperlink() { NavigateUri = new Uri(navigateUri, UriKind.RelativeOrAbsolute) });
 					break;
 				}
 				case "b": {
