@@ -800,7 +800,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                     var formatter = new BinaryFormatter();
                     // Will deserialize from any assembly
                     formatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
-                    formatter.Binder = new WeakToStrongNameUpgradeBinder();
+                    formatter.Binder = new DesignFileBinder();
 
                     this.DeserializeDesign(formatter, inputStream);
                 }
@@ -882,6 +882,28 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             Scale = (double)formatter.Deserialize(input);
             this.Container.Resolve<IEventAggregator>().GetEvent<ZoomScaleChangedEvent>().Publish(this.Scale);
             this.View.DeserializeFromStream(input, formatter, fileIdentifier, false);
+        }
+
+        /// <summary>
+        ///     Binds only the types SaveFile writes into a design (identifier, protection, template with its
+        ///     label, sheet and enums, scale, side settings and element list), found as
+        ///     WeakToStrongNameUpgradeBinder finds them; any other type in a file stops the load.
+        /// </summary>
+        private sealed class DesignFileBinder : SerializationBinder {
+            private static readonly Type[] DesignTypes = {
+                typeof(LabelFileIdentifier), typeof(LabelProtectData), typeof(LabelTemplate), typeof(LabelData),
+                typeof(LabelSheet), typeof(DoubleSidedLabelType), typeof(double), typeof(System.Collections.Generic.List<byte[]>)
+            };
+
+            private readonly SerializationBinder binder = new WeakToStrongNameUpgradeBinder();
+
+            public override Type BindToType(string assemblyName, string typeName) {
+                Type type = this.binder.BindToType(assemblyName, typeName);
+                if (type == null || !(Array.IndexOf(DesignTypes, type) >= 0 || (type.IsEnum && type.Assembly == typeof(LabelTemplate).Assembly))) {
+                    throw new SerializationException("A design file does not hold the type " + typeName + ".");
+                }
+                return type;
+            }
         }
         #region legacy methods
 
