@@ -207,7 +207,10 @@ namespace LandeVio.UI.Modules.Core.ViewModels
             this.SaveDirtyViewCommand = new LandeVio.UI.Core.RelayCommand<object>(_ =>
             {
                 this.Save();
-                this.CloseDirtyView();
+                // A cancelled Save As (or a failed save) keeps the design open.
+                if (!this.IsDirty && !this.View.IsDirty) {
+                    this.CloseDirtyView();
+                }
             });
 
             this.ClearUnableToCloseFlag = new LandeVio.UI.Core.RelayCommand<object>(_ => { this.ShowUnableToCloseMessage = false; });
