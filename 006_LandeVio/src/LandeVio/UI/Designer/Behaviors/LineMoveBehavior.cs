@@ -90,8 +90,6 @@ namespace LandeVio.UI.Designer.Behaviors
         /// </summary>
         public void MoveEnd()
         {
-            this.isUndoCreated = false;
-
             var xOffset = 0d;
             var yOffset = 0d;
 
@@ -111,7 +109,7 @@ namespace LandeVio.UI.Designer.Behaviors
             {
                 Point delta = new Point(xOffset, yOffset);
                 // This goes through MoveTo, so the corrected points are snapped to the grid again
-                // and the line is marked dirty.
+                // and the line is marked dirty; the drag's undo point already covers it.
                 MoveTo(delta);
             }
 
@@ -133,6 +131,8 @@ namespace LandeVio.UI.Designer.Behaviors
                 Point delta = new Point(xOffset, yOffset);
                 MoveTo(delta);
             }
+
+            this.isUndoCreated = false;
         }
     }
 }
