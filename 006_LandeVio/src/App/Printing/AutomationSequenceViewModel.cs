@@ -265,8 +265,8 @@ namespace App.Printing
         }
 
         /// <summary>
-        /// Spin buttons work on the integer value and write it back in decimal, so in another base
-        /// the displayed text switches to decimal digits.
+        /// Spin buttons work on the integer value and write it back in the selected base, e.g. in
+        /// hex 15 shows as "F".
         /// </summary>
         public void AdjustStartValue(SpinDirection direction)
         {
