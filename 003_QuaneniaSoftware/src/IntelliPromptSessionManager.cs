@@ -191,7 +191,7 @@ internal class IntelliPromptSessionManager : IIntelliPromptManager {
 			if (this.deactivityElement != newElement) {
 				// Unsubscribe
 				if (this.deactivityElement != null)
-					BindingFactory.BeginInvoke<object>(this.deactivityElement, new Action<object>(this.OnDispatcherUnsubscribeFromDeactivityElementLostKeyboardFocus), null);
+					BindingFactory.BeginInvoke<object>(this.deactivityElement, new Action<object>(this.OnDispatcherUnsubscribeFromDeactivityElementLostKeyboardFocus), this.deactivityElement);
 				
 				// Set new element
 				this.deactivityElement = newElement;
@@ -276,9 +276,9 @@ internal class IntelliPromptSessionManager : IIntelliPromptManager {
 		/// <summary>
 		/// Unsubscribes from the deactivity element <see cref="UIElement.LostKeyboardFocus"/> event.
 		/// </summary>
-		/// <param name="arg">A state object provided by the dispatcher.</param>
+		/// <param name="arg">The element that was monitored, provided by the dispatcher.</param>
 		private void OnDispatcherUnsubscribeFromDeactivityElementLostKeyboardFocus(object arg) {
-			this.deactivityElement.LostKeyboardFocus -= new KeyboardFocusChangedEventHandler(this.OnDeactivityElementLostKeyboardFocus);
+			((UIElement)arg).LostKeyboardFocus -= new KeyboardFocusChangedEventHandler(this.OnDeactivityElementLostKeyboardFocus);
 		}
 
 	} // Class IntelliPromptSessionManager.FocusLossWatcher
