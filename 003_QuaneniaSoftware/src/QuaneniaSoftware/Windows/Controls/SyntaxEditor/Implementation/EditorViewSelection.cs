@@ -251,7 +251,7 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Implementation
 		}
 
 		private void UpdateColors() {
-			string resourceName = "{x:Static syntaxEditor:SyntaxEditorResourceKeys.{0}}";
+			string resourceName = "{{x:Static syntaxEditor:SyntaxEditorResourceKeys.{0}}}";
 			if (View.HasFocus) {
 				path.SetBinding(Shape.FillProperty, (BindingBase)BindingFactory.CreateBinding(View.SyntaxEditor, String.Format(resourceName, "SelectionFill"), BindingMode.OneWay, null));
 				path.SetBinding(Shape.StrokeProperty, (BindingBase)BindingFactory.CreateBinding(View.SyntaxEditor, String.Format(resourceName, "SelectionStroke"), BindingMode.OneWay, null));
