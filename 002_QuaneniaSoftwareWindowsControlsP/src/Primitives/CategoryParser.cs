@@ -39,7 +39,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives {
 				if (String.Compare(part, categoryParts[index++], StringComparison.CurrentCulture) != 0)
 					return false;
 			}
-			return true;
+			return index == categoryParts.Count;
 		}
 
 		/// <summary>

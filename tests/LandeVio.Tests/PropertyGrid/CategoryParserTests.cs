@@ -20,6 +20,7 @@ namespace LandeVio.Tests.PropertyGrid
 		[InlineData("Appearance.Colors", true)]
 		[InlineData("Appearance.Fonts", false)]
 		[InlineData("Behavior", false)]
+		[InlineData("Appearance", false)]
 		public void AreEqual_ComparesPartByPart(string editorCategory, bool expected)
 		{
 			Assert.Equal(expected, CategoryParser.AreEqual(editorCategory, new[] { "Appearance", "Colors" }));
