@@ -142,11 +142,9 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives {
 				this.notifyPropertyChanged = notifyPropertyChanged;
 				if (notifyPropertyChanged != null)
 					notifyPropertyChanged.PropertyChanged += this.PropertyChanged;
-				else {
-					this.notifyCollectionChanged = notifyCollectionChanged;
-					if (notifyCollectionChanged != null)
-						notifyCollectionChanged.CollectionChanged += this.CollectionChanged;
-				}
+				this.notifyCollectionChanged = notifyCollectionChanged;
+				if (notifyCollectionChanged != null)
+					notifyCollectionChanged.CollectionChanged += this.CollectionChanged;
 			}
 
 			/// <summary>Releases the unmanaged resources used by the <see cref="CollectionChangeNotifier" /> and optionally releases the managed resources.</summary>
