@@ -119,7 +119,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives {
 			var frameworkElement = container as FrameworkElement;
 			if ((editor != null) && (editor.NameStyles != null) && (frameworkElement != null)) {
 				foreach (var style in editor.NameStyles) {
-					frameworkElement.Resources.Add(style.Key, style.Style);
+					frameworkElement.Resources[style.Key] = style.Style;
 				}
 			}
 
