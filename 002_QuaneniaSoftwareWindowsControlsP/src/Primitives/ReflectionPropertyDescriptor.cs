@@ -488,6 +488,8 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives
                 attributeList.Add(attribute);
 
             // MemberInfos don't know about inherited attributes, so go through the type explicitly...
+            // Each base type's attributes go before the derived ones, so a derived attribute of the same type wins.
+            int insertIndex = attributeList.Count;
             Type type = this.componentType;
             while ((type != null) && (type != typeof(object)))
             {
@@ -497,8 +499,9 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives
                     Attribute[] attributes = ReflectionPropertyDescriptor.CreateAttributeArray(propertyInfo);
                     if (attributes != null)
                     {
+                        int index = insertIndex;
                         foreach (Attribute attribute in attributes)
-                            attributeList.Add(attribute);
+                            attributeList.Insert(index++, attribute);
                     }
                 }
                 type = type.BaseType;
