@@ -98,7 +98,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Primitives {
 
 			if ((editor != null) && (editor.ValueStyles != null) && (element != null)) {
 				foreach (PropertyEditorStyle style in editor.ValueStyles)
-					element.Resources.Add(style.Key, style.Style);
+					element.Resources[style.Key] = style.Style;
 			}
 
 			#endregion
