@@ -1155,9 +1155,8 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid {
                 finally {
                     grid.suppressUpdate = false;
                 }
-
-                grid.OnSelectedObjectsChanged(oldValue, newValue);
             }
+            grid.OnSelectedObjectsChanged(oldValue, newValue);
 
             // Watch for collection changes
             INotifyCollectionChanged collection = oldValue as INotifyCollectionChanged;
