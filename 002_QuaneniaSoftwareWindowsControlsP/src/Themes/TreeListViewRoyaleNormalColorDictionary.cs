@@ -30,7 +30,7 @@ namespace QuaneniaSoftware.Windows.Controls.PropertyGrid.Themes
 		/// <value>A value that indicates the location of the XAML resources.</value>
 		public override System.Uri LocationUri {
 			get {
-		        return new Uri(string.Format(CultureInfo.InvariantCulture, @"/QuaneniaSoftware.PropertyGrid.Wpf351;component/Themes/Common/TreeListViewCommonControlTheme.{0}.xaml", Assembly.GetExecutingAssembly()), UriKind.Relative);
+		        return GetLocationUri(Assembly.GetExecutingAssembly(), "Themes/Generic.xaml");
 			}
 		} 
 
