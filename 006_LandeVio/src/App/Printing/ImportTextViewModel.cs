@@ -291,7 +291,7 @@ namespace App.Printing
                         RawText = streamReader.ReadToEnd();
                     }
                 }
-                catch (IOException exception)
+                catch (System.Exception exception) when (exception is IOException || exception is System.UnauthorizedAccessException)
                 {
                     // The message text is put together lazily, so it is built only when warn
                     // logging is on.
@@ -299,12 +299,6 @@ namespace App.Printing
                     Message = LandeVio.UI.Core.Resources.Strings.General.FileOpenError;
                     // Setting Trigger after Message lets the view show the message that was just
                     // set.
-                    this.Trigger = true;
-                }
-                catch (System.UnauthorizedAccessException exception)
-                {
-                    Logger.Warn(m => m(Strings.General.FileOpenError, exception.Message));
-                    Message = LandeVio.UI.Core.Resources.Strings.General.FileOpenError;
                     this.Trigger = true;
                 }
             }
