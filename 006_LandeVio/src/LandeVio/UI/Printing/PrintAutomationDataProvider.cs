@@ -179,17 +179,10 @@ namespace LandeVio.UI.Printing
 		/// </summary>
 		public void DeleteJobFromGroup(int jobId, int groupId)
 		{
-			try
-			{
-				var groupJob = _automationGroupJobsRepository
-					.First(c => c.JobId == jobId && c.GroupId == groupId);
-				_automationGroupJobsRepository.Delete(groupJob);
-				_automationGroupJobsRepository.SaveChanges();
-			}
-			catch (Exception)
-			{
-				throw;
-			}
+			var groupJob = _automationGroupJobsRepository
+				.First(c => c.JobId == jobId && c.GroupId == groupId);
+			_automationGroupJobsRepository.Delete(groupJob);
+			_automationGroupJobsRepository.SaveChanges();
 		}
 
 		public void DeleteJobFromAllGroups(int jobId)
