@@ -915,6 +915,7 @@ namespace LandeVio.UI.Printing
                     this.EndPrintJob(context, false);
                     printDocument.Dispose();
                     this.EndPrintJob(Core.Resources.Strings.General.PrintEndMessage, job.Id);
+                    return;
                 }
             }
 
