@@ -766,7 +766,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                 fileIdentifier.SetLatestVersion();
                 Logger.Debug(m => m("Saving label in binary format to {0}... version {1}... ", filename, fileIdentifier.Version));
                 try {
-                    using (FileStream outputStream = File.Open(filename, FileMode.OpenOrCreate)) {
+                    using (FileStream outputStream = File.Open(filename, FileMode.Create)) {
                         var formatter = new BinaryFormatter();
                         // Will deserialize from any assembly
                         formatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
