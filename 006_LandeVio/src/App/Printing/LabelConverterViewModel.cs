@@ -302,13 +302,12 @@ namespace App.Printing
                 throw new Win32Exception();
             }
 
-            var ext = Path.GetExtension(path);
             var name = s.ToString().Split('\\').Last().ToLower();
 
             // Compares the lowercased last segment of the short path with the lowercased file
-            // name; when they differ, the "~1" form is built by inserting "~1" before the
-            // extension in that segment, otherwise the name is used as given.
-            return !name.Equals(fileName.ToLower()) ? name.Replace(ext, "~1" + ext) : fileName;
+            // name; when they differ, that segment is the short name, which already holds its
+            // "~1" form, otherwise the name is used as given.
+            return !name.Equals(fileName.ToLower()) ? name : fileName;
         }
 
         [DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
