@@ -56,9 +56,9 @@ namespace LandeVio.UI.Printing
                     var removed = this.jobs.Remove(
                         jobToRemove);
 
-                    // Only jobs that are not print-later ever reserved their printer, so only
-                    // those release it here.
-                    if (!job.IsPrintLater)
+                    // Only a started job that is not print-later holds its printer, so only
+                    // such a job releases it here; one still waiting leaves it to the running job.
+                    if (!job.IsPrintLater && job.IsStarted)
                     {
                         var printerReleased =
                             this.busyPrinters.Remove(
