@@ -327,6 +327,8 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implement
 					default:
 						if (ch < '\x00a0')
 							stringBuilder.Append(ch);
+						else if (char.IsHighSurrogate(ch) && index + 1 < str.Length && char.IsLowSurrogate(str[index + 1]))
+							stringBuilder.Append("&#" + char.ConvertToUtf32(ch, str[++index]).ToString(NumberFormatInfo.InvariantInfo) + ";");
 						else
 							stringBuilder.Append("&#" + charCode.ToString(NumberFormatInfo.InvariantInfo) + ";");
 						break;
