@@ -239,6 +239,7 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implement
 					}
 					break;
 				}
+				case "br":
 				case "p": {
 					inlineNode = new LineBreak();
 					break;
