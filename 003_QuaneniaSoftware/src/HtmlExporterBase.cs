@@ -322,7 +322,7 @@ internal abstract class HtmlExporterBase : TextExporterBase,
 				foreach (KeyValuePair<IHighlightingStyle, 
 					string[]> pair in dic)
 				{
-					sb.Append("      ." + pair.Value[0] + " { ");
+					sb.Append("      ." + pair.Value[1] + " { ");
 					AppendForeground(sb, 
 						pair.Key);
 					sb.Append(" }\r\n");
