@@ -340,7 +340,7 @@ internal abstract class HtmlExporterBase : TextExporterBase,
 			os.Append("</html>");
 		}
 
-		string text = os.ToString();
+		string text = os.ToString().Replace("\r\n", "\n");
 		switch (this.LineTerminator)
 		{
 			case LineTerminator.CarriageReturnLineFeed:
