@@ -303,6 +303,7 @@ namespace LandeVio.UI.Modules.Core.ViewModels
                 if (Clipboard.ContainsText(TextDataFormat.Rtf))
                 {
                     View.CustomControl.PasteClipboardText();
+                    IsDirty = true;
                     return;
                 }
                 var tableObject = Clipboard.GetData(Strings.General.ClipboardFormat);
