@@ -306,7 +306,7 @@ namespace App.Printing
 
             // Compares the lowercased last segment of the short path with the lowercased file
             // name; when they differ, that segment is the short name, which already holds its
-            // "~1" form, otherwise the name is used as given.
+            // "~" suffix, otherwise the name is used as given.
             return !name.Equals(fileName.ToLower()) ? name : fileName;
         }
 
